@@ -1,0 +1,487 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Xml;
+using Tekla.Structures.Model;
+
+class AssemblyNode
+    : ExportItem // baseClass
+{
+    private global::Tekla.Structures.Model.Assembly assembly;
+
+    // Subs
+    public List<AssemblyNode> SubAssemblies { get; set; }
+    // Attributes 
+    public global::Tekla.Structures.Model.Assembly SourceAssembly
+    {
+        get
+        {
+            return this.assembly;
+        }
+        set
+        {
+            this.assembly = value;
+            if (this.assembly != null)
+            {
+                string listPosition = string.Empty;
+                // The stored key is read from the model user property; if it is absent it stays
+                // empty, and Export then creates one.
+                this.assembly.GetUserProperty(StringResources.LookupString(47477), ref listPosition);
+                this.boh = listPosition;
+                this.GuidValue.Value = this.assembly.Identifier.GUID.ToString();
+                this.bof = this.assembly.Name;
+                this.ath(this.assembly);
+                this.PrefixNumber.Value = this.assembly.AssemblyNumber.Prefix;
+                this.StartNumber.Value = this.assembly.AssemblyNumber.StartNumber.ToString();
+                string typeCode = string.Empty;
+                this.assembly.GetReportProperty(StringResources.LookupString(52880), ref typeCode);
+                this.ReportValue.Value = typeCode;
+                // An empty name is replaced by the default display text that ToString also
+                // returns.
+                if (this.bof == string.Empty)
+                    this.bof = StringResources.LookupString(33120);
+            }
+            else
+            {
+                this.GuidValue.Value = string.Empty;
+                this.boh = string.Empty;
+                this.bof = string.Empty;
+                this.PrefixNumber.Value = string.Empty;
+                this.StartNumber.Value = string.Empty;
+                this.ReportValue.Value = string.Empty;
+                this.boj.Clear();
+            }
+        }
+    }
+    public UserProperty PrefixNumber { get; protected set; }
+    public UserProperty StartNumber { get; protected set; }
+    public UserProperty ReportValue { get; protected set; }
+    public List<PartItem> Parts { get; set; }
+    public UserProperty GuidValue { get; protected set; }
+    public bool IsOrphan { get; set; }
+
+    public AssemblyNode(cyrarel.ExportImportSettings settings) : 
+            base(settings)
+    {
+        this.IsOrphan = false;
+        this.assembly = null;
+        this.SubAssemblies = new List<AssemblyNode>();
+        this.Parts = new List<PartItem>();
+        this.boi.Add(AppState.bmr, new List<ExportMatch>());
+        this.boi.Add(AppState.bmq, new List<ExportMatch>());
+        this.boi.Add(AppState.bmy, new List<ExportMatch>());
+        this.PrefixNumber = new UserProperty(StringResources.LookupString(48012));
+        this.StartNumber = new UserProperty(StringResources.LookupString(48102));
+        this.ReportValue = new UserProperty(StringResources.LookupString(48067));
+        this.GuidValue = new UserProperty(StringResources.LookupString(47533));
+        this.bog.Add(this.PrefixNumber.Name, this.PrefixNumber);
+        this.bog.Add(this.StartNumber.Name, this.StartNumber);
+        this.bog.Add(this.ReportValue.Name, this.ReportValue);
+        this.bog.Add(this.GuidValue.Name, this.GuidValue);
+    }
+
+    /// <summary>
+    /// Expects attributes 48048 and 33722 on the node; a missing attribute throws a
+    /// NullReferenceException. Child wrappers carry their own 48048 attribute, which becomes the
+    /// link's MatchId.
+    /// </summary>
+    public static AssemblyNode FromXml(XmlNode node , cyrarel.ExportImportSettings settings , ConfigNode config)
+    {
+        AssemblyNode result = new AssemblyNode(settings);
+        result.boh = node.Attributes[StringResources.LookupString(48048)].Value;
+        result.bof = node.Attributes[StringResources.LookupString(33722)].Value;
+        foreach (XmlNode child in node.ChildNodes)
+        {
+            if (child.Name == StringResources.LookupString(52929))
+            {
+                // Children that fail IsValid are dropped, together with their links.
+                AssemblyNode subAssembly = AssemblyNode.FromXml(child.FirstChild, settings, config);
+                if (subAssembly.IsValid())
+                {
+                    result.SubAssemblies.Add(subAssembly);
+                    ExportMatch subMatch = new ExportMatch(subAssembly, result, AppState.bmq, child.Attributes[StringResources.LookupString(48048)].Value);
+                    result.boi[AppState.bmq].Add(subMatch);
+                }
+            }
+            else
+            {
+                if (child.Name == StringResources.LookupString(52942))
+                {
+                    PartItem partItem = PartItem.FromXml(child.FirstChild, settings, config);
+                    if (partItem.IsValid())
+                    {
+                        result.Parts.Add(partItem);
+                        ExportMatch partMatch = new ExportMatch(partItem, result, AppState.bmr, child.Attributes[StringResources.LookupString(48048)].Value);
+                        result.boi[AppState.bmr].Add(partMatch);
+                    }
+                }
+                else
+                {
+                    if (child.Name == StringResources.LookupString(53040))
+                    {
+                        ExportItem2 item = ExportItem2.FromXmlNode(child.FirstChild, settings);
+                        if (item.IsValid())
+                        {
+                            // Items are keyed by name, so a duplicate name makes Add throw.
+                            result.boj.Add(item.bof, item);
+                            ExportMatch itemMatch = new ExportMatch(item, result, AppState.bmy, child.Attributes[StringResources.LookupString(48048)].Value);
+                            result.boi[AppState.bmy].Add(itemMatch);
+                        }
+                    }
+                    else
+                        if (child.Name == StringResources.LookupString(53051))
+                            UserProperty.AddProperty(child, result);
+                }
+            }
+        }
+        return result;
+    }
+    public override void __nbc07fdc0d074166add6118ab(ModelObject modelObject) // addID_derivedClasses
+    {
+        // Sets only the backing field and skips the SourceAssembly setter, so the cached
+        // properties are not refreshed.
+        this.assembly = modelObject as global::Tekla.Structures.Model.Assembly;
+    }
+    /// <summary>
+    /// Call this only on a tree built from the model; running it on a tree loaded from XML appends
+    /// a second set of links and breaks the index pairing used in Export.
+    /// </summary>
+    public void BuildLinks()
+    {
+        foreach (AssemblyNode subAssembly in this.SubAssemblies)
+        {
+            subAssembly.BuildLinks();
+            this.boi[AppState.bmq].Add(new ExportMatch(subAssembly, this, AppState.bmq));
+        }
+        foreach (PartItem partItem in this.Parts)
+        {
+            partItem.AddChildren();
+            this.boi[AppState.bmr].Add(new ExportMatch(partItem, this, AppState.bmr));
+        }
+        foreach (ExportItem2 item in this.boj.Values)
+        {
+            this.boi[AppState.bmy].Add(new ExportMatch(item, this, AppState.bmy));
+        }
+    }
+    public void Export(Dictionary<string, WorkbookExporter> sheets , ModelDocument document , BackgroundWorker worker , ActivationClient client)
+    {
+        if (this.boe)
+        {
+            // An assembly without a stored key gets a new GUID, which is written back to the model
+            // user property so the next export reuses the same key; this needs a non-null
+            // assembly.
+            if (this.boh == string.Empty)
+            {
+                Guid newGuid = Guid.NewGuid();
+                string guidText = newGuid.ToString();
+                this.boh = guidText;
+                this.assembly.SetUserProperty(StringResources.LookupString(47477) , this.boh);
+            }
+            sheets[StringResources.LookupString(48024)].AddRow(new string[] {  
+                this.boh ,  
+                this.bof ,  
+                document.boh ,  
+                (string)this.PrefixNumber ,  
+                (string)this.StartNumber ,  
+                (string)this.ReportValue ,  
+                (string)this.GuidValue
+            });
+        }
+        for (int i = 0; i < this.SubAssemblies.Count; i++)
+        {
+            AssemblyNode subAssembly = this.SubAssemblies[i];
+            // The link at index i is assumed to belong to SubAssemblies[i]; this holds only if
+            // boi[bmq] was filled in the same order as SubAssemblies, either by FromXml or by
+            // BuildLinks, and not by both.
+            ExportMatch subMatch = this.boi[AppState.bmq][i];
+            // A child whose parts and sub-assemblies are all enabled for export is skipped
+            // entirely and counts as a single progress step, so the worker's total must be sized
+            // with the same rule.
+            if (!subAssembly.IsComplete())
+            {
+                subAssembly.WriteSubAssembly(sheets , this , worker , client);
+                // A link row is added only when the child itself is not exported and its link has
+                // no MatchId yet, so an existing link is never written twice.
+                if (!subAssembly.boe && subMatch.MatchId == string.Empty)
+                    sheets[StringResources.LookupString(48323)].AddRow(new string[] { subAssembly.boh , this.boh });
+            }
+            else
+                worker.ReportProgress(1);
+        }
+        int j = 0;
+        while (j < this.Parts.Count)
+        {
+            PartItem partItem = this.Parts[j];
+            // Same positional pairing as for sub-assemblies: boi[bmr][j] must correspond to
+            // Parts[j], otherwise the wrong MatchId decides whether a link row is written.
+            ExportMatch partMatch = this.boi[AppState.bmr][j];
+            if (!partItem.IsEnabledForExport())
+            {
+                partItem.WriteReport(sheets , this , worker);
+                if (!partItem.boe && partMatch.MatchId == string.Empty)
+                    sheets[StringResources.LookupString(48361)].AddRow(new string[] { partItem.boh , this.boh });
+            }
+            else
+                worker.ReportProgress(1);
+            j++;
+        }
+        foreach (ExportItem2 item in this.boj.Values)
+            item.Write(sheets , this);
+        worker.ReportProgress(1);
+    }
+    public void CollectAll(ref List<ExportItem> items)
+    {
+        items.AddRange(this.Parts);
+        items.AddRange(this.SubAssemblies);
+        foreach (AssemblyNode subAssembly in this.SubAssemblies)
+            subAssembly.CollectAll(ref items);
+    }
+    public void IndexByKey(ref Dictionary<string, ExportItem> index)
+    {
+        // Dictionary.Add throws on a duplicate key, so keys must be unique across the whole tree,
+        // including empty keys.
+        index.Add(this.boh , this);
+        foreach (AssemblyNode subAssembly in this.SubAssemblies)
+            subAssembly.IndexByKey(ref index);
+        foreach (PartItem partItem in this.Parts)
+            partItem.RegisterIn(ref index);
+    }
+    public void CollectLinks(ref List<ExportMatch> links)
+    {
+        foreach (string key in this.boi.Keys)
+        {
+            // bmy links are left out here; only part and sub-assembly links are collected.
+            if (key != AppState.bmy)
+                links.AddRange(this.boi[key]);
+        }
+        foreach (AssemblyNode subAssembly in this.SubAssemblies)
+            subAssembly.CollectLinks(ref links);
+        foreach (PartItem partItem in this.Parts)
+            partItem.CollectItems(ref links);
+    }
+    public override ModelObject GetModelObject()
+    {
+        return this.assembly as ModelObject;
+    }
+    public void LoadChildren(Dictionary<string, AssemblyNode> nodes)
+    {
+        // The casts assume the API returns ArrayList instances; the main part is appended so it is
+        // handled together with the secondaries.
+        ArrayList subAssemblies = (ArrayList)this.assembly.GetSubAssemblies();
+        ArrayList parts = (ArrayList)this.assembly.GetSecondaries();
+        parts.Add(this.assembly.GetMainPart());
+
+        foreach (Tekla.Structures.Model.Part part in parts)
+        {
+            try
+            {
+                if (part != null)
+                {
+                    part.Select();
+                    Guid partGuid = part.Identifier.GUID;
+                    string guid = partGuid.ToString();
+                    bool exists = false;
+                    // Linear search keeps a part from being added twice when LoadChildren runs
+                    // again on a node that already has parts.
+                    foreach (PartItem existing in this.Parts)
+                    {
+                        if (existing.GuidEntry.Value == guid)
+                        {
+                            exists = true;
+                            break;
+                        }
+                    }
+                    if (!exists)
+                    {
+                        PartItem partItem = new PartItem(this.bok);
+                        partItem.ModelPart = part;
+                        this.Parts.Add(partItem);
+                    }
+                }
+            }
+            catch { }
+        }
+
+        foreach (Tekla.Structures.Model.Assembly subAssembly in subAssemblies)
+        {
+            try
+            {
+                if (subAssembly != null)
+                {
+                    subAssembly.Select();
+                    Guid subGuid = subAssembly.Identifier.GUID;
+                    string guid = subGuid.ToString();
+                    // The shared dictionary keyed by GUID ensures each sub-assembly gets one node
+                    // and stops the recursion from revisiting one it has already loaded.
+                    if (!nodes.ContainsKey(guid))
+                    {
+                        AssemblyNode subNode = new AssemblyNode(this.bok);
+                        subNode.SourceAssembly = subAssembly;
+                        nodes.Add(guid, subNode);
+                        subNode.LoadChildren(nodes);
+                    }
+                }
+            }
+            catch { }
+        }
+
+    }
+    public void AttachToParent(Dictionary<string, AssemblyNode> nodes)
+    {
+        // Walks upward: a missing parent node is created, registered and then attached further up,
+        // so repeated calls build a single chain up to the root. An assembly without a parent is
+        // marked as an orphan, which makes it a root.
+        Tekla.Structures.Model.Assembly parentAssembly = this.assembly.GetAssembly() as Tekla.Structures.Model.Assembly;
+        if (parentAssembly != null)
+        {
+            Guid parentGuid = parentAssembly.Identifier.GUID;
+            string key = parentGuid.ToString();
+            if (nodes.ContainsKey(key))
+            {
+                nodes[key].SubAssemblies.Add(this);
+                return;
+            }
+            AssemblyNode parentNode = new AssemblyNode(this.bok);
+            parentNode.SourceAssembly = parentAssembly;
+            parentNode.SubAssemblies.Add(this);
+            nodes.Add(key, parentNode);
+            parentNode.AttachToParent(nodes);
+        }
+        else
+            this.IsOrphan = true;
+    }
+    public void ApplyChanges(BackgroundWorker worker)
+    {
+        if (this.assembly != null)
+        {
+            this.assembly.Name = this.bof;
+            this.assembly.AssemblyNumber.Prefix = this.PrefixNumber.Value;
+            // A start number that is not an integer is ignored and the model keeps its previous
+            // value; the other fields are still applied.
+            try
+            {
+                this.assembly.AssemblyNumber.StartNumber = int.Parse(this.StartNumber.Value);
+            }
+            catch { }
+            this.ati(this.assembly);
+            // Modify commits the name, prefix, start number and the values written by ati in a
+            // single call.
+            this.assembly.Modify();
+        }
+        foreach (AssemblyNode subAssembly in this.SubAssemblies)
+        {
+            if (!subAssembly.IsComplete())
+                subAssembly.ApplyChanges(worker);
+            else
+                worker.ReportProgress(1);
+        }
+        foreach (PartItem partItem in this.Parts)
+        {
+            if (!partItem.IsEnabledForExport())
+                partItem.ApplyToModel(worker);
+            else
+                worker.ReportProgress(1);
+        }
+        worker.ReportProgress(1);
+    }
+    /// <summary>
+    /// True only when every part, and recursively every sub-assembly, is enabled for export; a node
+    /// with no children is complete.
+    /// </summary>
+    public bool IsComplete()
+    {
+        bool result = true;
+        foreach (PartItem partItem in this.Parts)
+        {
+            result = partItem.IsEnabledForExport();
+            if (!result)
+                break;
+        }
+        if (result)
+        {
+            foreach (AssemblyNode subAssembly in this.SubAssemblies)
+            {
+                result = subAssembly.IsComplete();
+                if (!result)
+                    break;
+            }
+        }
+        return result;
+    }
+    /// <summary>
+    /// Rebinds PrefixNumber and StartNumber to the instances loaded into bog from XML; the node is
+    /// valid only when it has a key.
+    /// </summary>
+    public override bool IsValid()
+    {
+        foreach (UserProperty property in this.bog.Values)
+        {
+            if (property.Name == StringResources.LookupString(48012))
+                this.PrefixNumber = property;
+            else
+                if (property.Name == StringResources.LookupString(48102))
+                this.StartNumber = property;
+        }
+        return this.boh != string.Empty;
+    }
+    public override string ToString()
+    {
+        return StringResources.LookupString(33120);
+    }
+    private void WriteSubAssembly(Dictionary<string, WorkbookExporter> sheets , AssemblyNode parent , BackgroundWorker worker , ActivationClient client)
+    {
+        if (this.boe)
+        {
+            // Same key rule as in Export: a missing key is created once and stored on the model
+            // assembly.
+            if (this.boh == string.Empty)
+            {
+                Guid newGuid = Guid.NewGuid();
+                string guidText = newGuid.ToString();
+                this.boh = guidText;
+                this.assembly.SetUserProperty(StringResources.LookupString(47477) , this.boh);
+            }
+            sheets[StringResources.LookupString(48076)].AddRow(new string[] {  
+                this.boh ,  
+                this.bof ,  
+                (string)this.PrefixNumber ,  
+                (string)this.StartNumber ,  
+                (string)this.ReportValue ,  
+                (string)this.GuidValue ,  
+                parent.boh
+            });
+        }
+        for (int i = 0; i < this.SubAssemblies.Count; i++)
+        {
+            AssemblyNode subAssembly = this.SubAssemblies[i];
+            ExportMatch subMatch = this.boi[AppState.bmq][i];
+            if (!subAssembly.IsComplete())
+            {
+                subAssembly.WriteSubAssembly(sheets , this , worker , client);
+                if (!subAssembly.boe && subMatch.MatchId == string.Empty)
+                    sheets[StringResources.LookupString(48323)].AddRow(new string[] { subAssembly.boh , this.boh });
+            }
+            else
+                worker.ReportProgress(1);
+        }
+        int j = 0;
+        while (j < this.Parts.Count)
+        {
+            PartItem partItem = this.Parts[j];
+            ExportMatch partMatch = this.boi[AppState.bmr][j];
+            if (!partItem.IsEnabledForExport())
+            {
+                partItem.WriteReport(sheets , this , worker);
+                if (!partItem.boe && partMatch.MatchId == string.Empty)
+                    sheets[StringResources.LookupString(48361)].AddRow(new string[] { partItem.boh , this.boh });
+            }
+            else
+                worker.ReportProgress(1);
+            j++;
+        }
+        foreach (ExportItem2 item in this.boj.Values)
+            item.Write(sheets , this);
+        worker.ReportProgress(1);
+    }
+}

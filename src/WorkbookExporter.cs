@@ -1,0 +1,156 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
+using System.Runtime.InteropServices;
+using System.Threading;
+using Excel = Microsoft.Office.Interop.Excel;
+
+#region Program
+
+class WorkbookExporter
+{
+    private Excel.Application _excelApp;
+    private string _buildingName;
+    private List<string> _descriptions;
+    private int _lastRowIndex;
+    private object _misValue;
+    private string _outputFile;
+    private Excel.Workbook _xlWorkBook;
+    private Excel.Worksheet _xlWorkSheet;
+
+    public void SaveWorkbook()
+    {
+        FileInfo ifs = new FileInfo(_outputFile);
+        bool exists = ifs.Exists;
+        if (exists)
+        {
+            ifs.IsReadOnly = false;
+            ifs.Delete();
+        }
+        // Any existing file is deleted first so SaveAs does not stop on an overwrite prompt or a
+        // read-only flag.
+        _xlWorkBook.SaveAs(_outputFile, Excel.XlFileFormat.xlWorkbookNormal, _misValue, _misValue, _misValue, _misValue, Excel.XlSaveAsAccessMode.xlExclusive, _misValue, _misValue, _misValue, _misValue, _misValue);
+        _xlWorkBook.Close(true, _misValue, _misValue);
+        ReleaseObject(_xlWorkSheet);
+        ReleaseObject(_xlWorkBook);
+        // With two or fewer rows filled the saved file is deleted again, so no empty workbook is
+        // left; row 3 onwards holds data.
+        bool noData = _lastRowIndex < 3;
+        if (noData)
+        {
+            FileInfo fileInfos = new FileInfo(_outputFile);
+            bool exist = fileInfos.Exists;
+            if (exist)
+            {
+                fileInfos.IsReadOnly = false;
+                fileInfos.Delete();
+            }
+        }
+    }
+
+    public void ExportToFile(ActivationClient client, KeywordEntry entry)
+    {
+        string content = client.ReadFileBase64(_outputFile);
+        client.SubmitRegistration(entry.Keyword, entry.Spelling, _buildingName, content);
+    }
+
+    public void RunExportWithProgress(ActivationClient client, KeywordEntry entry, BackgroundWorker bw)
+    {
+        ExportJob job = new ExportJob();
+        job.Exporter = this;
+        job.Context = client;
+        job.Settings = entry;
+        // The upload thread only starts when at least one data row was added; the output file is
+        // deleted either way.
+        bool hasRows = _lastRowIndex > 2;
+        if (hasRows)
+        {
+            Thread thread = new Thread(job.Run);
+            thread.Name = StringResources.LookupString(47006) + _buildingName;
+            thread.Start();
+            // Polls once a second and reports progress so the BackgroundWorker shows activity
+            // while the upload runs; this call blocks until the thread ends.
+            while (thread.IsAlive)
+            {
+                Thread.Sleep(1000);
+                bw.ReportProgress(1);
+            }
+        }
+        FileInfo str = new FileInfo(_outputFile);
+        AppState.DeleteFile(str);
+    }
+
+    public void StartExport(ActivationClient client, KeywordEntry entry, BackgroundWorker bw, string buildingName, string outputFile)
+    {
+        _outputFile = outputFile;
+        _buildingName = buildingName;
+        RunExportWithProgress(client, entry, bw);
+    }
+
+    public bool AddRow(params string[] contents)
+    {
+        List<string> list = new List<string>(contents);
+        bool flag = false;
+        int count = list.Count;
+        int num = 0;
+        // Throws on an empty row or when the value count differs from the number of column
+        // descriptions.
+        if (count <= num || list.Count != _descriptions.Count)
+        {
+            throw new Exception(StringResources.LookupString(47090));
+        }
+        flag = true;
+        int num2 = 0;
+        while (num2 < list.Count)
+        {
+            // Excel cells are 1-based, so value i goes to column i + 1 of the current row.
+            _xlWorkSheet.Cells[_lastRowIndex, num2 + 1] = list[num2];
+            num2++;
+        }
+        _lastRowIndex++;
+        return flag;
+    }
+
+    private void ReleaseObject(object o)
+    {
+        try
+        {
+            while (true)
+            {
+                // Releases the COM reference once; any exception is swallowed and GC.Collect
+                // always runs.
+                Marshal.ReleaseComObject(o);
+                o = null;
+                break;
+            }
+        }
+        catch
+        {
+            o = null;
+        }
+        finally
+        {
+            GC.Collect();
+        }
+    }
+
+    /// <summary>
+    /// Carries the exporter and its arguments to the upload thread, whose start method takes no
+    /// parameters.
+    /// </summary>
+    private sealed class ExportJob
+    {
+        public WorkbookExporter Exporter;
+        public ActivationClient Context;
+        public KeywordEntry Settings;
+
+        internal void Run()
+        {
+            Exporter.ExportToFile(Context, Settings);
+        }
+    }
+}
+
+
+#endregion
