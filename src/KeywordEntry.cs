@@ -10,7 +10,7 @@ class KeywordEntry
     private string _keyword;
 
     //Keyword strings, listed in the order of their kinds
-    private static readonly int[] KeywordIds = new int[]
+    internal static readonly int[] KeywordIds = new int[]
     {
         40728, 40714, 40826, 40768, 40781, 40866, 40879, 40835, 40946, 40932,
         40912, 33084, 32917, 33044, 32901, 32932, 32951, 32869, 32791, 40900,
