@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.IO;
 
 /// <summary>
 /// State shared by the whole program: the keyword table used to address the service, and the
@@ -74,6 +75,79 @@ static class AppState
             if (Keywords.ContainsKey(entry.Kind))
                 Keywords[entry.Kind].SetSpelling(entry.Spelling);
         }
+    }
+
+    #endregion
+
+    #region Link and relation keys
+
+    // The relation names under which links are kept on the items and sent to the service.
+    public const string AssemblyLinkKey = "ASSEMBLY_LINK";
+    public const string AssemblyPartLinkKey = "ASSEMBLY_PART_LINK";
+    public const string SubAssemblyLinkKey = "SUBASSEMBLY_LINK";
+    public const string AssemblyItemLinkKey = "ASSEMBLY_ITEM_LINK";
+    public const string ReferenceModelLinkKey = "REFERENCEMODEL_LINK";
+    public const string ReferenceItemLinkKey = "REFERENCEMODEL_ITEM_LINK";
+    public const string ReferenceObjectLinkKey = "REFERENCEMODEL_OBJECT_LINK";
+    public const string ChildRelation = "CHILD_RELATION";
+    public const string PartMatchKey = "PART_ITEM_LINK";
+    public const string DrawingFileRelationKey = "DRAWING_FILE_RELATION";
+    public const string DrawingRelationKey = "DRAWING_RELATION";
+    public const string DeletedDrawingRelationKey = "DELETED_DRAWING_RELATION";
+
+    #endregion
+
+    #region Drawings
+
+    /// <summary>The printer that drawings are printed on before they are converted.</summary>
+    public static string PrinterName = string.Empty;
+
+    /// <summary>The converter that turns a printed drawing into PostScript.</summary>
+    public static string GhostscriptPath = string.Empty;
+
+    /// <summary>
+    /// The CAD formats written by the export macros (DWG and DXF) take numbered copies when a file
+    /// of the same name is already kept; printed drawings reuse the kept file. Expects the
+    /// extension upper-cased, with its dot.
+    /// </summary>
+    public static bool IsNumberedCopyExtension(string extension)
+    {
+        return extension == ".DWG" || extension == ".DXF";
+    }
+
+    #endregion
+
+    #region Files
+
+    /// <summary>Deletes the folder with all it holds; a missing folder is no error.</summary>
+    public static void DeleteDirectory(DirectoryInfo directory)
+    {
+        directory.Refresh();
+        if (!directory.Exists)
+            return;
+        foreach (FileInfo file in directory.GetFiles("*", SearchOption.AllDirectories))
+            file.IsReadOnly = false;
+        directory.Delete(true);
+    }
+
+    /// <summary>Deletes the file, also a read-only one; a missing file is no error.</summary>
+    public static void DeleteFile(FileInfo file)
+    {
+        file.Refresh();
+        if (!file.Exists)
+            return;
+        file.IsReadOnly = false;
+        file.Delete();
+    }
+
+    /// <summary>Copies the folder with its files and subfolders into target, creating it.</summary>
+    public static void CopyDirectory(DirectoryInfo source, DirectoryInfo target)
+    {
+        target.Create();
+        foreach (FileInfo file in source.GetFiles())
+            file.CopyTo(Path.Combine(target.FullName, file.Name), true);
+        foreach (DirectoryInfo folder in source.GetDirectories())
+            CopyDirectory(folder, new DirectoryInfo(Path.Combine(target.FullName, folder.Name)));
     }
 
     #endregion

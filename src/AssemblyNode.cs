@@ -28,10 +28,10 @@ class AssemblyNode
                 // The stored key is read from the model user property; if it is absent it stays
                 // empty, and Export then creates one.
                 this.assembly.GetUserProperty(StringResources.LookupString(47477), ref listPosition);
-                this.boh = listPosition;
+                this.Id = listPosition;
                 this.GuidValue.Value = this.assembly.Identifier.GUID.ToString();
-                this.bof = this.assembly.Name;
-                this.ath(this.assembly);
+                this.Name = this.assembly.Name;
+                this.ReadUserProperties(this.assembly);
                 this.PrefixNumber.Value = this.assembly.AssemblyNumber.Prefix;
                 this.StartNumber.Value = this.assembly.AssemblyNumber.StartNumber.ToString();
                 string typeCode = string.Empty;
@@ -39,18 +39,18 @@ class AssemblyNode
                 this.ReportValue.Value = typeCode;
                 // An empty name is replaced by the default display text that ToString also
                 // returns.
-                if (this.bof == string.Empty)
-                    this.bof = StringResources.LookupString(33120);
+                if (this.Name == string.Empty)
+                    this.Name = StringResources.LookupString(33120);
             }
             else
             {
                 this.GuidValue.Value = string.Empty;
-                this.boh = string.Empty;
-                this.bof = string.Empty;
+                this.Id = string.Empty;
+                this.Name = string.Empty;
                 this.PrefixNumber.Value = string.Empty;
                 this.StartNumber.Value = string.Empty;
                 this.ReportValue.Value = string.Empty;
-                this.boj.Clear();
+                this.LinkedItems.Clear();
             }
         }
     }
@@ -68,17 +68,17 @@ class AssemblyNode
         this.assembly = null;
         this.SubAssemblies = new List<AssemblyNode>();
         this.Parts = new List<PartItem>();
-        this.boi.Add(AppState.bmr, new List<ExportMatch>());
-        this.boi.Add(AppState.bmq, new List<ExportMatch>());
-        this.boi.Add(AppState.bmy, new List<ExportMatch>());
+        this.Matches.Add(AppState.AssemblyPartLinkKey, new List<ExportMatch>());
+        this.Matches.Add(AppState.SubAssemblyLinkKey, new List<ExportMatch>());
+        this.Matches.Add(AppState.AssemblyItemLinkKey, new List<ExportMatch>());
         this.PrefixNumber = new UserProperty(StringResources.LookupString(48012));
         this.StartNumber = new UserProperty(StringResources.LookupString(48102));
         this.ReportValue = new UserProperty(StringResources.LookupString(48067));
         this.GuidValue = new UserProperty(StringResources.LookupString(47533));
-        this.bog.Add(this.PrefixNumber.Name, this.PrefixNumber);
-        this.bog.Add(this.StartNumber.Name, this.StartNumber);
-        this.bog.Add(this.ReportValue.Name, this.ReportValue);
-        this.bog.Add(this.GuidValue.Name, this.GuidValue);
+        this.Properties.Add(this.PrefixNumber.Name, this.PrefixNumber);
+        this.Properties.Add(this.StartNumber.Name, this.StartNumber);
+        this.Properties.Add(this.ReportValue.Name, this.ReportValue);
+        this.Properties.Add(this.GuidValue.Name, this.GuidValue);
     }
 
     /// <summary>
@@ -89,8 +89,8 @@ class AssemblyNode
     public static AssemblyNode FromXml(XmlNode node , cyrarel.ExportImportSettings settings , ConfigNode config)
     {
         AssemblyNode result = new AssemblyNode(settings);
-        result.boh = node.Attributes[StringResources.LookupString(48048)].Value;
-        result.bof = node.Attributes[StringResources.LookupString(33722)].Value;
+        result.Id = node.Attributes[StringResources.LookupString(48048)].Value;
+        result.Name = node.Attributes[StringResources.LookupString(33722)].Value;
         foreach (XmlNode child in node.ChildNodes)
         {
             if (child.Name == StringResources.LookupString(52929))
@@ -100,8 +100,8 @@ class AssemblyNode
                 if (subAssembly.IsValid())
                 {
                     result.SubAssemblies.Add(subAssembly);
-                    ExportMatch subMatch = new ExportMatch(subAssembly, result, AppState.bmq, child.Attributes[StringResources.LookupString(48048)].Value);
-                    result.boi[AppState.bmq].Add(subMatch);
+                    ExportMatch subMatch = new ExportMatch(subAssembly, result, AppState.SubAssemblyLinkKey, child.Attributes[StringResources.LookupString(48048)].Value);
+                    result.Matches[AppState.SubAssemblyLinkKey].Add(subMatch);
                 }
             }
             else
@@ -112,8 +112,8 @@ class AssemblyNode
                     if (partItem.IsValid())
                     {
                         result.Parts.Add(partItem);
-                        ExportMatch partMatch = new ExportMatch(partItem, result, AppState.bmr, child.Attributes[StringResources.LookupString(48048)].Value);
-                        result.boi[AppState.bmr].Add(partMatch);
+                        ExportMatch partMatch = new ExportMatch(partItem, result, AppState.AssemblyPartLinkKey, child.Attributes[StringResources.LookupString(48048)].Value);
+                        result.Matches[AppState.AssemblyPartLinkKey].Add(partMatch);
                     }
                 }
                 else
@@ -124,9 +124,9 @@ class AssemblyNode
                         if (item.IsValid())
                         {
                             // Items are keyed by name, so a duplicate name makes Add throw.
-                            result.boj.Add(item.bof, item);
-                            ExportMatch itemMatch = new ExportMatch(item, result, AppState.bmy, child.Attributes[StringResources.LookupString(48048)].Value);
-                            result.boi[AppState.bmy].Add(itemMatch);
+                            result.LinkedItems.Add(item.Name, item);
+                            ExportMatch itemMatch = new ExportMatch(item, result, AppState.AssemblyItemLinkKey, child.Attributes[StringResources.LookupString(48048)].Value);
+                            result.Matches[AppState.AssemblyItemLinkKey].Add(itemMatch);
                         }
                     }
                     else
@@ -137,7 +137,7 @@ class AssemblyNode
         }
         return result;
     }
-    public override void __nbc07fdc0d074166add6118ab(ModelObject modelObject) // addID_derivedClasses
+    public override void SetModelObject(ModelObject modelObject) // addID_derivedClasses
     {
         // Sets only the backing field and skips the SourceAssembly setter, so the cached
         // properties are not refreshed.
@@ -152,36 +152,36 @@ class AssemblyNode
         foreach (AssemblyNode subAssembly in this.SubAssemblies)
         {
             subAssembly.BuildLinks();
-            this.boi[AppState.bmq].Add(new ExportMatch(subAssembly, this, AppState.bmq));
+            this.Matches[AppState.SubAssemblyLinkKey].Add(new ExportMatch(subAssembly, this, AppState.SubAssemblyLinkKey));
         }
         foreach (PartItem partItem in this.Parts)
         {
             partItem.AddChildren();
-            this.boi[AppState.bmr].Add(new ExportMatch(partItem, this, AppState.bmr));
+            this.Matches[AppState.AssemblyPartLinkKey].Add(new ExportMatch(partItem, this, AppState.AssemblyPartLinkKey));
         }
-        foreach (ExportItem2 item in this.boj.Values)
+        foreach (ExportItem2 item in this.LinkedItems.Values)
         {
-            this.boi[AppState.bmy].Add(new ExportMatch(item, this, AppState.bmy));
+            this.Matches[AppState.AssemblyItemLinkKey].Add(new ExportMatch(item, this, AppState.AssemblyItemLinkKey));
         }
     }
     public void Export(Dictionary<string, WorkbookExporter> sheets , ModelDocument document , BackgroundWorker worker , ActivationClient client)
     {
-        if (this.boe)
+        if (this.IsModified)
         {
             // An assembly without a stored key gets a new GUID, which is written back to the model
             // user property so the next export reuses the same key; this needs a non-null
             // assembly.
-            if (this.boh == string.Empty)
+            if (this.Id == string.Empty)
             {
                 Guid newGuid = Guid.NewGuid();
                 string guidText = newGuid.ToString();
-                this.boh = guidText;
-                this.assembly.SetUserProperty(StringResources.LookupString(47477) , this.boh);
+                this.Id = guidText;
+                this.assembly.SetUserProperty(StringResources.LookupString(47477) , this.Id);
             }
             sheets[StringResources.LookupString(48024)].AddRow(new string[] {  
-                this.boh ,  
-                this.bof ,  
-                document.boh ,  
+                this.Id ,  
+                this.Name ,  
+                document.Id ,  
                 (string)this.PrefixNumber ,  
                 (string)this.StartNumber ,  
                 (string)this.ReportValue ,  
@@ -192,9 +192,9 @@ class AssemblyNode
         {
             AssemblyNode subAssembly = this.SubAssemblies[i];
             // The link at index i is assumed to belong to SubAssemblies[i]; this holds only if
-            // boi[bmq] was filled in the same order as SubAssemblies, either by FromXml or by
+            // Matches[bmq] was filled in the same order as SubAssemblies, either by FromXml or by
             // BuildLinks, and not by both.
-            ExportMatch subMatch = this.boi[AppState.bmq][i];
+            ExportMatch subMatch = this.Matches[AppState.SubAssemblyLinkKey][i];
             // A child whose parts and sub-assemblies are all enabled for export is skipped
             // entirely and counts as a single progress step, so the worker's total must be sized
             // with the same rule.
@@ -203,8 +203,8 @@ class AssemblyNode
                 subAssembly.WriteSubAssembly(sheets , this , worker , client);
                 // A link row is added only when the child itself is not exported and its link has
                 // no MatchId yet, so an existing link is never written twice.
-                if (!subAssembly.boe && subMatch.MatchId == string.Empty)
-                    sheets[StringResources.LookupString(48323)].AddRow(new string[] { subAssembly.boh , this.boh });
+                if (!subAssembly.IsModified && subMatch.MatchId == string.Empty)
+                    sheets[StringResources.LookupString(48323)].AddRow(new string[] { subAssembly.Id , this.Id });
             }
             else
                 worker.ReportProgress(1);
@@ -213,20 +213,20 @@ class AssemblyNode
         while (j < this.Parts.Count)
         {
             PartItem partItem = this.Parts[j];
-            // Same positional pairing as for sub-assemblies: boi[bmr][j] must correspond to
+            // Same positional pairing as for sub-assemblies: Matches[bmr][j] must correspond to
             // Parts[j], otherwise the wrong MatchId decides whether a link row is written.
-            ExportMatch partMatch = this.boi[AppState.bmr][j];
+            ExportMatch partMatch = this.Matches[AppState.AssemblyPartLinkKey][j];
             if (!partItem.IsEnabledForExport())
             {
                 partItem.WriteReport(sheets , this , worker);
-                if (!partItem.boe && partMatch.MatchId == string.Empty)
-                    sheets[StringResources.LookupString(48361)].AddRow(new string[] { partItem.boh , this.boh });
+                if (!partItem.IsModified && partMatch.MatchId == string.Empty)
+                    sheets[StringResources.LookupString(48361)].AddRow(new string[] { partItem.Id , this.Id });
             }
             else
                 worker.ReportProgress(1);
             j++;
         }
-        foreach (ExportItem2 item in this.boj.Values)
+        foreach (ExportItem2 item in this.LinkedItems.Values)
             item.Write(sheets , this);
         worker.ReportProgress(1);
     }
@@ -241,7 +241,7 @@ class AssemblyNode
     {
         // Dictionary.Add throws on a duplicate key, so keys must be unique across the whole tree,
         // including empty keys.
-        index.Add(this.boh , this);
+        index.Add(this.Id , this);
         foreach (AssemblyNode subAssembly in this.SubAssemblies)
             subAssembly.IndexByKey(ref index);
         foreach (PartItem partItem in this.Parts)
@@ -249,11 +249,11 @@ class AssemblyNode
     }
     public void CollectLinks(ref List<ExportMatch> links)
     {
-        foreach (string key in this.boi.Keys)
+        foreach (string key in this.Matches.Keys)
         {
             // bmy links are left out here; only part and sub-assembly links are collected.
-            if (key != AppState.bmy)
-                links.AddRange(this.boi[key]);
+            if (key != AppState.AssemblyItemLinkKey)
+                links.AddRange(this.Matches[key]);
         }
         foreach (AssemblyNode subAssembly in this.SubAssemblies)
             subAssembly.CollectLinks(ref links);
@@ -294,7 +294,7 @@ class AssemblyNode
                     }
                     if (!exists)
                     {
-                        PartItem partItem = new PartItem(this.bok);
+                        PartItem partItem = new PartItem(this.Settings);
                         partItem.ModelPart = part;
                         this.Parts.Add(partItem);
                     }
@@ -316,7 +316,7 @@ class AssemblyNode
                     // and stops the recursion from revisiting one it has already loaded.
                     if (!nodes.ContainsKey(guid))
                     {
-                        AssemblyNode subNode = new AssemblyNode(this.bok);
+                        AssemblyNode subNode = new AssemblyNode(this.Settings);
                         subNode.SourceAssembly = subAssembly;
                         nodes.Add(guid, subNode);
                         subNode.LoadChildren(nodes);
@@ -342,7 +342,7 @@ class AssemblyNode
                 nodes[key].SubAssemblies.Add(this);
                 return;
             }
-            AssemblyNode parentNode = new AssemblyNode(this.bok);
+            AssemblyNode parentNode = new AssemblyNode(this.Settings);
             parentNode.SourceAssembly = parentAssembly;
             parentNode.SubAssemblies.Add(this);
             nodes.Add(key, parentNode);
@@ -355,7 +355,7 @@ class AssemblyNode
     {
         if (this.assembly != null)
         {
-            this.assembly.Name = this.bof;
+            this.assembly.Name = this.Name;
             this.assembly.AssemblyNumber.Prefix = this.PrefixNumber.Value;
             // A start number that is not an integer is ignored and the model keeps its previous
             // value; the other fields are still applied.
@@ -364,7 +364,7 @@ class AssemblyNode
                 this.assembly.AssemblyNumber.StartNumber = int.Parse(this.StartNumber.Value);
             }
             catch { }
-            this.ati(this.assembly);
+            this.WriteUserProperties(this.assembly);
             // Modify commits the name, prefix, start number and the values written by ati in a
             // single call.
             this.assembly.Modify();
@@ -410,12 +410,12 @@ class AssemblyNode
         return result;
     }
     /// <summary>
-    /// Rebinds PrefixNumber and StartNumber to the instances loaded into bog from XML; the node is
+    /// Rebinds PrefixNumber and StartNumber to the instances loaded into Properties from XML; the node is
     /// valid only when it has a key.
     /// </summary>
     public override bool IsValid()
     {
-        foreach (UserProperty property in this.bog.Values)
+        foreach (UserProperty property in this.Properties.Values)
         {
             if (property.Name == StringResources.LookupString(48012))
                 this.PrefixNumber = property;
@@ -423,7 +423,7 @@ class AssemblyNode
                 if (property.Name == StringResources.LookupString(48102))
                 this.StartNumber = property;
         }
-        return this.boh != string.Empty;
+        return this.Id != string.Empty;
     }
     public override string ToString()
     {
@@ -431,36 +431,36 @@ class AssemblyNode
     }
     private void WriteSubAssembly(Dictionary<string, WorkbookExporter> sheets , AssemblyNode parent , BackgroundWorker worker , ActivationClient client)
     {
-        if (this.boe)
+        if (this.IsModified)
         {
             // Same key rule as in Export: a missing key is created once and stored on the model
             // assembly.
-            if (this.boh == string.Empty)
+            if (this.Id == string.Empty)
             {
                 Guid newGuid = Guid.NewGuid();
                 string guidText = newGuid.ToString();
-                this.boh = guidText;
-                this.assembly.SetUserProperty(StringResources.LookupString(47477) , this.boh);
+                this.Id = guidText;
+                this.assembly.SetUserProperty(StringResources.LookupString(47477) , this.Id);
             }
             sheets[StringResources.LookupString(48076)].AddRow(new string[] {  
-                this.boh ,  
-                this.bof ,  
+                this.Id ,  
+                this.Name ,  
                 (string)this.PrefixNumber ,  
                 (string)this.StartNumber ,  
                 (string)this.ReportValue ,  
                 (string)this.GuidValue ,  
-                parent.boh
+                parent.Id
             });
         }
         for (int i = 0; i < this.SubAssemblies.Count; i++)
         {
             AssemblyNode subAssembly = this.SubAssemblies[i];
-            ExportMatch subMatch = this.boi[AppState.bmq][i];
+            ExportMatch subMatch = this.Matches[AppState.SubAssemblyLinkKey][i];
             if (!subAssembly.IsComplete())
             {
                 subAssembly.WriteSubAssembly(sheets , this , worker , client);
-                if (!subAssembly.boe && subMatch.MatchId == string.Empty)
-                    sheets[StringResources.LookupString(48323)].AddRow(new string[] { subAssembly.boh , this.boh });
+                if (!subAssembly.IsModified && subMatch.MatchId == string.Empty)
+                    sheets[StringResources.LookupString(48323)].AddRow(new string[] { subAssembly.Id , this.Id });
             }
             else
                 worker.ReportProgress(1);
@@ -469,18 +469,18 @@ class AssemblyNode
         while (j < this.Parts.Count)
         {
             PartItem partItem = this.Parts[j];
-            ExportMatch partMatch = this.boi[AppState.bmr][j];
+            ExportMatch partMatch = this.Matches[AppState.AssemblyPartLinkKey][j];
             if (!partItem.IsEnabledForExport())
             {
                 partItem.WriteReport(sheets , this , worker);
-                if (!partItem.boe && partMatch.MatchId == string.Empty)
-                    sheets[StringResources.LookupString(48361)].AddRow(new string[] { partItem.boh , this.boh });
+                if (!partItem.IsModified && partMatch.MatchId == string.Empty)
+                    sheets[StringResources.LookupString(48361)].AddRow(new string[] { partItem.Id , this.Id });
             }
             else
                 worker.ReportProgress(1);
             j++;
         }
-        foreach (ExportItem2 item in this.boj.Values)
+        foreach (ExportItem2 item in this.LinkedItems.Values)
             item.Write(sheets , this);
         worker.ReportProgress(1);
     }

@@ -46,7 +46,7 @@ internal class DeliveryPackage : ExportItem
     public static void FromXml(System.Xml.XmlNode xNodeActual, ExportImportSettings opSettings, List<PropertyGroup> groups, List<DeliveryPackage> packSingle)
     {
         DeliveryPackage newPackage = new DeliveryPackage(opSettings);
-        newPackage.Identifier = xNodeActual.Attributes[StringResources.LookupString(48048)].Value;
+        newPackage.Id = xNodeActual.Attributes[StringResources.LookupString(48048)].Value;
         newPackage.Name = xNodeActual.Attributes[StringResources.LookupString(33722)].Value;
 
         foreach (System.Xml.XmlNode oNodeMain in xNodeActual.ChildNodes)
@@ -80,8 +80,8 @@ internal class DeliveryPackage : ExportItem
     public void AddFilesById(Dictionary<int, DrawingFile> filesById, List<int> ids)
     {
         // An imported package keeps its identifier unless it is empty; new ones get a fresh GUID.
-        if (!IsImported || this.Identifier == string.Empty)
-            this.Identifier = System.Guid.NewGuid().ToString();
+        if (!Exists || this.Id == string.Empty)
+            this.Id = System.Guid.NewGuid().ToString();
         this.Name = Settings.PackageName;
         this.SendOption = Settings.SendOption;
 
@@ -94,14 +94,14 @@ internal class DeliveryPackage : ExportItem
     /// </summary>
     public void AddDrawingFiles(List<Drawing2> drawings)
     {
-        if (!IsImported || this.Identifier == string.Empty)
-            this.Identifier = System.Guid.NewGuid().ToString();
+        if (!Exists || this.Id == string.Empty)
+            this.Id = System.Guid.NewGuid().ToString();
         this.Name = Settings.DrawingPackageName;
         this.SendOption = Settings.DrawingPackageMethod;
 
         foreach (Drawing2 actDrawing in drawings)
         {
-            foreach (DrawingFile actFile in actDrawing.Files)
+            foreach (DrawingFile actFile in actDrawing.DrawingFiles)
             {
                 // Duplicates are left out, so each drawing contributes only its primary files.
                 if (actFile.State != DrawingFile.FileState.Duplicate)
@@ -119,7 +119,7 @@ internal class DeliveryPackage : ExportItem
         string sendMethod = StringResources.LookupString(52997);
         if (SendOption == ExportImportSettings.SendOptions.Mail)
             sendMethod = StringResources.LookupString(53000);
-        else if (SendOption == ExportImportSettings.SendOptions.Ftp)
+        else if (SendOption == ExportImportSettings.SendOptions.FTP)
             sendMethod = StringResources.LookupString(53004);
 
         if (this.Name == string.Empty)
@@ -128,16 +128,16 @@ internal class DeliveryPackage : ExportItem
         // The group column is left empty when no group is set, so every row has the same six
         // columns.
         if (Group != null)
-            sheets[StringResources.LookupString(48450)].AddRow(new string[] { document.Identifier, this.Name, this.Identifier, DateTime.Now.ToString(StringResources.LookupString(52924)), sendMethod, Group.Identifier });
+            sheets[StringResources.LookupString(48450)].AddRow(new string[] { document.Id, this.Name, this.Id, DateTime.Now.ToString(StringResources.LookupString(52924)), sendMethod, Group.Id });
         else
-            sheets[StringResources.LookupString(48450)].AddRow(new string[] { document.Identifier, this.Name, this.Identifier, DateTime.Now.ToString(StringResources.LookupString(52924)), sendMethod, string.Empty });
+            sheets[StringResources.LookupString(48450)].AddRow(new string[] { document.Id, this.Name, this.Id, DateTime.Now.ToString(StringResources.LookupString(52924)), sendMethod, string.Empty });
 
         foreach (DrawingFile actFile in Files)
         {
             // Files without an identifier get one here so the link row always has both keys.
-            if (actFile.Identifier == string.Empty)
-                actFile.Identifier = System.Guid.NewGuid().ToString();
-            sheets[StringResources.LookupString(48551)].AddRow(new string[] { this.Identifier, actFile.Identifier });
+            if (actFile.Id == string.Empty)
+                actFile.Id = System.Guid.NewGuid().ToString();
+            sheets[StringResources.LookupString(48551)].AddRow(new string[] { this.Id, actFile.Id });
         }
     }
 

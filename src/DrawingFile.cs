@@ -14,7 +14,10 @@ internal class DrawingFile : ExportItem
         Unknown = 0,
         Current = 1,
         Duplicate = 2,
-        Removed = 3
+        Removed = 3,
+        Part = 4,
+        Assembly = 5,
+        CastUnit = 6
     }
 
     private FileState state;
@@ -33,9 +36,9 @@ internal class DrawingFile : ExportItem
         FileNameEntry = new UserProperty(StringResources.LookupString(48461));
         FileDateEntry = new UserProperty(StringResources.LookupString(48668));
         FilePathEntry = new UserProperty(StringResources.LookupString(48757));
-        Cells.Add(FileNameEntry.Name, FileNameEntry);
-        Cells.Add(FileDateEntry.Name, FileDateEntry);
-        Cells.Add(FilePathEntry.Name, FilePathEntry);
+        Properties.Add(FileNameEntry.Name, FileNameEntry);
+        Properties.Add(FileDateEntry.Name, FileDateEntry);
+        Properties.Add(FilePathEntry.Name, FilePathEntry);
     }
 
     public UserProperty FileNameEntry
@@ -163,9 +166,9 @@ internal class DrawingFile : ExportItem
                 {
                     foreach (Drawing2 actDrawing in document.Drawings)
                     {
-                        if (actDrawing.Identifier == actFile.ParentKey)
+                        if (actDrawing.Id == actFile.ParentKey)
                         {
-                            foreach (DrawingFile drawingFile in actDrawing.Files)
+                            foreach (DrawingFile drawingFile in actDrawing.DrawingFiles)
                             {
                                 // Duplicate entries keep their own path; only the primary file of
                                 // the parent drawing points to the keep folder.
@@ -190,9 +193,9 @@ internal class DrawingFile : ExportItem
             {
                 foreach (Drawing2 actDrawing in document.Drawings)
                 {
-                    if (actDrawing.Identifier == actFile.ParentKey)
+                    if (actDrawing.Id == actFile.ParentKey)
                     {
-                        foreach (DrawingFile drawingFile in actDrawing.Files)
+                        foreach (DrawingFile drawingFile in actDrawing.DrawingFiles)
                         {
                             if (drawingFile.State != FileState.Duplicate && drawingFile.Name == actFile.Name)
                                 drawingFile.FilePathEntry.Value = copyPath;
@@ -216,7 +219,7 @@ internal class DrawingFile : ExportItem
     public static DrawingFile FromXml(System.Xml.XmlNode xNodeActual, ExportImportSettings opSettings, FileState fileState)
     {
         DrawingFile newDrawingFile = new DrawingFile(opSettings);
-        newDrawingFile.Identifier = xNodeActual.Attributes[StringResources.LookupString(48048)].Value;
+        newDrawingFile.Id = xNodeActual.Attributes[StringResources.LookupString(48048)].Value;
         newDrawingFile.Name = xNodeActual.Attributes[StringResources.LookupString(33722)].Value;
 
         foreach (System.Xml.XmlNode oNodeMain in xNodeActual.ChildNodes)
@@ -241,7 +244,7 @@ internal class DrawingFile : ExportItem
             {
                 exportDependent.Add(toBePackaged);
                 toBePackaged.State = FileState.Duplicate;
-                toBePackaged.Selected = true;
+                toBePackaged.IsModified = true;
                 return;
             }
 
@@ -262,7 +265,7 @@ internal class DrawingFile : ExportItem
 
             exportDependent.Add(toBePackaged);
             toBePackaged.State = FileState.Duplicate;
-            toBePackaged.Selected = true;
+            toBePackaged.IsModified = true;
         }
     }
 

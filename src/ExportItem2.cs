@@ -18,12 +18,12 @@ class ExportItem2 : ExportItem
 
   public ExportItem2(ExportImportSettings settings) : base(settings)
   {
-    this.Title = string.Empty;
+    this.Name = string.Empty;
 
     this.SecondaryKey = new UserProperty(StringResources.LookupString(48380));
     this.PrimaryKey = new UserProperty(StringResources.LookupString(48377));
 
-    this.RecordId = string.Empty;
+    this.Id = string.Empty;
   }
 
   public UserProperty PrimaryKey
@@ -41,9 +41,9 @@ class ExportItem2 : ExportItem
   public static ExportItem2 FromXmlNode(XmlNode node, ExportImportSettings settings)
   {
     ExportItem2 item = new ExportItem2(settings);
-    item.RecordId = node.Attributes[StringResources.LookupString(48048)].Value;
+    item.Id = node.Attributes[StringResources.LookupString(48048)].Value;
 
-    item.Title = node.Attributes[StringResources.LookupString(33722)].Value;
+    item.Name = node.Attributes[StringResources.LookupString(33722)].Value;
 
     foreach (XmlNode child in node.ChildNodes)
     {
@@ -56,12 +56,12 @@ class ExportItem2 : ExportItem
 
   public override bool Remove(ActivationClient client)
   {
-    if (RecordId != string.Empty)
+    if (Id != string.Empty)
     {
-      // RecordId is cleared whatever the result, so a failed removal is not retried through this
+      // Id is cleared whatever the result, so a failed removal is not retried through this
       // item.
-      bool removed = client.ValidateLicense(RecordId);
-      RecordId = string.Empty;
+      bool removed = client.ValidateLicense(Id);
+      Id = string.Empty;
 
       return removed;
     }
@@ -72,16 +72,16 @@ class ExportItem2 : ExportItem
   public void Write(Dictionary<string, WorkbookExporter> exporters, ExportItem parent)
   {
     // Rows are written for new items or items with an active key, and only when the parent already
-    // has a RecordId; otherwise the row is skipped.
-    if ((RecordId == string.Empty
+    // has a Id; otherwise the row is skipped.
+    if ((Id == string.Empty
       || PrimaryKey.IsActive == true || SecondaryKey.IsActive == true)
-      && parent.RecordId != string.Empty)
+      && parent.Id != string.Empty)
     {
       // The identifier is created only once the row is certain to be written.
-      if (RecordId == string.Empty)
-      { RecordId = Guid.NewGuid().ToString(); }
+      if (Id == string.Empty)
+      { Id = Guid.NewGuid().ToString(); }
 
-      exporters[StringResources.LookupString(48370)].AddRow(new string[] { RecordId, Title, (string)PrimaryKey, (string)SecondaryKey, parent.RecordId });
+      exporters[StringResources.LookupString(48370)].AddRow(new string[] { Id, Name, (string)PrimaryKey, (string)SecondaryKey, parent.Id });
     }
   }
 
@@ -90,7 +90,7 @@ class ExportItem2 : ExportItem
   /// </summary>
   public override bool IsValid()
   {
-    if (Title != string.Empty
+    if (Name != string.Empty
       && PrimaryKey.IsValid() == true)
     { return SecondaryKey.IsValid(); }
 

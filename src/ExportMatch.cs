@@ -43,10 +43,10 @@ class ExportMatch
   /// </summary>
   public bool TryMatch(ActivationClient client)
   {
-    if (Source.RecordId != string.Empty
-      && Target.RecordId != string.Empty)
+    if (Source.Id != string.Empty
+      && Target.Id != string.Empty)
     {
-      MatchId = client.SubmitRecord(relationName, Source.RecordId, Target.RecordId);
+      MatchId = client.SubmitRecord(relationName, Source.Id, Target.Id);
       return (MatchId != string.Empty);
     }
 

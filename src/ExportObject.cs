@@ -27,7 +27,7 @@ class ExportObject : ExportItem
   {
     this.Header = new UserProperty(StringResources.LookupString(47533));
     this.Properties.Add(Header.Name, Header);
-    base.Relations.Add(AppState.ChildRelation, new List<ExportMatch>());
+    base.Matches.Add(AppState.ChildRelation, new List<ExportMatch>());
   }
 
   public Model.ReferenceModelObject ReferenceObject
@@ -42,9 +42,9 @@ class ExportObject : ExportItem
       if (referenceObject == null)
       {
         Header.Value = string.Empty;
-        RecordId = string.Empty;
-        Title = string.Empty;
-        Children.Clear();
+        Id = string.Empty;
+        Name = string.Empty;
+        LinkedItems.Clear();
       }
       else
       {
@@ -53,20 +53,20 @@ class ExportObject : ExportItem
 
         var recordId = string.Empty;
         referenceObject.GetUserProperty(StringResources.LookupString(47477), ref recordId);
-        RecordId = recordId;
+        Id = recordId;
 
         Header.Value = referenceObject.Identifier.GUID.ToString();
-        // A missing or placeholder GUID aborts the assignment, leaving RecordId and Header set but
-        // Title and properties not yet read.
+        // A missing or placeholder GUID aborts the assignment, leaving Id and Header set but
+        // Name and properties not yet read.
         if (Header.Value == string.Empty || Header.Value == StringResources.LookupString(61547))
         { throw new Exception(StringResources.LookupString(61518)); }
 
-        Title = ObjectReader.GetName(referenceObject, ObjectReader.ReferenceKind.Default);
+        Name = ObjectReader.GetName(referenceObject, ObjectReader.ReferenceKind.Default);
 
-        if (Title == string.Empty)
-        { Title = StringResources.LookupString(33446); }
+        if (Name == string.Empty)
+        { Name = StringResources.LookupString(33446); }
 
-        this.ReadFromModel(referenceObject);
+        this.ReadUserProperties(referenceObject);
       }
     }
   }
@@ -81,9 +81,9 @@ class ExportObject : ExportItem
   {
     ExportObject exportObject = new ExportObject(settings);
     // Both attributes must be present; a missing one throws instead of yielding an empty record.
-    exportObject.RecordId = node.Attributes[StringResources.LookupString(48048)].Value;
+    exportObject.Id = node.Attributes[StringResources.LookupString(48048)].Value;
 
-    exportObject.Title = node.Attributes[StringResources.LookupString(33722)].Value;
+    exportObject.Name = node.Attributes[StringResources.LookupString(33722)].Value;
 
     foreach (XmlNode child in node.ChildNodes)
     {
@@ -96,10 +96,10 @@ class ExportObject : ExportItem
         { continue; }
 
         // Children is keyed by title, so a second item with the same title throws.
-        exportObject.Children.Add(item.Title, item);
+        exportObject.LinkedItems.Add(item.Name, item);
 
         ExportMatch match = new ExportMatch(item, exportObject, AppState.ChildRelation, child.Attributes[StringResources.LookupString(48048)].Value);
-        exportObject.Relations[AppState.ChildRelation].Add(match);
+        exportObject.Matches[AppState.ChildRelation].Add(match);
       }
       else if (child.Name == StringResources.LookupString(53051))
       { UserProperty.AddProperty(child, exportObject); }
@@ -116,43 +116,43 @@ class ExportObject : ExportItem
   /// </summary>
   public void AddChildEntries()
   {
-    foreach (ExportItem2 item in Children.Values)
-    { Relations[AppState.ChildRelation].Add(new ExportMatch(item, this, AppState.ChildRelation)); }
+    foreach (ExportItem2 item in LinkedItems.Values)
+    { Matches[AppState.ChildRelation].Add(new ExportMatch(item, this, AppState.ChildRelation)); }
   }
 
   public void Save(Dictionary<string, WorkbookExporter> exporters, ReferenceModelEntry entry)
   {
-    if (base.IsExported)
+    if (base.IsModified)
     {
       // A new identifier is written back to the model object so the next export reuses it.
-      if (RecordId == string.Empty)
+      if (Id == string.Empty)
       {
-        RecordId = Guid.NewGuid().ToString();
-        this.referenceObject.SetUserProperty(StringResources.LookupString(47477), RecordId);
+        Id = Guid.NewGuid().ToString();
+        this.referenceObject.SetUserProperty(StringResources.LookupString(47477), Id);
       }
 
-      exporters[StringResources.LookupString(48277)].AddRow(new string[] { RecordId, Title, (string)Header, entry.RecordId });
+      exporters[StringResources.LookupString(48277)].AddRow(new string[] { Id, Name, (string)Header, entry.Id });
     }
 
-    // Children are written after the parent row so they see a RecordId that may have just been
+    // Children are written after the parent row so they see a Id that may have just been
     // created.
-    foreach (ExportItem2 item in Children.Values)
+    foreach (ExportItem2 item in LinkedItems.Values)
     { item.Write(exporters, this); }
   }
 
   /// <summary>
-  /// Throws on a duplicate RecordId; empty identifiers collide too.
+  /// Throws on a duplicate Id; empty identifiers collide too.
   /// </summary>
   public void Register(Dictionary<string, ExportItem> items)
-  { items.Add(RecordId, this); }
+  { items.Add(Id, this); }
 
   public void CollectEntries(ref List<ExportMatch> matches)
   {
     // Child relations are left out; only links to other records are collected.
-    foreach (string key in Relations.Keys)
+    foreach (string key in Matches.Keys)
     {
       if (key != AppState.ChildRelation)
-      { matches.AddRange(Relations[key]); }
+      { matches.AddRange(Matches[key]); }
     }
   }
 
@@ -162,7 +162,7 @@ class ExportObject : ExportItem
   public void ApplyAndReport(BackgroundWorker worker)
   {
     if (referenceObject != null)
-    { this.WriteToModel(referenceObject); }
+    { this.WriteUserProperties(referenceObject); }
 
     // Progress is reported even when no model object is attached.
     worker.ReportProgress(1);

@@ -31,8 +31,8 @@ internal class ModelDocument : ExportItem
 		this.drawings = new List<Drawing2>();
 		// Both link lists must exist before FromXml or RegisterItems index them by key; a missing
 		// key throws.
-		base.Links.Add(AppState.AssemblyLinkKey, new List<ExportMatch>());
-		base.Links.Add(AppState.ReferenceModelLinkKey, new List<ExportMatch>());
+		base.Matches.Add(AppState.AssemblyLinkKey, new List<ExportMatch>());
+		base.Matches.Add(AppState.ReferenceModelLinkKey, new List<ExportMatch>());
 		this.descriptionChanged = false;
 		this.projectNumberChanged = false;
 	}
@@ -184,7 +184,7 @@ internal class ModelDocument : ExportItem
 					// Each valid assembly gets exactly one link, appended in the same order as
 					// Parts, so Save can pair them by index.
 					ExportMatch assemblyMatch = new ExportMatch(assembly, document, AppState.AssemblyLinkKey, item.Attributes[StringResources.LookupString(48048)].Value);
-					document.Links[AppState.AssemblyLinkKey].Add(assemblyMatch);
+					document.Matches[AppState.AssemblyLinkKey].Add(assemblyMatch);
 				}
 			}
 			else if (item.Name == StringResources.LookupString(61486))
@@ -194,7 +194,7 @@ internal class ModelDocument : ExportItem
 				{
 					document.ReferenceModels.Add(referenceModel);
 					ExportMatch referenceMatch = new ExportMatch(referenceModel, document, AppState.ReferenceModelLinkKey, item.Attributes[StringResources.LookupString(48048)].Value);
-					document.Links[AppState.ReferenceModelLinkKey].Add(referenceMatch);
+					document.Matches[AppState.ReferenceModelLinkKey].Add(referenceMatch);
 				}
 			}
 			else if (item.Name == StringResources.LookupString(53051))
@@ -219,7 +219,7 @@ internal class ModelDocument : ExportItem
 	}
 
 	/// <summary>
-	/// Links added here are appended after any already loaded from XML, keeping the Parts-to-link
+	/// Matches added here are appended after any already loaded from XML, keeping the Parts-to-link
 	/// index pairing only when the link list started empty.
 	/// </summary>
 	public void RegisterItems()
@@ -227,12 +227,12 @@ internal class ModelDocument : ExportItem
 		foreach (AssemblyNode assembly in Parts)
 		{
 			assembly.BuildLinks();
-			base.Links[AppState.AssemblyLinkKey].Add(new ExportMatch(assembly, this, AppState.AssemblyLinkKey));
+			base.Matches[AppState.AssemblyLinkKey].Add(new ExportMatch(assembly, this, AppState.AssemblyLinkKey));
 		}
 		foreach (ReferenceModelEntry referenceModel in ReferenceModels)
 		{
 			referenceModel.RegisterChildren();
-			base.Links[AppState.ReferenceModelLinkKey].Add(new ExportMatch(referenceModel, this, AppState.ReferenceModelLinkKey));
+			base.Matches[AppState.ReferenceModelLinkKey].Add(new ExportMatch(referenceModel, this, AppState.ReferenceModelLinkKey));
 		}
 	}
 
@@ -245,7 +245,7 @@ internal class ModelDocument : ExportItem
 		global::Tekla.Structures.Model.ModelInfo info = model.GetInfo();
 		// A known Id that is not yet linked is exported as a new model row; otherwise the record
 		// is updated field by field.
-		if (base.Id != string.Empty && !base.IsLinked)
+		if (base.Id != string.Empty && !base.Exists)
 		{
 			exporters[StringResources.LookupString(48445)].AddRow(new string[] { base.Id, info.ModelName, ProjectNumber, Description });
 			exporters[StringResources.LookupString(48445)].SaveWorkbook();
@@ -255,7 +255,7 @@ internal class ModelDocument : ExportItem
 		else
 		{
 			exporters[StringResources.LookupString(48445)].SaveWorkbook();
-			if (base.Id == string.Empty && !base.IsLinked)
+			if (base.Id == string.Empty && !base.Exists)
 			{
 				// A fresh Id is fetched only when none exists. If it comes back empty, nothing is
 				// stored in the model and the changed flags stay as they were.
@@ -286,7 +286,7 @@ internal class ModelDocument : ExportItem
 		{
 			AssemblyNode assembly = Parts[i];
 			// Assumes the assembly link list is index-aligned with Parts and at least as long.
-			ExportMatch match = base.Links[AppState.AssemblyLinkKey][i];
+			ExportMatch match = base.Matches[AppState.AssemblyLinkKey][i];
 			if (assembly.IsComplete())
 			{
 				worker.ReportProgress(1);
@@ -314,7 +314,7 @@ internal class ModelDocument : ExportItem
 	public void SaveDrawings(Dictionary<string, WorkbookExporter> exporters, ActivationClient client, Dictionary<string, List<ModelObject>> modelObjects)
 	{
 		global::Tekla.Structures.Model.ModelInfo info = model.GetInfo();
-		if (base.Id != string.Empty && !base.IsLinked)
+		if (base.Id != string.Empty && !base.Exists)
 		{
 			exporters[StringResources.LookupString(48445)].AddRow(new string[] { base.Id, info.ModelName, ProjectNumber, Description });
 			exporters[StringResources.LookupString(48445)].SaveWorkbook();
@@ -326,7 +326,7 @@ internal class ModelDocument : ExportItem
 			exporters[StringResources.LookupString(48445)].SaveWorkbook();
 			// This condition uses || where Save uses &&, so a new Id is fetched whenever the
 			// document is unlinked, even if an Id already exists.
-			if (base.Id == string.Empty || !base.IsLinked)
+			if (base.Id == string.Empty || !base.Exists)
 			{
 				base.Id = client.FetchToken(StringResources.LookupString(33144));
 				if (base.Id != string.Empty)
@@ -353,7 +353,7 @@ internal class ModelDocument : ExportItem
 		foreach (Drawing2 drawing in Drawings)
 		{
 			// Drawings without files are not exported at all.
-			if (drawing.Files.Count <= 0)
+			if (drawing.DrawingFiles.Count <= 0)
 			{
 				continue;
 			}
@@ -361,8 +361,8 @@ internal class ModelDocument : ExportItem
 			{
 				drawing.Name = StringResources.LookupString(48680);
 			}
-			drawing.Export(exporters, model, modelObjects);
-			foreach (DrawingFile file in drawing.Files)
+			drawing.AddDrawingItems(exporters, model, modelObjects);
+			foreach (DrawingFile file in drawing.DrawingFiles)
 			{
 				if (file.State != DrawingFile.FileState.Removed)
 				{
@@ -375,7 +375,7 @@ internal class ModelDocument : ExportItem
 					if (base.Settings.DrawingKeepLocal != ExportImportSettings.DrawingUploadMethod.KeepLocalCopyWithoutUpload)
 					{
 						string value = file.FilePathEntry.Value.Replace(StringResources.LookupString(39204), StringResources.LookupString(61452));
-						exporters[StringResources.LookupString(48701)].AddRow(new string[] { drawing.Id, drawing.Name, drawing.DrawingType, base.Id, file.Id, (string)file.FileDateEntry, (string)file.FileNameEntry, file.Name, file.Name, value });
+						exporters[StringResources.LookupString(48701)].AddRow(new string[] { drawing.Id, drawing.Name, drawing.ExportCellContents, base.Id, file.Id, (string)file.FileDateEntry, (string)file.FileNameEntry, file.Name, file.Name, value });
 						string targetPath = Path.Combine(uploadFolder, file.Name);
 						// An existing staged copy is never overwritten, so a second run will not
 						// re-copy a changed local file with the same name.
@@ -386,7 +386,7 @@ internal class ModelDocument : ExportItem
 					}
 					else
 					{
-						exporters[StringResources.LookupString(48701)].AddRow(new string[] { drawing.Id, drawing.Name, drawing.DrawingType, base.Id, file.Id, (string)file.FileDateEntry, (string)file.FileNameEntry, string.Empty, file.Name, StringResources.LookupString(47000) + (string)file.FilePathEntry });
+						exporters[StringResources.LookupString(48701)].AddRow(new string[] { drawing.Id, drawing.Name, drawing.ExportCellContents, base.Id, file.Id, (string)file.FileDateEntry, (string)file.FileNameEntry, string.Empty, file.Name, StringResources.LookupString(47000) + (string)file.FilePathEntry });
 					}
 					continue;
 				}
@@ -439,7 +439,7 @@ internal class ModelDocument : ExportItem
 	public List<ExportMatch> GetLinks()
 	{
 		List<ExportMatch> list = new List<ExportMatch>();
-		foreach (List<ExportMatch> value in base.Links.Values)
+		foreach (List<ExportMatch> value in base.Matches.Values)
 		{
 			list.AddRange(value);
 		}

@@ -31,13 +31,13 @@ internal class PartItem : ExportItem
         StartNumberEntry = new UserProperty(StringResources.LookupString(48246));
         ReportEntry = new UserProperty(StringResources.LookupString(48239));
         GuidEntry = new UserProperty(StringResources.LookupString(47533));
-        Cells.Add(ClassEntry.Name, ClassEntry);
-        Cells.Add(ProfileEntry.Name, ProfileEntry);
-        Cells.Add(MaterialEntry.Name, MaterialEntry);
-        Cells.Add(PrefixEntry.Name, PrefixEntry);
-        Cells.Add(StartNumberEntry.Name, StartNumberEntry);
-        Cells.Add(ReportEntry.Name, ReportEntry);
-        Cells.Add(GuidEntry.Name, GuidEntry);
+        Properties.Add(ClassEntry.Name, ClassEntry);
+        Properties.Add(ProfileEntry.Name, ProfileEntry);
+        Properties.Add(MaterialEntry.Name, MaterialEntry);
+        Properties.Add(PrefixEntry.Name, PrefixEntry);
+        Properties.Add(StartNumberEntry.Name, StartNumberEntry);
+        Properties.Add(ReportEntry.Name, ReportEntry);
+        Properties.Add(GuidEntry.Name, GuidEntry);
         part = null;
         Kind = StringResources.LookupString(33170);
         // Every part has a match list under PartMatchKey; FromXml and AddChildren add to it
@@ -69,7 +69,7 @@ internal class PartItem : ExportItem
                 // The exchange identifier lives in a user property of the part, not in its model
                 // GUID; it stays empty until WriteReport assigns one.
                 part.GetUserProperty(StringResources.LookupString(47477), ref identifier);
-                Identifier = identifier;
+                Id = identifier;
 
                 GuidEntry.Value = part.Identifier.GUID.ToString();
                 ClassEntry.Value = part.Class;
@@ -86,7 +86,7 @@ internal class PartItem : ExportItem
             else
             {
                 GuidEntry.Value = string.Empty;
-                Identifier = string.Empty;
+                Id = string.Empty;
                 ClassEntry.Value = string.Empty;
                 ProfileEntry.Value = string.Empty;
                 MaterialEntry.Value = string.Empty;
@@ -94,7 +94,7 @@ internal class PartItem : ExportItem
                 StartNumberEntry.Value = string.Empty;
                 this.Name = string.Empty;
                 // Clearing the part also drops the children read for it.
-                Children.Clear();
+                LinkedItems.Clear();
                 ReportEntry.Value = string.Empty;
             }
         }
@@ -135,7 +135,7 @@ internal class PartItem : ExportItem
     public static PartItem FromXml(System.Xml.XmlNode xNodeActual, ExportImportSettings opSettings, ConfigNode config)
     {
         PartItem newPart = new PartItem(opSettings);
-        newPart.Identifier = xNodeActual.Attributes[StringResources.LookupString(48048)].Value;
+        newPart.Id = xNodeActual.Attributes[StringResources.LookupString(48048)].Value;
         newPart.Name = xNodeActual.Attributes[StringResources.LookupString(33722)].Value;
 
         NamedGroup beamGroup = config.FindGroup(StringResources.LookupString(33173));
@@ -160,7 +160,7 @@ internal class PartItem : ExportItem
                 ExportItem2 child = ExportItem2.FromXmlNode(oNodeMain.FirstChild, opSettings);
                 if (child.IsValid())
                 {
-                    newPart.Children.Add(child.Name, child);
+                    newPart.LinkedItems.Add(child.Name, child);
                     // The match keeps the identifier read from the XML child node so it can be
                     // linked on import.
                     ExportMatch match = new ExportMatch(child, newPart, AppState.PartMatchKey, oNodeMain.Attributes[StringResources.LookupString(48048)].Value);
@@ -179,7 +179,7 @@ internal class PartItem : ExportItem
 
     public void AddChildren()
     {
-        foreach (ExportItem2 child in Children.Values)
+        foreach (ExportItem2 child in LinkedItems.Values)
         {
             Matches[AppState.PartMatchKey].Add(new ExportMatch(child, this, AppState.PartMatchKey));
         }
@@ -190,16 +190,16 @@ internal class PartItem : ExportItem
     /// </summary>
     public void WriteReport(Dictionary<string, WorkbookExporter> sheets, AssemblyNode assembly, BackgroundWorker worker)
     {
-        if (Selected)
+        if (IsModified)
         {
             // Exact type comparison: subclasses of Beam, ContourPlate or PolyBeam get no sheet and
             // no row.
             Type partType = part.GetType();
-            if (this.Identifier == string.Empty)
+            if (this.Id == string.Empty)
             {
-                this.Identifier = System.Guid.NewGuid().ToString();
+                this.Id = System.Guid.NewGuid().ToString();
                 // A new identifier is written back to the part so later exports reuse it.
-                part.SetUserProperty(StringResources.LookupString(47477), this.Identifier);
+                part.SetUserProperty(StringResources.LookupString(47477), this.Id);
             }
 
             WorkbookExporter sheet = null;
@@ -223,11 +223,11 @@ internal class PartItem : ExportItem
             }
 
             if (sheet != null)
-                sheet.AddRow(new string[] { this.Identifier, this.Name, (string)ClassEntry, (string)MaterialEntry, (string)PrefixEntry, (string)StartNumberEntry, (string)ReportEntry, (string)ProfileEntry, (string)GuidEntry, assembly.Identifier });
+                sheet.AddRow(new string[] { this.Id, this.Name, (string)ClassEntry, (string)MaterialEntry, (string)PrefixEntry, (string)StartNumberEntry, (string)ReportEntry, (string)ProfileEntry, (string)GuidEntry, assembly.Id });
         }
 
         // Children are written even when the part itself is not selected.
-        foreach (ExportItem2 child in Children.Values)
+        foreach (ExportItem2 child in LinkedItems.Values)
         {
             child.Write(sheets, this);
         }
@@ -238,7 +238,7 @@ internal class PartItem : ExportItem
     {
         // Throws on a duplicate identifier, so identifiers must be set and unique before
         // registering.
-        items.Add(this.Identifier, this);
+        items.Add(this.Id, this);
     }
 
     public void CollectItems(ref List<ExportMatch> matches)
@@ -334,7 +334,7 @@ internal class PartItem : ExportItem
     {
         // Rebinds the entry properties to cells loaded from XML, since AddProperty may have
         // replaced the cells created in the constructor.
-        foreach (UserProperty cell in Cells.Values)
+        foreach (UserProperty cell in Properties.Values)
         {
             if (cell.Name == StringResources.LookupString(33664))
                 ClassEntry = cell;
@@ -347,7 +347,7 @@ internal class PartItem : ExportItem
             else if (cell.Name == StringResources.LookupString(48246))
                 StartNumberEntry = cell;
         }
-        return this.Identifier != string.Empty;
+        return this.Id != string.Empty;
     }
 
     public override string ToString()

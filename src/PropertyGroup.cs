@@ -9,15 +9,15 @@ internal class PropertyGroup : ExportItem
     public PropertyGroup(ExportImportSettings opSettings)
         : base(opSettings)
     {
-        Cells.Add(StringResources.LookupString(53000), new UserProperty(StringResources.LookupString(53000)));
-        Cells.Add(StringResources.LookupString(53091), new UserProperty(StringResources.LookupString(53091)));
-        Cells.Add(StringResources.LookupString(53004), new UserProperty(StringResources.LookupString(53004)));
+        Properties.Add(StringResources.LookupString(53000), new UserProperty(StringResources.LookupString(53000)));
+        Properties.Add(StringResources.LookupString(53091), new UserProperty(StringResources.LookupString(53091)));
+        Properties.Add(StringResources.LookupString(53004), new UserProperty(StringResources.LookupString(53004)));
     }
 
     public static PropertyGroup FromXml(System.Xml.XmlNode xNodeActual, ExportImportSettings opSettings)
     {
         PropertyGroup newGroup = new PropertyGroup(opSettings);
-        newGroup.Identifier = xNodeActual.Attributes[StringResources.LookupString(48048)].Value;
+        newGroup.Id = xNodeActual.Attributes[StringResources.LookupString(48048)].Value;
         newGroup.Name = xNodeActual.Attributes[StringResources.LookupString(33722)].Value;
 
         foreach (System.Xml.XmlNode oNodeMain in xNodeActual.ChildNodes)

@@ -22,8 +22,8 @@ internal class ReferenceModelEntry : ExportItem
 		// The GUID property is registered under its own name, so AddProperty from XML updates this
 		// same instance.
 		base.Properties.Add(this.GuidProperty.Name, this.GuidProperty);
-		base.Links.Add(AppState.ReferenceItemLinkKey, new List<ExportMatch>());
-		base.Links.Add(AppState.ReferenceObjectLinkKey, new List<ExportMatch>());
+		base.Matches.Add(AppState.ReferenceItemLinkKey, new List<ExportMatch>());
+		base.Matches.Add(AppState.ReferenceObjectLinkKey, new List<ExportMatch>());
 	}
 
 	public global::Tekla.Structures.Model.ReferenceModel ReferenceModel
@@ -45,7 +45,7 @@ internal class ReferenceModelEntry : ExportItem
 				Id = id;
 				GuidProperty.Value = referenceModel.Identifier.GUID.ToString();
 				Name = referenceModel.Filename;
-				ReadProperties(referenceModel);
+				ReadUserProperties(referenceModel);
 				LoadChildren();
 				return;
 			}
@@ -53,7 +53,7 @@ internal class ReferenceModelEntry : ExportItem
 			Id = string.Empty;
 			Name = string.Empty;
 			Children.Clear();
-			SubItems.Clear();
+			LinkedItems.Clear();
 		}
 	}
 
@@ -97,7 +97,7 @@ internal class ReferenceModelEntry : ExportItem
 				}
 				entry.Children.Add(child);
 				ExportMatch childMatch = new ExportMatch(child, entry, AppState.ReferenceObjectLinkKey, item.Attributes[StringResources.LookupString(48048)].Value);
-				entry.Links[AppState.ReferenceObjectLinkKey].Add(childMatch);
+				entry.Matches[AppState.ReferenceObjectLinkKey].Add(childMatch);
 			}
 			else if (item.Name == StringResources.LookupString(53040))
 			{
@@ -107,9 +107,9 @@ internal class ReferenceModelEntry : ExportItem
 					continue;
 				}
 				// Sub-items are keyed by Name; a duplicate name in the XML throws.
-				entry.SubItems.Add(subItem.Name, subItem);
+				entry.LinkedItems.Add(subItem.Name, subItem);
 				ExportMatch subItemMatch = new ExportMatch(subItem, entry, AppState.ReferenceItemLinkKey, item.Attributes[StringResources.LookupString(48048)].Value);
-				entry.Links[AppState.ReferenceItemLinkKey].Add(subItemMatch);
+				entry.Matches[AppState.ReferenceItemLinkKey].Add(subItemMatch);
 			}
 			else
 			{
@@ -133,14 +133,14 @@ internal class ReferenceModelEntry : ExportItem
 		foreach (ExportObject child in Children)
 		{
 			child.AddChildEntries();
-			Links[AppState.ReferenceObjectLinkKey].Add(new ExportMatch(child, this, AppState.ReferenceObjectLinkKey));
+			Matches[AppState.ReferenceObjectLinkKey].Add(new ExportMatch(child, this, AppState.ReferenceObjectLinkKey));
 		}
-		using (IEnumerator<ExportItem2> enumerator = SubItems.Values.GetEnumerator())
+		using (IEnumerator<ExportItem2> enumerator = LinkedItems.Values.GetEnumerator())
 		{
 			while (enumerator.MoveNext())
 			{
 				ExportItem2 current = enumerator.Current;
-				Links[AppState.ReferenceItemLinkKey].Add(new ExportMatch(current, this, AppState.ReferenceItemLinkKey));
+				Matches[AppState.ReferenceItemLinkKey].Add(new ExportMatch(current, this, AppState.ReferenceItemLinkKey));
 			}
 		}
 	}
@@ -164,7 +164,7 @@ internal class ReferenceModelEntry : ExportItem
 			}
 			exporters[StringResources.LookupString(48290)].AddRow(new string[] { Id, base.Name, document.Id, (string)GuidProperty });
 		}
-		foreach (ExportItem2 item in SubItems.Values)
+		foreach (ExportItem2 item in LinkedItems.Values)
 		{
 			item.Write(exporters, this);
 		}
@@ -194,14 +194,14 @@ internal class ReferenceModelEntry : ExportItem
 
 	public void CollectLinks(ref List<ExportMatch> links)
 	{
-		foreach (string key in Links.Keys)
+		foreach (string key in Matches.Keys)
 		{
 			// Sub-item links are left out here.
 			if (!(key != AppState.ReferenceItemLinkKey))
 			{
 				continue;
 			}
-			links.AddRange(Links[key]);
+			links.AddRange(Matches[key]);
 		}
 		foreach (ExportObject child in Children)
 		{
@@ -222,7 +222,7 @@ internal class ReferenceModelEntry : ExportItem
 		}
 		if (referenceModel != null)
 		{
-			WriteProperties(referenceModel);
+			WriteUserProperties(referenceModel);
 		}
 		worker.ReportProgress(1);
 		foreach (ExportObject child in Children)
@@ -240,7 +240,7 @@ internal class ReferenceModelEntry : ExportItem
 	{
 		Children.Clear();
 		ModelObjectEnumerator enumerator = referenceModel.GetChildren();
-		ReadProperties(referenceModel);
+		ReadUserProperties(referenceModel);
 		while (enumerator.MoveNext())
 		{
 			try

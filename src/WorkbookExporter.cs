@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
+using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Threading;
 using Excel = Microsoft.Office.Interop.Excel;
@@ -18,6 +19,26 @@ class WorkbookExporter
     private string _outputFile;
     private Excel.Workbook _xlWorkBook;
     private Excel.Worksheet _xlWorkSheet;
+
+    /// <summary>
+    /// Opens a workbook on the application: row 1 holds the name, row 2 the column names, and data
+    /// rows follow from row 3. The output file is kept under the name in the user's local
+    /// application data folder.
+    /// </summary>
+    public WorkbookExporter(string name, Excel.Application excelApp, string[] columnNames)
+    {
+        _excelApp = excelApp;
+        _buildingName = name;
+        _descriptions = new List<string>(columnNames);
+        _misValue = Missing.Value;
+        _outputFile = Path.Combine(System.Windows.Forms.Application.LocalUserAppDataPath, name);
+        _xlWorkBook = _excelApp.Workbooks.Add(_misValue);
+        _xlWorkSheet = (Excel.Worksheet)_xlWorkBook.ActiveSheet;
+        _xlWorkSheet.Cells[1, 1] = name;
+        for (int i = 0; i < _descriptions.Count; i++)
+            _xlWorkSheet.Cells[2, i + 1] = _descriptions[i];
+        _lastRowIndex = 3;
+    }
 
     public void SaveWorkbook()
     {

@@ -50,7 +50,7 @@ namespace cyrarel
           // GetValue is called on the lookup result directly, so the runtime drawing type must
           // expose that property.
           Identifier drawingIdentifier = (Identifier)drawing.GetType().GetProperty("Identifier", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(drawing, null);
-          GUID = drawingIdentifier.GUID.ToString();
+          Id = drawingIdentifier.GUID.ToString();
 
           if (Settings.DrawingName == ExportImportSettings.DrawingDataTypes.Name) { Name = drawing.Name; }
           else if (Settings.DrawingName == ExportImportSettings.DrawingDataTypes.Mark) { Name = drawing.Mark; }
@@ -74,7 +74,7 @@ namespace cyrarel
           {
             string comment = String.Empty;
             // The comment option always reads USERTEXT1, whatever the custom commands name.
-            drawing.GetUserProperty("USERTEXT1", out comment);
+            drawing.GetUserProperty("USERTEXT1", ref comment);
 
             Name = comment;
           }
@@ -93,9 +93,9 @@ namespace cyrarel
                 Double dblValue = Double.MinValue;
                 Int32 intValue = Int32.MinValue;
 
-                drawing.GetUserProperty(tmpCommand.Value, out strValue);
-                drawing.GetUserProperty(tmpCommand.Value, out dblValue);
-                drawing.GetUserProperty(tmpCommand.Value, out intValue);
+                drawing.GetUserProperty(tmpCommand.Value, ref strValue);
+                drawing.GetUserProperty(tmpCommand.Value, ref dblValue);
+                drawing.GetUserProperty(tmpCommand.Value, ref intValue);
 
                 // Each UDA command appends at most one value. A command whose attribute yields
                 // nothing adds nothing to the name.
@@ -148,7 +148,7 @@ namespace cyrarel
           else if (Settings.DrawingDescription == ExportImportSettings.DrawingDataTypes.Comment)
           {
             string comment = String.Empty;
-            drawing.GetUserProperty("USERTEXT1", out comment);
+            drawing.GetUserProperty("USERTEXT1", ref comment);
 
             ExportCellContents = comment;
           }
@@ -162,9 +162,9 @@ namespace cyrarel
                 Double dblValue = Double.MinValue;
                 Int32 intValue = Int32.MinValue;
 
-                drawing.GetUserProperty(tmpCommand.Value, out strValue);
-                drawing.GetUserProperty(tmpCommand.Value, out dblValue);
-                drawing.GetUserProperty(tmpCommand.Value, out intValue);
+                drawing.GetUserProperty(tmpCommand.Value, ref strValue);
+                drawing.GetUserProperty(tmpCommand.Value, ref dblValue);
+                drawing.GetUserProperty(tmpCommand.Value, ref intValue);
 
                 // Pieces are appended with +=, so the result is again the pieces joined with no
                 // separator.
@@ -249,7 +249,7 @@ namespace cyrarel
 
       // The ID, NAME and DESCRIPTION attributes are required. If any one is missing, the indexer
       // returns null and reading Value throws.
-      tmp.GUID = node.Attributes["ID"].Value;
+      tmp.Id = node.Attributes["ID"].Value;
       tmp.Name = node.Attributes["NAME"].Value;
       tmp.ExportCellContents = node.Attributes["DESCRIPTION"].Value;
 
@@ -294,9 +294,9 @@ namespace cyrarel
         // directly.
         Tekla.Structures.Model.ModelObject tmpModelObject = model.SelectModelObject(tmpDrawing.PartIdentifier);
         String strSetGroup = string.Empty;
-        tmpModelObject.GetReportProperty("SETNAME", out strSetGroup);
+        tmpModelObject.GetReportProperty("SETNAME", ref strSetGroup);
         // SETNAME takes priority. PROFILE is used only when SETNAME comes back empty.
-        if (strSetGroup == string.Empty) { tmpModelObject.GetReportProperty("PROFILE", out strSetGroup); }
+        if (strSetGroup == string.Empty) { tmpModelObject.GetReportProperty("PROFILE", ref strSetGroup); }
         AddSheetRows(exporters, modelObjectsBySet, strSetGroup);
       }
       else if (DrawingType == typeof(AssemblyDrawing))
@@ -308,8 +308,8 @@ namespace cyrarel
         // from that loaded object.
         tmpModelAssembly.Select();
         String strSetGroup = String.Empty;
-        tmpModelAssembly.GetReportProperty("SETNAME", out strSetGroup);
-        if (strSetGroup == string.Empty) { tmpModelAssembly.GetReportProperty("PROFILE", out strSetGroup); }
+        tmpModelAssembly.GetReportProperty("SETNAME", ref strSetGroup);
+        if (strSetGroup == string.Empty) { tmpModelAssembly.GetReportProperty("PROFILE", ref strSetGroup); }
         AddSheetRows(exporters, modelObjectsBySet, strSetGroup);
       }
       else if (DrawingType == typeof(CastUnitDrawing))
@@ -320,8 +320,8 @@ namespace cyrarel
         tmpModelAssembly.Identifier = tmpDrawing.CastUnitIdentifier;
         tmpModelAssembly.Select();
         String strSetGroup = string.Empty;
-        tmpModelAssembly.GetReportProperty("SETNAME", out strSetGroup);
-        if (strSetGroup == string.Empty) { tmpModelAssembly.GetReportProperty("PROFILE", out strSetGroup); }
+        tmpModelAssembly.GetReportProperty("SETNAME", ref strSetGroup);
+        if (strSetGroup == string.Empty) { tmpModelAssembly.GetReportProperty("PROFILE", ref strSetGroup); }
         AddSheetRows(exporters, modelObjectsBySet, strSetGroup);
       }
     }
@@ -348,16 +348,16 @@ namespace cyrarel
             String strSheet = String.Empty;
             // Only the emptiness of strSheet decides whether a row is written. The found flag is
             // not used.
-            bool blPropertyFound = tmpModelObject.GetUserProperty("SHEET", out strSheet);
+            bool blPropertyFound = tmpModelObject.GetUserProperty("SHEET", ref strSheet);
             if (strSheet != String.Empty)
             {
               // Each object type written here needs its exporter key in the dictionary, or the
               // indexer throws. Only exact Beam, ContourPlate, PolyBeam and Assembly types are
               // written. Other types are skipped.
-              if (TypeModelObject == typeof(Tekla.Structures.Model.Beam)) { exporters["PA_DRAWINGITEMS_BEAM"].AddRow(new string[] { strSheet, GUID }); }
-              else if (TypeModelObject == typeof(Tekla.Structures.Model.ContourPlate)) { exporters["PA_DRAWINGITEMS_CONTOURPLATE"].AddRow(new string[] { strSheet, GUID }); }
-              else if (TypeModelObject == typeof(Tekla.Structures.Model.PolyBeam)) { exporters["PA_DRAWINGITEMS_POLYBEAM"].AddRow(new string[] { strSheet, GUID }); }
-              else if (TypeModelObject == typeof(Tekla.Structures.Model.Assembly)) { exporters["PA_DRAWINGITEMS_ASSEMBLY"].AddRow(new string[] { strSheet, GUID }); }
+              if (TypeModelObject == typeof(Tekla.Structures.Model.Beam)) { exporters["PA_DRAWINGITEMS_BEAM"].AddRow(new string[] { strSheet, Id }); }
+              else if (TypeModelObject == typeof(Tekla.Structures.Model.ContourPlate)) { exporters["PA_DRAWINGITEMS_CONTOURPLATE"].AddRow(new string[] { strSheet, Id }); }
+              else if (TypeModelObject == typeof(Tekla.Structures.Model.PolyBeam)) { exporters["PA_DRAWINGITEMS_POLYBEAM"].AddRow(new string[] { strSheet, Id }); }
+              else if (TypeModelObject == typeof(Tekla.Structures.Model.Assembly)) { exporters["PA_DRAWINGITEMS_ASSEMBLY"].AddRow(new string[] { strSheet, Id }); }
             }
           }
         }
