@@ -1,0 +1,67 @@
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
+using System.Xml;
+using Tekla.Structures;
+using Tekla.Structures.Model;
+using cyrarel;
+using ExcelApplication = Microsoft.Office.Interop.Excel.Application;
+
+/// <summary>Shared set-up: a fresh stand-in model, XML nodes, and workbooks read back as rows.</summary>
+static class TestModel
+{
+    public static BackgroundWorker Worker()
+    {
+        return new BackgroundWorker { WorkerReportsProgress = true };
+    }
+
+    public static XmlNode Xml(string text)
+    {
+        XmlDocument doc = new XmlDocument();
+        doc.LoadXml(text);
+        return doc.DocumentElement;
+    }
+
+    public static T Stored<T>(T modelObject) where T : ModelObject
+    {
+        modelObject.Insert();
+        return modelObject;
+    }
+
+    public static Assembly AssemblyOf(params ModelObject[] children)
+    {
+        Assembly assembly = Stored(new Assembly());
+        foreach (ModelObject child in children)
+            assembly.Add(child);
+        return assembly;
+    }
+
+    /// <summary>One exporter per key, each with as many columns as the row width given.</summary>
+    public static Dictionary<string, WorkbookExporter> Exporters(params object[] keysAndWidths)
+    {
+        ExcelApplication excel = new ExcelApplication();
+        Dictionary<string, WorkbookExporter> exporters = new Dictionary<string, WorkbookExporter>();
+        for (int i = 0; i < keysAndWidths.Length; i += 2)
+        {
+            string key = (string)keysAndWidths[i];
+            exporters.Add(key, new WorkbookExporter(key, excel, new string[(int)keysAndWidths[i + 1]]));
+        }
+        return exporters;
+    }
+
+    /// <summary>Saves the workbook and returns its data rows (none when no file was left).</summary>
+    public static List<string[]> Rows(Dictionary<string, WorkbookExporter> exporters, string key)
+    {
+        exporters[key].SaveWorkbook();
+        string path = Path.Combine(System.Windows.Forms.Application.LocalUserAppDataPath, key);
+        List<string[]> rows = new List<string[]>();
+        if (File.Exists(path))
+        {
+            string[] lines = File.ReadAllLines(path);
+            for (int i = 2; i < lines.Length; i++)
+                rows.Add(lines[i].Split('\t'));
+            File.Delete(path);
+        }
+        return rows;
+    }
+}
