@@ -46,6 +46,18 @@ namespace cs_net_lib
 			: this(form, helpProvider, null, number)
 		{
 		}
+
+		/// <summary>
+		/// Keeps the help provider; on the form's Load the help file, named after the program, is
+		/// looked for in the extension folders and set on the provider and the SaveLoad control.
+		/// </summary>
+		public UIHelp(Form form, HelpProvider helpProvider, SaveLoad saveLoad, string keyword)
+			: this(form, keyword, saveLoad)
+		{
+			this.helpProvider = helpProvider;
+			helpFilePath = form.GetType().Assembly.GetName().Name + ".chm";
+			targetForm.Load += new EventHandler(SetupHelp);
+		}
 		#endregion
 
 		#region Methods
