@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
+using Tekla.Structures.Model;
 
 /// <summary>
 /// State shared by the whole program: the keyword table used to address the service, and the
@@ -148,6 +149,32 @@ static class AppState
             file.CopyTo(Path.Combine(target.FullName, file.Name), true);
         foreach (DirectoryInfo folder in source.GetDirectories())
             CopyDirectory(folder, new DirectoryInfo(Path.Combine(target.FullName, folder.Name)));
+    }
+
+    #endregion
+
+    #region Mapping
+
+    /// <summary>
+    /// Whether a model object picked in the host may be linked to a mapping row: true when the
+    /// object's kind is the one that the row's label (the item's ToString) names.
+    /// </summary>
+    public static bool check_guid_data(ModelObject modelObject, string label)
+    {
+        System.Type type = modelObject.GetType();
+        if (type == typeof(Assembly))
+            return label == StringResources.LookupString(33120);
+        if (type == typeof(Beam))
+            return label == StringResources.LookupString(33173);
+        if (type == typeof(PolyBeam))
+            return label == StringResources.LookupString(33176);
+        if (type == typeof(ContourPlate))
+            return label == StringResources.LookupString(33159);
+        if (type == typeof(ReferenceModel))
+            return label == StringResources.LookupString(33391);
+        if (type == typeof(ReferenceModelObject))
+            return label == StringResources.LookupString(33446);
+        return false;
     }
 
     #endregion

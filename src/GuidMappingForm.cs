@@ -329,7 +329,7 @@ class GuidMappingForm : Form
 
             // This indexer throws if the row's key is absent from full_list_assemblies_data. The
             // dictionary is only filled when the form is shown.
-            UserProperty tss_assembly_data = this.full_list_assemblies_data[assemblyGuid].get_data(StringResources.LookupString(47533));
+            UserProperty tss_assembly_data = this.full_list_assemblies_data[assemblyGuid].Properties[StringResources.LookupString(47533)];
 
             // This is a substring test on the joined GUID list. A GUID already present anywhere in
             // the value is not appended a second time.
@@ -399,7 +399,7 @@ class GuidMappingForm : Form
             cyrarel.ExportImportSettings ses = new cyrarel.ExportImportSettings();
             cyrarel.RelaticsLog log = new cyrarel.RelaticsLog();
 
-            this.coordinator.StartModelScan(this.tss_model, ses, log, ModelSyncCoordinator.ScanMode.Export);
+            this.coordinator.StartModelScan(this.tss_model, ses, log, ModelSyncCoordinator.ScanMode.Synchronous);
             this.parent_data = this.coordinator.GetCurrentModel();
 
             this.full_list_assemblies_data = this.parent_data.GetItemsByKey();
@@ -411,7 +411,7 @@ class GuidMappingForm : Form
             Tss.Beam elmt_to_use = new Tss.Beam();
             foreach (ExportItem relt_data in this.full_list_assemblies_data.Values)
             {
-                UserProperty tss_data = relt_data.get_data(StringResources.LookupString(47533));
+                UserProperty tss_data = relt_data.Properties[StringResources.LookupString(47533)];
 
                 bool is_diff = true;
                 string guid_found = string.Empty;
@@ -433,7 +433,7 @@ class GuidMappingForm : Form
 
                         // The row is flagged as changed when the object's back-reference attribute
                         // differs from the item's GUID. The close handler then rewrites it.
-                        is_diff = (value_get != relt_data.csrel_guid);
+                        is_diff = (value_get != relt_data.Id);
 
                         break;
                     }
@@ -441,7 +441,7 @@ class GuidMappingForm : Form
 
                 // The column order must stay category, name, item GUID, model GUID, changed flag.
                 // Every handler reads cells 0 to 4 by index.
-                this.dataGridView.Rows.Add(new object[] { relt_data.csrel_category, relt_data.ToString(), relt_data.csrel_guid, guid_found, is_diff });
+                this.dataGridView.Rows.Add(new object[] { relt_data.Name, relt_data.ToString(), relt_data.Id, guid_found, is_diff });
 
                 if (guid_found == string.Empty)
                 {
@@ -475,7 +475,7 @@ class GuidMappingForm : Form
             while (isdata_assembly_ok == true)
             {
                 // This throws if guidAssembly is not a key in the dictionary.
-                UserProperty rel_data = this.full_list_assemblies_data[guidAssembly].get_data(StringResources.LookupString(47533));
+                UserProperty rel_data = this.full_list_assemblies_data[guidAssembly].Properties[StringResources.LookupString(47533)];
 
 
                 rel_data.RemoveValue(guidTss_att);

@@ -15,6 +15,7 @@ using PropertyInfo = System.Reflection.PropertyInfo;
 using BindingFlags = System.Reflection.BindingFlags;
 using ExcelApplication = Microsoft.Office.Interop.Excel.Application;
 using Part = Tekla.Structures.Model.Part;
+using cyrarel;
 
 internal class ModelSyncCoordinator
 {
@@ -168,11 +169,11 @@ internal class ModelSyncCoordinator
             foreach (Drawing2 drawing in relaticsModel.Drawings)
             {
                 num++;
-                foreach (DrawingFile file in drawing.Files)
+                foreach (DrawingFile file in drawing.DrawingFiles)
                 {
                     // Deleted files are skipped and take no index, so indexes stay dense from
                     // zero. num counts drawings, including drawings that add no rows.
-                    if (file.State != DrawingFile.FileState.Deleted)
+                    if (file.State != DrawingFile.FileState.Removed)
                     {
                         form.Invoke(form.DelegateAddDrawing, num, drawing.Name, file.Name, file.FileDateEntry.Value, file.FileNameEntry.Value);
                         drawingFilesByIndex.Add(num2, file);
@@ -395,7 +396,7 @@ internal class ModelSyncCoordinator
                             }
                             foreach (ExportItem2 staleLinked in remote.LinkedItems.Values)
                             {
-                                staleLinked.DeleteRemote(client);
+                                staleLinked.Remove(client);
                             }
                             foreach (string text4 in item.Matches.Keys)
                             {
@@ -444,7 +445,7 @@ internal class ModelSyncCoordinator
                 {
                     foreach (ExportItem staleItem in list)
                     {
-                        staleItem.DeleteRemote(client);
+                        staleItem.Remove(client);
                         worker.ReportProgress(1);
                     }
                 }
@@ -676,7 +677,7 @@ internal class ModelSyncCoordinator
                         matched = local;
                         // Every local item equal to the remote item is applied in turn, so the
                         // last one wins. Only that last match is removed from the local list.
-                        item.ApplyModelObject(local.GetModelObject());
+                        item.SetModelObject(local.GetModelObject());
                     }
                 }
                 if (matched != null)
@@ -787,7 +788,7 @@ internal class ModelSyncCoordinator
                     }
                     // The existing package is deleted remotely before its files are replaced. It
                     // is then uploaded again like a new package.
-                    existing.DeleteRemote(client);
+                    existing.Remove(client);
                     existing.AddFilesById(drawingFilesByIndex, fileIndexes);
                     list.Add(existing);
                     continue;
@@ -895,16 +896,16 @@ internal class ModelSyncCoordinator
                             // The result starts from a copy of the local files. MergeInto can move
                             // entries between the lists, and files it collects in list are
                             // appended after that copy.
-                            List<DrawingFile> list2 = new List<DrawingFile>(drawing.Files);
-                            foreach (DrawingFile file in drawing.Files)
+                            List<DrawingFile> list2 = new List<DrawingFile>(drawing.DrawingFiles);
+                            foreach (DrawingFile file in drawing.DrawingFiles)
                             {
-                                foreach (DrawingFile remoteFile in remote.Files)
+                                foreach (DrawingFile remoteFile in remote.DrawingFiles)
                                 {
-                                    file.MergeInto(remoteFile, list, list2, remote.Files);
+                                    file.MergeInto(remoteFile, list, list2, remote.DrawingFiles);
                                 }
                             }
-                            drawing.Files = list2;
-                            drawing.Files.AddRange(list);
+                            drawing.DrawingFiles = list2;
+                            drawing.DrawingFiles.AddRange(list);
                             break;
                         }
                     }
@@ -1449,7 +1450,7 @@ internal class ModelSyncCoordinator
                 {
                     foreach (string text3 in dictionary.Keys)
                     {
-                        string text4 = Drawing2.ExportPdf(dictionary[text3], drawingHandler, text2);
+                        string text4 = Drawing2.PrintToPostScript(dictionary[text3], drawingHandler, text2);
                         // Each PDF adds one line to the listing file, in the same format that the
                         // parser below reads.
                         streamWriter.WriteLine(StringResources.LookupString(52736) + text3 + StringResources.LookupString(52745) + text4 + StringResources.LookupString(52859));
@@ -1514,7 +1515,7 @@ internal class ModelSyncCoordinator
             foreach (Tekla.Structures.Drawing.Drawing drawing2 in dictionary.Values)
             {
                 Drawing2 item = new Drawing2(settings);
-                item.Drawing = drawing2;
+                item.TeklaDrawing = drawing2;
                 if (dictionary2.ContainsKey(item.Id))
                 {
                     string value = string.Empty;
@@ -1526,7 +1527,7 @@ internal class ModelSyncCoordinator
                         // A new file is created in the Created state for each parsed file. Only
                         // the name is taken from the listing.
                         DrawingFile newFile = new DrawingFile(settings);
-                        newFile.State = DrawingFile.FileState.Created;
+                        newFile.State = DrawingFile.FileState.Current;
                         newFile.FileDateEntry.Value = value;
                         // Year 1 means the modification date is unset (DateTime.MinValue), so the
                         // creation date is used instead.
@@ -1539,7 +1540,7 @@ internal class ModelSyncCoordinator
                             newFile.FileNameEntry.Value = drawing2.CreationDate.ToString(StringResources.LookupString(52924));
                         }
                         newFile.Name = file.Name;
-                        item.Files.Add(newFile);
+                        item.DrawingFiles.Add(newFile);
                     }
                 }
                 teklaModel.Drawings.Add(item);

@@ -438,9 +438,9 @@ namespace CyraRel_Export_Import_ML045 {
 		}
 		private void buttonRefreshModels_Click( object _sender, EventArgs _e ) {
 			if( this.backgroundWorker.IsBusy == false ) {
-				if( !this.coordinator.IsReady || AppState.records.Count > 0 )
+				if( !this.coordinator.IsReady || AppState.Messages.Count > 0 )
 					this.coordinator.ConnectToRelatics( this.textBoxLogin.Text, this.textBoxPassword.Text, this.textBoxEmail.Text, this.textBoxHost.Text, this.textBoxServiceUrl.Text );
-				if( this.coordinator.IsReady && AppState.records.Count == 0 ) {
+				if( this.coordinator.IsReady && AppState.Messages.Count == 0 ) {
 					this.gridModels.Rows.Clear();
 					List<object> list = new List<object>();
 					list.Add( this );
@@ -448,7 +448,7 @@ namespace CyraRel_Export_Import_ML045 {
 					this.backgroundWorker.RunWorkerAsync( list );
 				}
 				else if( this.coordinator.IsReady ) {
-					this.ShowMessage( MessageBoxIcon.Error, MessageBoxButtons.OK, AppState.records );
+					this.ShowMessage( MessageBoxIcon.Error, MessageBoxButtons.OK, AppState.Messages );
 					this.coordinator.DisconnectRelatics();
 				}
 				else {
@@ -463,7 +463,7 @@ namespace CyraRel_Export_Import_ML045 {
 			Boolean b = false;
 			setEnableButttonEx( b );
 			this.coordinator.ConnectToRelatics( this.textBoxLogin.Text, this.textBoxPassword.Text, this.textBoxEmail.Text, this.textBoxHost.Text, this.textBoxServiceUrl.Text );
-			if( this.coordinator.IsReady && AppState.records.Count == 0 ) {
+			if( this.coordinator.IsReady && AppState.Messages.Count == 0 ) {
 				List<string> messages = new List<string>();
 				messages.Add( "Дождитесь ответа сервера..." );
 				this.ShowMessage( MessageBoxIcon.Asterisk, MessageBoxButtons.OK, messages );
@@ -472,7 +472,7 @@ namespace CyraRel_Export_Import_ML045 {
 				List<string> messages = new List<string>();
 				messages.Add( "Дождитесь ответа сервера..." );
 				messages.Add( System.Environment.NewLine );
-				messages.AddRange( AppState.records );
+				messages.AddRange( AppState.Messages );
 				this.ShowMessage( MessageBoxIcon.Error, MessageBoxButtons.OK, messages );
 				this.coordinator.DisconnectRelatics();
 			}
@@ -485,9 +485,9 @@ namespace CyraRel_Export_Import_ML045 {
 		}
 		private void buttonAddCurrentModel_Click( object _sender, EventArgs _e ) {
 			if( this.backgroundWorker.IsBusy == false ) {
-				if( !this.coordinator.IsReady || AppState.records.Count > 0 )
+				if( !this.coordinator.IsReady || AppState.Messages.Count > 0 )
 					this.coordinator.ConnectToRelatics( this.textBoxLogin.Text, this.textBoxPassword.Text, this.textBoxEmail.Text, this.textBoxHost.Text, this.textBoxServiceUrl.Text );
-				if( this.coordinator.IsReady && AppState.records.Count == 0 ) {
+				if( this.coordinator.IsReady && AppState.Messages.Count == 0 ) {
 					String number = "0.0.0.1";
 					String cs = String.Empty;
 					String title1 = String.Empty;
@@ -507,7 +507,7 @@ namespace CyraRel_Export_Import_ML045 {
 					this.ShowMessage( MessageBoxIcon.Error, MessageBoxButtons.OK, messages );
 				}
 				else if( this.coordinator.IsReady ) {
-					this.ShowMessage( MessageBoxIcon.Error, MessageBoxButtons.OK, AppState.records );
+					this.ShowMessage( MessageBoxIcon.Error, MessageBoxButtons.OK, AppState.Messages );
 					this.coordinator.DisconnectRelatics();
 				}
 				else {
@@ -535,9 +535,9 @@ namespace CyraRel_Export_Import_ML045 {
 		}
 		private void runOperation( OperationKind _kind ) {
 			if( this.backgroundWorker.IsBusy == false ) {
-				if( !this.coordinator.IsReady || AppState.records.Count > 0 )
+				if( !this.coordinator.IsReady || AppState.Messages.Count > 0 )
 					this.coordinator.ConnectToRelatics( this.textBoxLogin.Text, this.textBoxPassword.Text, this.textBoxEmail.Text, this.textBoxHost.Text, this.textBoxServiceUrl.Text );
-				if( this.coordinator.IsReady && AppState.records.Count == 0 ) {
+				if( this.coordinator.IsReady && AppState.Messages.Count == 0 ) {
 					try {
 						List<object> list = new List<object>();
 						list.Add( this );
@@ -549,7 +549,7 @@ namespace CyraRel_Export_Import_ML045 {
 					}
 				}
 				else if( this.coordinator.IsReady ) {
-					this.ShowMessage( MessageBoxIcon.Error, MessageBoxButtons.OK, AppState.records );
+					this.ShowMessage( MessageBoxIcon.Error, MessageBoxButtons.OK, AppState.Messages );
 					this.coordinator.DisconnectRelatics();
 				}
 				else {
@@ -613,13 +613,13 @@ namespace CyraRel_Export_Import_ML045 {
 					this.ShowMessage( MessageBoxIcon.Error, MessageBoxButtons.OK, messages );
 					return;
 				}
-				AppState.pathAlternativePrintDriver = this.textBoxPrintDriver.Text;
-				AppState.nameAlternativePrintDriver = (String) this.comboBoxPrinter.SelectedItem;
+				AppState.GhostscriptPath = this.textBoxPrintDriver.Text;
+				AppState.PrinterName = (String) this.comboBoxPrinter.SelectedItem;
 			}
 			if( this.backgroundWorker.IsBusy == false ) {
-				if( !this.coordinator.IsReady || AppState.records.Count > 0 )
+				if( !this.coordinator.IsReady || AppState.Messages.Count > 0 )
 					this.coordinator.ConnectToRelatics( this.textBoxLogin.Text, this.textBoxPassword.Text, this.textBoxEmail.Text, this.textBoxHost.Text, this.textBoxServiceUrl.Text );
-				if( this.coordinator.IsReady && AppState.records.Count == 0 ) {
+				if( this.coordinator.IsReady && AppState.Messages.Count == 0 ) {
 #pragma warning disable 618
 					try {
 						if( Operation.IsNumberingUpToDateAll() ) {
@@ -640,7 +640,7 @@ namespace CyraRel_Export_Import_ML045 {
 #pragma warning restore 618
 				}
 				else if( this.coordinator.IsReady ) {
-					this.ShowMessage( MessageBoxIcon.Error, MessageBoxButtons.OK, AppState.records );
+					this.ShowMessage( MessageBoxIcon.Error, MessageBoxButtons.OK, AppState.Messages );
 					this.coordinator.DisconnectRelatics();
 				}
 				else {
@@ -876,8 +876,8 @@ namespace CyraRel_Export_Import_ML045 {
 			
 			_form.Invoke( this.DelegateSetState, ExportImportStates.ScanningTeklaModel );
 			
-			this.coordinator.StartTeklaScan( this.model, this.backgroundWorker, objects, settings, this.relaticsLog, ModelSyncCoordinator.ScanMode.Parts );
-			this.coordinator.StartModelScan( this.model, settings, this.relaticsLog, ModelSyncCoordinator.ScanMode.Parts );
+			this.coordinator.StartTeklaScan( this.model, this.backgroundWorker, objects, settings, this.relaticsLog, ModelSyncCoordinator.ScanMode.Default );
+			this.coordinator.StartModelScan( this.model, settings, this.relaticsLog, ModelSyncCoordinator.ScanMode.Default );
 			
 			// Сравниваем и выгружаем
 			this.coordinator.ComparePartsAndExport( this.backgroundWorker, _form, this.relaticsLog );
@@ -904,8 +904,8 @@ namespace CyraRel_Export_Import_ML045 {
 			this.relaticsLog.TypeOperation = RelaticsLog.OperationType.ExportDrawings;
 			this.relaticsLog.StartOperation = DateTime.Now;
 			
-			this.coordinator.StartTeklaScan( this.model, this.backgroundWorker, objects, settings, this.relaticsLog, ModelSyncCoordinator.ScanMode.Drawings );
-			this.coordinator.StartModelScan( this.model, settings, this.relaticsLog, ModelSyncCoordinator.ScanMode.Drawings );
+			this.coordinator.StartTeklaScan( this.model, this.backgroundWorker, objects, settings, this.relaticsLog, ModelSyncCoordinator.ScanMode.Alternate );
+			this.coordinator.StartModelScan( this.model, settings, this.relaticsLog, ModelSyncCoordinator.ScanMode.Alternate );
 			
 			// Создаем и выгружаем файл
 			this.coordinator.ExportModelArchive( this.backgroundWorker, this, settings, this.relaticsLog );
@@ -932,7 +932,7 @@ namespace CyraRel_Export_Import_ML045 {
 			// Создаем журнал
 			this.relaticsLog = new RelaticsLog();
 			this.relaticsLog.SaveLog = false;
-			this.relaticsLog.TypeOperation = RelaticsLog.OperationType.GetPackage;
+			this.relaticsLog.TypeOperation = RelaticsLog.OperationType.GetPackagesInfo;
 			this.relaticsLog.StartOperation = DateTime.Now;
 			
 			// Выполняем
@@ -940,7 +940,7 @@ namespace CyraRel_Export_Import_ML045 {
 			
 			_form.Invoke( this.DelegateSetState, ExportImportStates.ScanningRelaticsModel );
 			
-			this.coordinator.StartModelScan( this.model, settings, this.relaticsLog, ModelSyncCoordinator.ScanMode.Drawings );
+			this.coordinator.StartModelScan( this.model, settings, this.relaticsLog, ModelSyncCoordinator.ScanMode.Alternate );
 			
 			this.coordinator.UpdateFormFromResults( _form, settings, this.relaticsLog );
 			
@@ -982,8 +982,8 @@ namespace CyraRel_Export_Import_ML045 {
 			
 			_form.Invoke( this.DelegateSetState, ExportImportStates.ScanningTeklaModel );
 			
-			this.coordinator.StartTeklaScan( this.model, this.backgroundWorker, objects, settings, this.relaticsLog, ModelSyncCoordinator.ScanMode.Parts );
-			this.coordinator.StartModelScan( this.model, settings, this.relaticsLog, ModelSyncCoordinator.ScanMode.Parts );
+			this.coordinator.StartTeklaScan( this.model, this.backgroundWorker, objects, settings, this.relaticsLog, ModelSyncCoordinator.ScanMode.Default );
+			this.coordinator.StartModelScan( this.model, settings, this.relaticsLog, ModelSyncCoordinator.ScanMode.Default );
 			
 			// Загружаем изменения
 			this.coordinator.ImportModelChanges( this.backgroundWorker, _form, this.relaticsLog );

@@ -15,6 +15,8 @@ namespace Tekla.Structures
         public int ID { get; set; }
 
         public Guid GUID { get; set; }
+
+        public bool IsValid() { return ID > 0; }
     }
 
     /// <summary>The host's data: stored objects and the properties held per identifier.</summary>

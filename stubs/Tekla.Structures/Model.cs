@@ -266,6 +266,20 @@ namespace Tekla.Structures.Model
         public ModelObject SelectModelObject(Identifier identifier) { return Assembly.Stored(identifier.ID); }
 
         public ModelObjectSelector GetModelObjectSelector() { return new ModelObjectSelector(); }
+
+        /// <summary>The identifier of the stored object with this GUID, or an invalid one.</summary>
+        public Identifier GetIdentifierByGUID(string guid)
+        {
+            foreach (object stored in Host.Objects.Values)
+            {
+                ModelObject modelObject = (ModelObject)stored;
+                if (modelObject.Identifier.GUID.ToString() == guid)
+                    return modelObject.Identifier;
+            }
+            return new Identifier();
+        }
+
+        public string GetGUIDByIdentifier(Identifier identifier) { return identifier.GUID.ToString(); }
     }
 }
 

@@ -104,7 +104,7 @@ namespace Tekla.Structures.Dialog
 namespace Tekla.Structures.Dialog.UIControls
 {
     /// <summary>The host's save/load bar for dialog settings.</summary>
-    public class SaveLoad : UserControl
+    public partial class SaveLoad : UserControl
     {
         public string HelpUrl { get; set; }
         public string HelpKeyword { get; set; }
