@@ -71,20 +71,9 @@ namespace Tekla.Structures.Drawing
 
     public class GADrawing : Drawing { }
 
-    public class DrawingEnumerator : IEnumerator
+    public class DrawingEnumerator : ListEnumerator<Drawing>
     {
-        private readonly List<Drawing> drawings;
-        private int index = -1;
-
-        public DrawingEnumerator(List<Drawing> drawings) { this.drawings = drawings; }
-
-        public Drawing Current { get { return drawings[index]; } }
-
-        object IEnumerator.Current { get { return Current; } }
-
-        public bool MoveNext() { return ++index < drawings.Count; }
-
-        public void Reset() { index = -1; }
+        public DrawingEnumerator(List<Drawing> drawings) : base(drawings) { }
     }
 
     public class DrawingSelector
@@ -123,20 +112,9 @@ namespace Tekla.Structures.Catalogs
         public string Name { get; set; }
     }
 
-    public class PrinterItemEnumerator : IEnumerator
+    public class PrinterItemEnumerator : ListEnumerator<PrinterItem>
     {
-        private readonly List<PrinterItem> items;
-        private int index = -1;
-
-        public PrinterItemEnumerator(List<PrinterItem> items) { this.items = items; }
-
-        public PrinterItem Current { get { return items[index]; } }
-
-        object IEnumerator.Current { get { return Current; } }
-
-        public bool MoveNext() { return ++index < items.Count; }
-
-        public void Reset() { index = -1; }
+        public PrinterItemEnumerator(List<PrinterItem> items) : base(items) { }
     }
 
     public class CatalogHandler

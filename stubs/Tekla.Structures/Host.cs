@@ -3,6 +3,7 @@
 // the model folder comes from the environment variable HOST_MODEL_FOLDER (default: the working
 // directory). Only the members that the program calls are here, written from those callers.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 
@@ -17,6 +18,25 @@ namespace Tekla.Structures
         public Guid GUID { get; set; }
 
         public bool IsValid() { return ID > 0; }
+    }
+
+    /// <summary>Walks a list of the host's objects.</summary>
+    public class ListEnumerator<T> : IEnumerator
+    {
+        private readonly List<T> items;
+        private int index = -1;
+
+        public ListEnumerator(List<T> items) { this.items = items; }
+
+        public T Current { get { return items[index]; } }
+
+        object IEnumerator.Current { get { return Current; } }
+
+        public bool MoveNext() { return ++index < items.Count; }
+
+        public void Reset() { index = -1; }
+
+        public int GetSize() { return items.Count; }
     }
 
     /// <summary>The host's data: stored objects and the properties held per identifier.</summary>

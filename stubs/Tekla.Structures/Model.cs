@@ -193,24 +193,11 @@ namespace Tekla.Structures.Model
 
     public class ReferenceModelObject : ModelObject { }
 
-    public class ModelObjectEnumerator : IEnumerator
+    public class ModelObjectEnumerator : ListEnumerator<ModelObject>
     {
-        private readonly List<ModelObject> objects;
-        private int index = -1;
-
-        public ModelObjectEnumerator(List<ModelObject> objects) { this.objects = objects; }
+        public ModelObjectEnumerator(List<ModelObject> objects) : base(objects) { }
 
         public bool SelectInstances { get; set; }
-
-        public ModelObject Current { get { return objects[index]; } }
-
-        object IEnumerator.Current { get { return Current; } }
-
-        public bool MoveNext() { return ++index < objects.Count; }
-
-        public void Reset() { index = -1; }
-
-        public int GetSize() { return objects.Count; }
     }
 
     public class ModelObjectSelector
