@@ -62,19 +62,8 @@ namespace Tekla.Structures.Model
         /// <summary>Raised when the host closes.</summary>
         public event TeklaStructuresExitDelegate TeklaStructuresExit;
 
-        internal static readonly List<Events> Registered = new List<Events>();
-
-        public void Register() { Registered.Add(this); }
-
-        /// <summary>What the host does when it closes.</summary>
-        public static void Exit()
-        {
-            foreach (Events events in Registered.ToArray())
-            {
-                if (events.TeklaStructuresExit != null)
-                    events.TeklaStructuresExit();
-            }
-        }
+        /// <summary>The stand-in host never closes, so the event is never raised.</summary>
+        public void Register() { }
     }
 }
 
@@ -82,14 +71,8 @@ namespace Tekla.Structures.Model.Operations
 {
     public static class Operation
     {
-        /// <summary>The macros the host was asked to run, by name.</summary>
-        public static readonly List<string> MacrosRun = new List<string>();
-
-        public static bool RunMacro(string name)
-        {
-            MacrosRun.Add(name);
-            return true;
-        }
+        /// <summary>The stand-in runs no macros.</summary>
+        public static bool RunMacro(string name) { return true; }
 
         public static bool IsMacroRunning() { return false; }
 
