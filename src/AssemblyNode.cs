@@ -329,9 +329,9 @@ class AssemblyNode
     }
     public void AttachToParent(Dictionary<string, AssemblyNode> nodes)
     {
-        // Walks upward: a missing parent node is created, registered and then attached further up,
-        // so repeated calls build a single chain up to the root. An assembly without a parent is
-        // marked as an orphan, which makes it a root.
+        // Goes one level up: a missing parent node is created and registered, and the scan's next
+        // pass attaches it in turn, so the passes build a single chain up to the root. An assembly
+        // without a parent is marked as an orphan, which makes it a root.
         Tekla.Structures.Model.Assembly parentAssembly = this.assembly.GetAssembly() as Tekla.Structures.Model.Assembly;
         if (parentAssembly != null)
         {
@@ -346,7 +346,6 @@ class AssemblyNode
             parentNode.SourceAssembly = parentAssembly;
             parentNode.SubAssemblies.Add(this);
             nodes.Add(key, parentNode);
-            parentNode.AttachToParent(nodes);
         }
         else
             this.IsOrphan = true;

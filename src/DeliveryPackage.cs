@@ -48,6 +48,8 @@ internal class DeliveryPackage : ExportItem
         DeliveryPackage newPackage = new DeliveryPackage(opSettings);
         newPackage.Id = xNodeActual.Attributes[StringResources.LookupString(48048)].Value;
         newPackage.Name = xNodeActual.Attributes[StringResources.LookupString(33722)].Value;
+        // A package read from the service is held by it.
+        newPackage.Exists = true;
 
         foreach (System.Xml.XmlNode oNodeMain in xNodeActual.ChildNodes)
         {

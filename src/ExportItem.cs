@@ -58,51 +58,52 @@ class ExportItem
     }
 
     /// <summary>
-    /// Reads the user-defined attributes named in the settings into Properties, as text. An
-    /// attribute the object does not hold reads as empty.
+    /// Reads the user-defined attributes named in the settings into LinkedItems, one record per
+    /// attribute: its type as the primary key and its value, as text, as the secondary key. An
+    /// attribute the object does not hold reads as empty; a record already there keeps its Id.
     /// </summary>
     public void ReadUserProperties(ModelObject modelObject)
     {
         foreach (string name in Settings.UDAInt)
         {
             int value = 0;
-            SetCell(name, modelObject.GetUserProperty(name, ref value) ? value.ToString(CultureInfo.InvariantCulture) : string.Empty);
+            SetLinkedItem(name, "INT", modelObject.GetUserProperty(name, ref value) ? value.ToString(CultureInfo.InvariantCulture) : string.Empty);
         }
         foreach (string name in Settings.UDADouble)
         {
             double value = 0;
-            SetCell(name, modelObject.GetUserProperty(name, ref value) ? value.ToString(CultureInfo.InvariantCulture) : string.Empty);
+            SetLinkedItem(name, "DOUBLE", modelObject.GetUserProperty(name, ref value) ? value.ToString(CultureInfo.InvariantCulture) : string.Empty);
         }
         foreach (string name in Settings.UDAString)
         {
             string value = string.Empty;
             modelObject.GetUserProperty(name, ref value);
-            SetCell(name, value);
+            SetLinkedItem(name, "STRING", value);
         }
     }
 
     /// <summary>
-    /// Writes the user-defined attributes named in the settings from Properties. A number that does
-    /// not parse leaves the model's value as it is.
+    /// Writes the user-defined attributes named in the settings from the values of their records in
+    /// LinkedItems. A number that does not parse leaves the model's value as it is.
     /// </summary>
     public void WriteUserProperties(ModelObject modelObject)
     {
         foreach (string name in Settings.UDAInt)
         {
             int value;
-            if (Properties.ContainsKey(name) && int.TryParse(Properties[name].Value, NumberStyles.Integer, CultureInfo.InvariantCulture, out value))
+            if (LinkedItems.ContainsKey(name) && int.TryParse(LinkedItems[name].SecondaryKey.Value, NumberStyles.Integer, CultureInfo.InvariantCulture, out value))
                 modelObject.SetUserProperty(name, value);
         }
         foreach (string name in Settings.UDADouble)
         {
             double value;
-            if (Properties.ContainsKey(name) && double.TryParse(Properties[name].Value, NumberStyles.Float, CultureInfo.InvariantCulture, out value))
+            if (LinkedItems.ContainsKey(name) && double.TryParse(LinkedItems[name].SecondaryKey.Value, NumberStyles.Float, CultureInfo.InvariantCulture, out value))
                 modelObject.SetUserProperty(name, value);
         }
         foreach (string name in Settings.UDAString)
         {
-            if (Properties.ContainsKey(name))
-                modelObject.SetUserProperty(name, Properties[name].Value);
+            if (LinkedItems.ContainsKey(name))
+                modelObject.SetUserProperty(name, LinkedItems[name].SecondaryKey.Value);
         }
     }
 
@@ -148,11 +149,11 @@ class ExportItem
         return Id != string.Empty ? Id.GetHashCode() : RuntimeHelpers.GetHashCode(this);
     }
 
-    private void SetCell(string name, string value)
+    private void SetLinkedItem(string name, string type, string value)
     {
-        if (Properties.ContainsKey(name))
-            Properties[name].Value = value;
-        else
-            Properties.Add(name, new UserProperty(name) { Value = value });
+        if (!LinkedItems.ContainsKey(name))
+            LinkedItems.Add(name, new ExportItem2(Settings) { Name = name });
+        LinkedItems[name].PrimaryKey.Value = type;
+        LinkedItems[name].SecondaryKey.Value = value;
     }
 }

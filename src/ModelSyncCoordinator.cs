@@ -1017,7 +1017,7 @@ internal class ModelSyncCoordinator
             {
                 DeliveryPackage package = new DeliveryPackage(settings);
                 package.AddDrawingFiles(teklaModel.Drawings);
-                package.Dispatch(dictionary, relaticsModel);
+                package.Dispatch(dictionary, teklaModel);
             }
             foreach (string text in dictionary.Keys)
             {

@@ -21,9 +21,8 @@ class WorkbookExporter
     private Excel.Worksheet _xlWorkSheet;
 
     /// <summary>
-    /// Opens a workbook on the application: row 1 holds the name, row 2 the column names, and data
-    /// rows follow from row 3. The output file is kept under the name in the user's local
-    /// application data folder.
+    /// Opens a workbook on the application: row 1 holds the column names, and data rows follow from
+    /// row 2. The output file is kept under the name in the user's local application data folder.
     /// </summary>
     public WorkbookExporter(string name, Excel.Application excelApp, string[] columnNames)
     {
@@ -34,10 +33,9 @@ class WorkbookExporter
         _outputFile = Path.Combine(System.Windows.Forms.Application.LocalUserAppDataPath, name);
         _xlWorkBook = _excelApp.Workbooks.Add(_misValue);
         _xlWorkSheet = (Excel.Worksheet)_xlWorkBook.ActiveSheet;
-        _xlWorkSheet.Cells[1, 1] = name;
         for (int i = 0; i < _descriptions.Count; i++)
-            _xlWorkSheet.Cells[2, i + 1] = _descriptions[i];
-        _lastRowIndex = 3;
+            _xlWorkSheet.Cells[1, i + 1] = _descriptions[i];
+        _lastRowIndex = 2;
     }
 
     public void SaveWorkbook()
@@ -55,8 +53,8 @@ class WorkbookExporter
         _xlWorkBook.Close(true, _misValue, _misValue);
         ReleaseObject(_xlWorkSheet);
         ReleaseObject(_xlWorkBook);
-        // With two or fewer rows filled the saved file is deleted again, so no empty workbook is
-        // left; row 3 onwards holds data.
+        // With only the column names in row 1 the saved file is deleted again, so no empty workbook
+        // is left; row 2 onwards holds data.
         bool noData = _lastRowIndex < 3;
         if (noData)
         {

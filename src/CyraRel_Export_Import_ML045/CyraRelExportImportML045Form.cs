@@ -997,6 +997,7 @@ namespace CyraRel_Export_Import_ML045 {
 		
 		private void DoWork_ClearModel() {
 			this.model = new Model();
+			this.relaticsLog.SaveLog = false;
 			
 			Tekla.Structures.Model.ModelObjectEnumerator colAllParts = this.model.GetModelObjectSelector().GetAllObjects();
 			colAllParts.SelectInstances = false;

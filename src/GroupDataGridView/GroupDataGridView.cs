@@ -21,6 +21,9 @@ namespace GroupDataGridView
 		{
 			Paint += new PaintEventHandler(OnPaintGroups);
 			groups = new List<int[]>();
+			// The merged cells are drawn on the control itself, which a double-buffered paint would
+			// cover again.
+			DoubleBuffered = false;
 		}
 		#region Methods
 		private bool IsInGroup(int combineRowA, int combineRowB)

@@ -38,7 +38,7 @@ namespace cyrarel
       UDAString = new List<string>();
       PackageName = string.Empty;
       DrawingPackageName = string.Empty;
-      DrawingKeepCopyPath = string.Empty;
+      DrawingKeepCopyPath = new Tekla.Structures.Model.Model().GetInfo().ModelPath;
       SendOption = SendOptions.Mail;
       DrawingPackageMethod = SendOptions.Mail;
       DrawingNameCommands = new List<Command>();
@@ -73,8 +73,9 @@ namespace cyrarel
     public bool DrawingExportPDF { get; set; }
 
     /// <summary>
-    /// Turns a name expression into commands: each ${NAME} reads the user-defined attribute NAME,
-    /// the text between them is taken as it stands. An unclosed ${ is text.
+    /// Turns a name expression into commands: ${NAME}, ${MARK}, ${TITLE1}, ${TITLE2}, ${TITLE3} and
+    /// ${TYPE}, in any case, take that part of the drawing; any other ${X} reads the user-defined
+    /// attribute X; the text between them is taken as it stands. An unclosed ${ is text.
     /// </summary>
     public List<Command> ParseExpression(string expression)
     {
@@ -91,7 +92,14 @@ namespace cyrarel
         }
         if (start > position)
           commands.Add(new Command(Command.CommandType.Free, expression.Substring(position, start - position)));
-        commands.Add(new Command(Command.CommandType.UDA, expression.Substring(start + 2, end - start - 2)));
+        string name = expression.Substring(start + 2, end - start - 2);
+        Command.CommandType type = Command.CommandType.UDA;
+        foreach (Command.CommandType named in new[] { Command.CommandType.Name, Command.CommandType.Mark, Command.CommandType.Title1, Command.CommandType.Title2, Command.CommandType.Title3, Command.CommandType.Type })
+        {
+          if (string.Equals(name, named.ToString(), System.StringComparison.OrdinalIgnoreCase))
+            type = named;
+        }
+        commands.Add(new Command(type, name));
         position = end + 1;
       }
       return commands;

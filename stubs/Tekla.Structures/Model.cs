@@ -175,13 +175,6 @@ namespace Tekla.Structures.Model
 
         public string Filename { get; set; }
 
-        /// <summary>Adds a stored object to the children of this reference model.</summary>
-        public bool Add(ReferenceModelObject child)
-        {
-            ChildIds.Add(child.Identifier.ID);
-            return Modify();
-        }
-
         public ModelObjectEnumerator GetChildren()
         {
             List<ModelObject> children = new List<ModelObject>();
