@@ -16,7 +16,7 @@ public class DrawingFileTests
     }
 
     [Fact]
-    public void CopyToKeepFolderNumbersCadFilesAndReusesPrintedOnes()
+    public void CopyToKeepFolderNumbersCadFilesAndReusesPrintedOnesInTheModelFolder()
     {
         string root = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
         string source = Directory.CreateDirectory(Path.Combine(root, "source")).FullName;
@@ -26,7 +26,10 @@ public class DrawingFileTests
             System.IO.File.WriteAllText(Path.Combine(source, name), "new");
             System.IO.File.WriteAllText(Path.Combine(keep, name), "old");
         }
-        ExportImportSettings settings = new ExportImportSettings { DrawingKeepCopyPath = keep };
+        // With no folder chosen, copies are kept in the model folder.
+        Environment.SetEnvironmentVariable("HOST_MODEL_FOLDER", keep);
+        ExportImportSettings settings = new ExportImportSettings();
+        Environment.SetEnvironmentVariable("HOST_MODEL_FOLDER", null);
         Drawing2 drawing = new Drawing2(settings) { Id = "d1" };
         drawing.DrawingFiles.Add(File(settings, "A.dwg", "d1"));
         drawing.DrawingFiles.Add(File(settings, "B.ps2", "d1"));
@@ -79,7 +82,7 @@ public class DeliveryPackageTests
 
         DrawingFile file = new DrawingFile(settings);
         package.AddFilesById(new Dictionary<int, DrawingFile> { { 0, new DrawingFile(settings) }, { 1, file } }, new List<int> { 1 });
-        Assert.NotEqual("p1", package.Id);
+        Assert.Equal("p1", package.Id);
         Assert.Equal("pack", package.Name);
 
         Dictionary<string, WorkbookExporter> sheets = TestModel.Exporters("S48450", 6, "S48551", 2);
@@ -95,7 +98,7 @@ public class Drawing2Tests
     private static Drawing2 Named(ExportImportSettings.DrawingDataTypes source, Tekla.Structures.Drawing.Drawing drawing)
     {
         ExportImportSettings settings = new ExportImportSettings { DrawingName = source, DrawingDescription = source };
-        settings.DrawingNameCommands = settings.ParseExpression("${ZUSTR}-x");
+        settings.DrawingNameCommands = settings.ParseExpression("${name}/${MARK}/${Title1}${TITLE2}${TITLE3}/${type}/${ZUSTR}-x");
         settings.DrawingDescriptionCommands = settings.DrawingNameCommands;
         return new Drawing2(settings) { TeklaDrawing = drawing };
     }
@@ -109,7 +112,7 @@ public class Drawing2Tests
     [InlineData(ExportImportSettings.DrawingDataTypes.Title3, "t3")]
     [InlineData(ExportImportSettings.DrawingDataTypes.Title1Title2Title3, "t1 t2 t3")]
     [InlineData(ExportImportSettings.DrawingDataTypes.Comment, "note")]
-    [InlineData(ExportImportSettings.DrawingDataTypes.Custom, "4.5-x")]
+    [InlineData(ExportImportSettings.DrawingDataTypes.Custom, "n/[A1]/t1t2t3/ASS/4.5-x")]
     public void NameAndDescriptionFollowTheirSource(ExportImportSettings.DrawingDataTypes source, string expected)
     {
         AssemblyDrawing drawing = new AssemblyDrawing(new Identifier()) { Name = "n", Mark = "[A1]", Title1 = "t1", Title2 = "t2", Title3 = "t3" };
@@ -144,11 +147,22 @@ public class Drawing2Tests
 public class WorkbookExporterTests
 {
     [Fact]
-    public void RowsOfTheWrongWidthAreRefusedAndNoEmptyFileIsLeft()
+    public void OnlyAWorkbookWithRowsIsKeptAndUploaded()
     {
-        Dictionary<string, WorkbookExporter> sheets = TestModel.Exporters("S48361", 2);
+        Dictionary<string, WorkbookExporter> sheets = TestModel.Exporters("S48361", 2, "S48323", 2);
         Assert.ThrowsAny<Exception>(() => sheets["S48361"].AddRow("only one"));
-        Assert.Empty(TestModel.Rows(sheets, "S48361"));
+        sheets["S48361"].SaveWorkbook();
         Assert.False(System.IO.File.Exists(Path.Combine(System.Windows.Forms.Application.LocalUserAppDataPath, "S48361")));
+
+        // The upload thread is watched with a progress step each second while it runs.
+        int steps = 0;
+        System.ComponentModel.BackgroundWorker worker = TestModel.Worker();
+        worker.ProgressChanged += (sender, e) => steps++;
+        sheets["S48361"].RunExportWithProgress(new ActivationClient(), new KeywordEntry("S40728", "upload"), worker);
+        Assert.Equal(0, steps);
+
+        sheets["S48323"].AddRow("a", "b");
+        sheets["S48323"].SaveWorkbook();
+        Assert.True(System.IO.File.Exists(Path.Combine(System.Windows.Forms.Application.LocalUserAppDataPath, "S48323")));
     }
 }

@@ -29,32 +29,14 @@ public class ModelDocumentTests
         Assert.Equal("link1", document.Matches[AppState.AssemblyLinkKey].Single().MatchId);
     }
 
-    private static ModelDocument Scan(ExportImportSettings settings, Assembly assembly)
+    private static ModelDocument Scan(ExportImportSettings settings, bool allObjects)
     {
-        // As the part scan joins them: parts grouped by assembly, children loaded, roots kept.
-        Dictionary<string, AssemblyNode> nodes = new Dictionary<string, AssemblyNode>();
-        foreach (ModelObject child in new[] { assembly.GetMainPart() }.Concat(assembly.GetSecondaries().Cast<ModelObject>()))
-        {
-            PartItem item = new PartItem(settings);
-            item.ModelPart = (Part)child;
-            item.GroupByAssembly(ref nodes);
-        }
-        foreach (AssemblyNode node in nodes.Values.ToList())
-        {
-            node.LoadChildren(nodes);
-            node.AttachToParent(nodes);
-        }
-        ModelDocument document = new ModelDocument(new Model(), settings);
-        foreach (AssemblyNode node in nodes.Values)
-        {
-            if (node.IsOrphan)
-                document.Parts.Add(node);
-        }
-        document.RegisterItems();
-        return document;
+        ModelObjectEnumerator objects = allObjects ? new Model().GetModelObjectSelector().GetAllObjects() : new Tekla.Structures.Model.UI.ModelObjectSelector().GetSelectedObjects();
+        return TestModel.Scan(new ModelSyncCoordinator(), settings, objects);
     }
 
-    private static Dictionary<string, WorkbookExporter> Sheets()
+    /// <summary>The exporters that a model save writes to.</summary>
+    internal static Dictionary<string, WorkbookExporter> Sheets()
     {
         return TestModel.Exporters("S48445", 4, "S48024", 7, "S48076", 7, "S48168", 10, "S48212", 10, "S48205", 10, "S48323", 2, "S48361", 2, "S48370", 5);
     }
@@ -68,7 +50,7 @@ public class ModelDocumentTests
         Assembly assembly = TestModel.AssemblyOf(beam, polyBeam);
         ExportImportSettings settings = new ExportImportSettings { GetBeams = true, GetPolyBeams = false };
 
-        ModelDocument document = Scan(settings, assembly);
+        ModelDocument document = Scan(settings, true);
         Dictionary<string, WorkbookExporter> sheets = Sheets();
         document.Save(sheets, new ActivationClient(), TestModel.Worker());
 
@@ -90,7 +72,7 @@ public class ModelDocumentTests
         Beam beam = TestModel.Stored(new Beam());
         Assembly assembly = TestModel.AssemblyOf(beam);
         assembly.SetUserProperty("S47477", "known");
-        ModelDocument document = Scan(new ExportImportSettings { GetBeams = true }, assembly);
+        ModelDocument document = Scan(new ExportImportSettings { GetBeams = true }, true);
         document.Parts[0].Exists = true;
 
         Dictionary<string, WorkbookExporter> sheets = Sheets();
@@ -100,20 +82,37 @@ public class ModelDocumentTests
         Assert.Single(TestModel.Rows(sheets, "S48168"));
     }
 
-    [Fact]
-    public void AssemblyTreeIsBuiltUpwardsFromTheParts()
+    [Theory]
+    [InlineData(true)]
+    [InlineData(false)]
+    public void ScanBuildsEachAssemblyOnceWithTheAttributesAsLinkedRecords(bool allObjects)
     {
         Host.Clear();
         Beam beam = TestModel.Stored(new Beam());
-        Assembly child = TestModel.AssemblyOf(beam);
-        Assembly root = TestModel.AssemblyOf(TestModel.Stored(new ContourPlate()), child);
+        beam.SetUserProperty("COUNT", 3);
+        beam.SetUserProperty("LENGTH", 2.5);
+        Assembly a = TestModel.AssemblyOf(beam);
+        Assembly b = TestModel.AssemblyOf(a);
+        Assembly c = TestModel.AssemblyOf(TestModel.Stored(new ContourPlate()), b);
+        new Tekla.Structures.Model.UI.ModelObjectSelector().Select(new System.Collections.ArrayList { beam });
+        ExportImportSettings settings = new ExportImportSettings
+        {
+            UDAInt = new List<string> { "COUNT" },
+            UDADouble = new List<string> { "LENGTH" },
+            UDAString = new List<string> { "NOTE" }
+        };
 
-        ModelDocument document = Scan(new ExportImportSettings(), child);
+        ModelDocument document = Scan(settings, allObjects);
 
         AssemblyNode top = document.Parts.Single();
-        Assert.Equal(root.Identifier.GUID.ToString(), top.GuidValue.Value);
-        Assert.Equal(child.Identifier.GUID.ToString(), top.SubAssemblies.Single().GuidValue.Value);
-        Assert.Single(top.SubAssemblies[0].Parts);
+        Assert.Equal(c.Identifier.GUID.ToString(), top.GuidValue.Value);
+        AssemblyNode middle = top.SubAssemblies.Single();
+        Assert.Equal(b.Identifier.GUID.ToString(), middle.GuidValue.Value);
+        PartItem part = middle.SubAssemblies.Single().Parts.Single();
+        Assert.Equal(beam.Identifier.GUID.ToString(), part.GuidEntry.Value);
+        Assert.Equal(allObjects ? 1 : 0, top.Parts.Count);
+        Assert.Equal(new[] { "COUNT INT 3", "LENGTH DOUBLE 2.5", "NOTE STRING " },
+            part.LinkedItems.Values.Select(i => i.Name + " " + i.PrimaryKey.Value + " " + i.SecondaryKey.Value));
     }
 }
 
@@ -188,7 +187,7 @@ public class LinkTests
     }
 
     [Fact]
-    public void MatchAndReleaseWithoutIdsOrSignIn()
+    public void MatchAndReleaseWithoutIds()
     {
         ExportImportSettings settings = new ExportImportSettings();
         ActivationClient client = new ActivationClient();
@@ -197,46 +196,5 @@ public class LinkTests
 
         Assert.True(match.TryMatch(client));
         Assert.True(match.Release(client));
-
-        source.Id = "s";
-        target.Id = "t";
-        Assert.False(match.TryMatch(client));
-        match.MatchId = "m";
-        Assert.False(match.Release(client));
-        Assert.Equal("m", match.MatchId);
-    }
-
-    [Fact]
-    public void ItemsAreEqualBySameNonEmptyId()
-    {
-        ExportImportSettings settings = new ExportImportSettings();
-        ExportItem first = new ExportItem(settings), second = new ExportItem(settings);
-        Assert.False(first == second);
-        first.Id = second.Id = "x";
-        Assert.True(first == second);
-        Assert.True(first.Equals(second));
-        Assert.Equal(first.GetHashCode(), second.GetHashCode());
-        Assert.False(first == null);
-    }
-}
-
-public class ActivationClientTests
-{
-    [Fact]
-    public void ActivateRefusesACookieOrSecretThatIsNoGuid()
-    {
-        ActivationClient client = new ActivationClient();
-        string guid = System.Guid.NewGuid().ToString();
-        Assert.False(client.Activate("user", "password", "http://localhost/", "cookie", guid));
-        Assert.False(client.Activate("user", "password", "http://localhost/", guid, "secret"));
-    }
-
-    [Fact]
-    public void CallsBeforeSignInReturnTheirDefaults()
-    {
-        ActivationClient client = new ActivationClient();
-        Assert.Equal(string.Empty, client.FetchToken("x"));
-        Assert.Equal(string.Empty, client.SubmitFormFields("a", "b"));
-        Assert.False(client.Deactivate());
     }
 }

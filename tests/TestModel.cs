@@ -1,10 +1,13 @@
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
+using System.Threading;
 using System.Xml;
 using Tekla.Structures;
 using Tekla.Structures.Model;
 using cyrarel;
+using BindingFlags = System.Reflection.BindingFlags;
+using FieldInfo = System.Reflection.FieldInfo;
 using ExcelApplication = Microsoft.Office.Interop.Excel.Application;
 
 /// <summary>Shared set-up: a fresh stand-in model, XML nodes, and workbooks read back as rows.</summary>
@@ -58,10 +61,23 @@ static class TestModel
         if (File.Exists(path))
         {
             string[] lines = File.ReadAllLines(path);
-            for (int i = 2; i < lines.Length; i++)
+            for (int i = 1; i < lines.Length; i++)
                 rows.Add(lines[i].Split('\t'));
-            File.Delete(path);
         }
         return rows;
+    }
+
+    /// <summary>A private field of the coordinator: its scan thread, its scanned and its service model.</summary>
+    public static FieldInfo Field(string name)
+    {
+        return typeof(ModelSyncCoordinator).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic);
+    }
+
+    /// <summary>Runs the coordinator's part scan over the objects, as the form starts it, and returns the document it built.</summary>
+    public static ModelDocument Scan(ModelSyncCoordinator coordinator, ExportImportSettings settings, ModelObjectEnumerator objects)
+    {
+        coordinator.StartTeklaScan(new Model(), Worker(), objects, settings, new RelaticsLog(), ModelSyncCoordinator.ScanMode.Default);
+        ((Thread)Field("teklaThread").GetValue(coordinator)).Join();
+        return (ModelDocument)Field("teklaModel").GetValue(coordinator);
     }
 }
