@@ -1124,35 +1124,42 @@ internal class ModelSyncCoordinator
             string value = string.Empty;
             beam.GetUserProperty(StringResources.LookupString(47477), ref value);
 
-            // Results from any earlier scan are cleared first. If the id is empty or nothing
-            // matches, relaticsModel stays null, and callers treat that as "no remote model".
+            // Results from any earlier scan are cleared first. If the id is empty, the reply cannot
+            // be read or nothing matches, relaticsModel stays null, and callers treat that as "no
+            // remote model".
             relaticsModels.Clear();
             relaticsModel = null;
             if (value != string.Empty)
             {
-                ActivationClient.FormField field = new ActivationClient.FormField(StringResources.LookupString(48846), value);
-                XmlDocument xmlDocument = new XmlDocument();
-                xmlDocument.XmlResolver = null;
-                xmlDocument.LoadXml(client.SubmitFormFields(query.Keyword, query.Spelling, new ActivationClient.FormField[]
+                try
                 {
-                    field
-                }));
-
-                // The XML path is one level shallower than in the package query.
-                XmlNode xmlNode = xmlDocument.LastChild.FirstChild.FirstChild.FirstChild.FirstChild.FirstChild;
-                if (xmlNode != null)
-                {
-                    foreach (object obj in xmlNode.ChildNodes)
+                    ActivationClient.FormField field = new ActivationClient.FormField(StringResources.LookupString(48846), value);
+                    XmlDocument xmlDocument = new XmlDocument();
+                    xmlDocument.XmlResolver = null;
+                    xmlDocument.LoadXml(client.SubmitFormFields(query.Keyword, query.Spelling, new ActivationClient.FormField[]
                     {
-                        ModelDocument document = ModelDocument.FromXml((XmlNode)obj, model, value, settings, configRoot);
-                        relaticsModels.Add(document);
-                        // Every returned document is kept in relaticsModels. Only the one whose Id
-                        // equals the stored id becomes the current model.
-                        if (value != string.Empty && value == document.Id)
+                        field
+                    }));
+
+                    // The XML path is one level shallower than in the package query.
+                    XmlNode xmlNode = xmlDocument.LastChild.FirstChild.FirstChild.FirstChild.FirstChild.FirstChild;
+                    if (xmlNode != null)
+                    {
+                        foreach (object obj in xmlNode.ChildNodes)
                         {
-                            relaticsModel = document;
+                            ModelDocument document = ModelDocument.FromXml((XmlNode)obj, model, value, settings, configRoot);
+                            relaticsModels.Add(document);
+                            // Every returned document is kept in relaticsModels. Only the one whose Id
+                            // equals the stored id becomes the current model.
+                            if (value != string.Empty && value == document.Id)
+                            {
+                                relaticsModel = document;
+                            }
                         }
                     }
+                }
+                catch
+                {
                 }
             }
             log.EndScanRelaticsModel = DateTime.Now;

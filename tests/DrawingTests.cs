@@ -140,6 +140,10 @@ public class Drawing2Tests
 
         item.AddDrawingItems(sheets, new Model(), new Dictionary<string, List<ModelObject>> { { "set", new List<ModelObject> { beam, unsheeted } } });
 
+        // A single-part drawing whose part is gone from the model adds no row.
+        Named(ExportImportSettings.DrawingDataTypes.Name, new SinglePartDrawing(new Identifier { ID = 99 }))
+            .AddDrawingItems(sheets, new Model(), new Dictionary<string, List<ModelObject>>());
+
         Assert.Equal(new[] { "7", item.Id }, TestModel.Rows(sheets, "PA_DRAWINGITEMS_BEAM").Single());
     }
 }

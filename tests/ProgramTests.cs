@@ -144,6 +144,21 @@ public class CoordinatorTests
     }
 
     [Fact]
+    public void ModelQueryWhoseReplyCannotBeReadLeavesNoServiceModel()
+    {
+        Host.Clear();
+        new Beam { Identifier = { ID = 7 } }.SetUserProperty("S47477", "m1");
+        ModelSyncCoordinator coordinator = new ModelSyncCoordinator();
+        coordinator.ConnectToRelatics("host", "workspace", "user", "password", "token");
+        // Signed in, as no service here can make it; the query then gets the empty reply of a failed request.
+        TestModel.Field("isReady").SetValue(coordinator, true);
+
+        coordinator.StartModelScan(new Model(), new ExportImportSettings(), new RelaticsLog(), ModelSyncCoordinator.ScanMode.Synchronous);
+
+        Assert.Null(TestModel.Field("relaticsModel").GetValue(coordinator));
+    }
+
+    [Fact]
     public void PickedObjectMustBeOfTheKindItsRowNames()
     {
         Assert.True(AppState.check_guid_data(new Beam(), new PartItem(new ExportImportSettings()) { ModelPart = new Beam() }.ToString()));

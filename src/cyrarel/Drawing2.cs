@@ -290,9 +290,9 @@ namespace cyrarel
       if (DrawingType == typeof(SinglePartDrawing))
       {
         SinglePartDrawing tmpDrawing = this.TeklaDrawing as SinglePartDrawing;
-        // SelectModelObject can return null for a missing part, and the next line calls it
-        // directly.
+        // SelectModelObject returns null for a missing part, which adds no rows.
         Tekla.Structures.Model.ModelObject tmpModelObject = model.SelectModelObject(tmpDrawing.PartIdentifier);
+        if (tmpModelObject == null) { return; }
         String strSetGroup = string.Empty;
         tmpModelObject.GetReportProperty("SETNAME", ref strSetGroup);
         // SETNAME takes priority. PROFILE is used only when SETNAME comes back empty.
