@@ -82,8 +82,10 @@ namespace GroupDataGridView
 			}
 
 			Rectangle rectangle = new Rectangle(lastCellRectangle.X, lastCellRectangle.Y, lastCellRectangle.Width, height);
-			graphics.FillRectangle(new SolidBrush(isSelected ? DefaultCellStyle.SelectionBackColor : DefaultCellStyle.BackColor), rectangle);
+			using (SolidBrush background = new SolidBrush(isSelected ? DefaultCellStyle.SelectionBackColor : DefaultCellStyle.BackColor))
+				graphics.FillRectangle(background, rectangle);
 			graphics.DrawRectangle(pen, rectangle);
+			pen.Dispose();
 
 			// Draw text
 			if ((Rows[combineRowA].Cells[columnIndex].Value != null) && (columnIndex != 0))
@@ -101,8 +103,10 @@ namespace GroupDataGridView
 
 					// 座標
 					graphics.DrawString(Rows[combineRowA].Cells[columnIndex].Value.ToString(), DefaultCellStyle.Font, brush, positionX, rectangle.Y + rectangle.Height / 3);
+					brush.Dispose();
 				}
 			}
+			graphics.Dispose();
 		}
 
 		/// <param name="sender"></param>
