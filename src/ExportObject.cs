@@ -45,6 +45,7 @@ class ExportObject : ExportItem
         Id = string.Empty;
         Name = string.Empty;
         LinkedItems.Clear();
+        Matches[AppState.ChildRelation].Clear();
       }
       else
       {

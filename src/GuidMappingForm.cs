@@ -517,7 +517,8 @@ class GuidMappingForm : Form
         var string_size = e.Graphics.MeasureString(text_help, leFont);
 
         // The text is centred on the form size, not on the panel.
-        e.Graphics.DrawString(text_help, leFont, (Brush)new SolidBrush(Color.Black), Size.Width / 2 - string_size.Width / 2, Size.Height / 2 - string_size.Height / 2);
+        e.Graphics.DrawString(text_help, leFont, Brushes.Black, Size.Width / 2 - string_size.Width / 2, Size.Height / 2 - string_size.Height / 2);
+        leFont.Dispose();
     }
     #endregion
 

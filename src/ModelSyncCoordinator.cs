@@ -1370,6 +1370,7 @@ internal class ModelSyncCoordinator
     {
         log.StartScanTeklaModel = DateTime.Now;
         teklaModel = new ModelDocument(model, settings);
+        drawingFiles.Clear();
         Dictionary<string, Tekla.Structures.Drawing.Drawing> dictionary = new Dictionary<string, Tekla.Structures.Drawing.Drawing>();
         Tekla.Structures.Drawing.DrawingHandler drawingHandler = new Tekla.Structures.Drawing.DrawingHandler();
         bool connectionStatus = drawingHandler.GetConnectionStatus();

@@ -156,6 +156,7 @@ namespace cs_net_lib
 				point.X = (int)subKey.GetValue("X");
 				point.Y = (int)subKey.GetValue("Y");
 				deviceName = (string)subKey.GetValue("DeviceName");
+				subKey.Close();
 				// デバイス名がなかったら終了
 				if (deviceName == null)
 					return false;
@@ -197,9 +198,9 @@ namespace cs_net_lib
 
 			Point p = new Point();
 			if (useLastLocation)
-				p = new Point(lastLocation.X - s.Bounds.Left, lastLocation.Y - s.Bounds.Top);
+				p = new Point(lastLocation.X - s.WorkingArea.Left, lastLocation.Y - s.WorkingArea.Top);
 			else if (form != null)
-				p = new Point(form.Location.X - s.Bounds.Left, form.Location.Y - s.Bounds.Top);
+				p = new Point(form.Location.X - s.WorkingArea.Left, form.Location.Y - s.WorkingArea.Top);
 
 			SavePosition(formName, p, s);
 		}
@@ -221,6 +222,7 @@ namespace cs_net_lib
 				lastModifyDate.SetValue("X", point.X);
 				lastModifyDate.SetValue("Y", point.Y);
 				lastModifyDate.SetValue("DeviceName", s.DeviceName);
+				lastModifyDate.Close();
 
 				// 値を更新したら
 				result = true;

@@ -235,6 +235,7 @@ namespace cyrarel
       catch
       {
       }
+      converter.Dispose();
       // The PDF is only an intermediate file. File.Delete does not throw when the file is missing.
       File.Delete(pdfPath);
       return fileName + ".ps2";

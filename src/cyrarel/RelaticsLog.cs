@@ -128,21 +128,22 @@ namespace cyrarel {
 
 
                 // Each duration is split into whole minutes and seconds rounded to two decimals,
-                // e.g. 2.5125 minutes gives 2 minutes and 30.75 seconds.
+                // e.g. 2.5125 minutes gives 2 minutes and 30.75 seconds. The minutes are counted
+                // after the rounding, so the seconds never show 60.
                 double TotalMinutes = this.EndOperation.Subtract(this.StartOperation).TotalMinutes;
-                double Minutes = Math.Floor(TotalMinutes);
+                double Minutes = Math.Floor(Math.Round(TotalMinutes * 60, 2) / 60);
                 double Seconds = Math.Round((TotalMinutes - Minutes) * 60, 2);
                 sb.Append(StringResources.LookupString(47211) + Minutes.ToString() + StringResources.LookupString(47190) + Seconds.ToString() + StringResources.LookupString(47192) + Environment.NewLine);
 
                 // Stages whose start and end were never set keep DateTime's default value, so they
                 // are written as 0 minutes 0 seconds.
                 TotalMinutes = this.EndScanTeklaModel.Subtract(this.StartScanTeklaModel).TotalMinutes;
-                Minutes = Math.Floor(TotalMinutes);
+                Minutes = Math.Floor(Math.Round(TotalMinutes * 60, 2) / 60);
                 Seconds = Math.Round((TotalMinutes - Minutes) * 60, 2);
                 sb.Append(StringResources.LookupString(47171) + Minutes.ToString() + StringResources.LookupString(47190) + Seconds.ToString() + StringResources.LookupString(47192) + Environment.NewLine);
 
                 TotalMinutes = this.EndScanRelaticsModel.Subtract(this.StartScanRelaticsModel).TotalMinutes;
-                Minutes = Math.Floor(TotalMinutes);
+                Minutes = Math.Floor(Math.Round(TotalMinutes * 60, 2) / 60);
                 Seconds = Math.Round((TotalMinutes - Minutes) * 60, 2);
                 sb.Append(StringResources.LookupString(47280) + Minutes.ToString() + StringResources.LookupString(47190) + Seconds.ToString() + StringResources.LookupString(47192) + Environment.NewLine);
                 
@@ -151,17 +152,17 @@ namespace cyrarel {
                 if (this.TypeOperation == OperationType.Export)
                 {                    
                     TotalMinutes = this.EndComparingModel.Subtract(this.StartComparingModel).TotalMinutes;
-                    Minutes = Math.Floor(TotalMinutes);
+                    Minutes = Math.Floor(Math.Round(TotalMinutes * 60, 2) / 60);
                     Seconds = Math.Round((TotalMinutes - Minutes) * 60, 2);
                     sb.Append(StringResources.LookupString(47275) + Minutes.ToString() + StringResources.LookupString(47190) + Seconds.ToString() + StringResources.LookupString(47192) + Environment.NewLine);
                
                     TotalMinutes = this.EndImportExport.Subtract(this.StartImportExport).TotalMinutes;
-                    Minutes = Math.Floor(TotalMinutes);
+                    Minutes = Math.Floor(Math.Round(TotalMinutes * 60, 2) / 60);
                     Seconds = Math.Round((TotalMinutes - Minutes) * 60, 2);
                     sb.Append(StringResources.LookupString(47256) + Minutes.ToString() + StringResources.LookupString(47190) + Seconds.ToString() + StringResources.LookupString(47192) + Environment.NewLine);
                
                     TotalMinutes = this.EndSendingData.Subtract(this.StartSendingData).TotalMinutes;
-                    Minutes = Math.Floor(TotalMinutes);
+                    Minutes = Math.Floor(Math.Round(TotalMinutes * 60, 2) / 60);
                     Seconds = Math.Round((TotalMinutes - Minutes) * 60, 2);
                     sb.Append(StringResources.LookupString(47242) + Minutes.ToString() + StringResources.LookupString(47190) + Seconds.ToString() + StringResources.LookupString(47192) + Environment.NewLine);
                     
@@ -172,12 +173,12 @@ namespace cyrarel {
                 else if (this.TypeOperation == OperationType.Import)
                 {
                     TotalMinutes = this.EndComparingModel.Subtract(this.StartComparingModel).TotalMinutes;
-                    Minutes = Math.Floor(TotalMinutes);
+                    Minutes = Math.Floor(Math.Round(TotalMinutes * 60, 2) / 60);
                     Seconds = Math.Round((TotalMinutes - Minutes) * 60, 2);
                     sb.Append(StringResources.LookupString(47275) + Minutes.ToString() + StringResources.LookupString(47190) + Seconds.ToString() + StringResources.LookupString(47192) + Environment.NewLine);
                
                     TotalMinutes = this.EndImportExport.Subtract(this.StartImportExport).TotalMinutes;
-                    Minutes = Math.Floor(TotalMinutes);
+                    Minutes = Math.Floor(Math.Round(TotalMinutes * 60, 2) / 60);
                     Seconds = Math.Round((TotalMinutes - Minutes) * 60, 2);
                     sb.Append(StringResources.LookupString(47315) + Minutes.ToString() + StringResources.LookupString(47190) + Seconds.ToString() + StringResources.LookupString(47192) + Environment.NewLine);
                     
@@ -186,14 +187,14 @@ namespace cyrarel {
                 else if (this.TypeOperation == OperationType.ExportDrawings)
                 {
                     TotalMinutes = this.EndSendingData.Subtract(this.StartSendingData).TotalMinutes;
-                    Minutes = Math.Floor(TotalMinutes);
+                    Minutes = Math.Floor(Math.Round(TotalMinutes * 60, 2) / 60);
                     Seconds = Math.Round((TotalMinutes - Minutes) * 60, 2);
                     sb.Append(StringResources.LookupString(47242) + Minutes.ToString() + StringResources.LookupString(47190) + Seconds.ToString() + StringResources.LookupString(47192) + Environment.NewLine);
                 }
                 else if (this.TypeOperation == OperationType.CreatingPackages)
                 {
                     TotalMinutes = this.EndSendingData.Subtract(this.StartSendingData).TotalMinutes;
-                    Minutes = Math.Floor(TotalMinutes);
+                    Minutes = Math.Floor(Math.Round(TotalMinutes * 60, 2) / 60);
                     Seconds = Math.Round((TotalMinutes - Minutes) * 60, 2);
                     sb.Append(StringResources.LookupString(47242) + Minutes.ToString() + StringResources.LookupString(47190) + Seconds.ToString() + StringResources.LookupString(47192) + Environment.NewLine);
                 }
