@@ -159,8 +159,8 @@ internal class ModelSyncCoordinator
             if (relaticsThread != null)
                 relaticsThread.Join();
 
-            int num = 0;
-            int num2 = 0;
+            int drawingNumber = 0;
+            int fileIndex = 0;
 
             // The index map is rebuilt in the same order as the rows added to the form. The form's
             // row numbers then resolve to DrawingFile objects in ExportPersonPackages.
@@ -168,16 +168,16 @@ internal class ModelSyncCoordinator
 
             foreach (Drawing2 drawing in relaticsModel.Drawings)
             {
-                num++;
+                drawingNumber++;
                 foreach (DrawingFile file in drawing.DrawingFiles)
                 {
                     // Deleted files are skipped and take no index, so indexes stay dense from
-                    // zero. num counts drawings, including drawings that add no rows.
+                    // zero. drawingNumber counts drawings, including drawings that add no rows.
                     if (file.State != DrawingFile.FileState.Removed)
                     {
-                        form.Invoke(form.DelegateAddDrawing, num, drawing.Name, file.Name, file.FileDateEntry.Value, file.FileNameEntry.Value);
-                        drawingFilesByIndex.Add(num2, file);
-                        num2++;
+                        form.Invoke(form.DelegateAddDrawing, drawingNumber, drawing.Name, file.Name, file.FileDateEntry.Value, file.FileNameEntry.Value);
+                        drawingFilesByIndex.Add(fileIndex, file);
+                        fileIndex++;
                     }
                 }
             }
@@ -212,11 +212,11 @@ internal class ModelSyncCoordinator
             {
                 if (row.Name == StringResources.LookupString(47941))
                 {
-                    string value2 = row.Attributes[StringResources.LookupString(33722)].Value;
-                    string value3 = row.Attributes[StringResources.LookupString(33911)].Value;
-                    string value4 = row.Attributes[StringResources.LookupString(47951)].Value;
-                    string value5 = row.Attributes[StringResources.LookupString(48048)].Value;
-                    form.Invoke(form.DelegateAddModel, value2, value3, value4, value5);
+                    string name = row.Attributes[StringResources.LookupString(33722)].Value;
+                    string description = row.Attributes[StringResources.LookupString(33911)].Value;
+                    string owner = row.Attributes[StringResources.LookupString(47951)].Value;
+                    string guid = row.Attributes[StringResources.LookupString(48048)].Value;
+                    form.Invoke(form.DelegateAddModel, name, description, owner, guid);
                 }
             }
         }
@@ -246,29 +246,29 @@ internal class ModelSyncCoordinator
 
             if (relaticsModel != null)
             {
-                List<ExportItem> list = relaticsModel.GetAllItems();
-                List<ExportItem> list2 = teklaModel.GetAllItems();
+                List<ExportItem> remoteItems = relaticsModel.GetAllItems();
+                List<ExportItem> localItems = teklaModel.GetAllItems();
 
                 // The count is one more than the number of local items. The same +1 is used when
                 // no remote model exists.
-                log.NumberOfExportedParts = list2.Count + 1;
+                log.NumberOfExportedParts = localItems.Count + 1;
 
                 form.Invoke(form.DelegateSetState, CyraRel_Export_Import_ML045.CyraRelExportImportML045Form.ExportImportStates.ComparingModels);
 
                 // The progress total counts every item and every match on both sides. The loops
                 // below report one step for each unit. Example: 5 local items, 4 remote items and
                 // 3+2 matches give a total of 14.
-                int num = list.Count + list2.Count;
+                int total = remoteItems.Count + localItems.Count;
                 foreach (List<ExportMatch> matches in teklaModel.Matches.Values)
                 {
-                    num += matches.Count;
+                    total += matches.Count;
                 }
                 foreach (List<ExportMatch> matches in relaticsModel.Matches.Values)
                 {
-                    num += matches.Count;
+                    total += matches.Count;
                 }
 
-                form.Invoke(form.DelegateSetProgress, num, false);
+                form.Invoke(form.DelegateSetProgress, total, false);
 
                 // Local state is copied from the remote model before any item comparison. After
                 // this, only the project number and description are flagged as changed at the
@@ -279,12 +279,12 @@ internal class ModelSyncCoordinator
                 teklaModel.ProjectNumberChanged = (teklaModel.ProjectNumber != relaticsModel.ProjectNumber);
                 teklaModel.DescriptionChanged = (teklaModel.Description != relaticsModel.Description);
 
-                foreach (string text in teklaModel.Matches.Keys)
+                foreach (string key in teklaModel.Matches.Keys)
                 {
-                    List<ExportMatch> localMatches = teklaModel.Matches[text];
+                    List<ExportMatch> localMatches = teklaModel.Matches[key];
                     // As with items, this assumes the remote model has every match key that the
                     // local model has.
-                    List<ExportMatch> remoteMatches = relaticsModel.Matches[text];
+                    List<ExportMatch> remoteMatches = relaticsModel.Matches[key];
                     foreach (ExportMatch match in localMatches)
                     {
                         ExportMatch found = null;
@@ -301,7 +301,7 @@ internal class ModelSyncCoordinator
                             }
                         }
                         // A matched pair reports progress twice: once here for the remote entry
-                        // and once for the local entry. This keeps the total set at line 247 in
+                        // and once for the local entry. This keeps the total set above in
                         // step with the work done.
                         if (found != null)
                         {
@@ -318,11 +318,11 @@ internal class ModelSyncCoordinator
                         worker.ReportProgress(1);
                     }
                 }
-                foreach (ExportItem item in list2)
+                foreach (ExportItem item in localItems)
                 {
-                    bool flag = false;
-                    int num3 = 0;
-                    foreach (ExportItem remote in list)
+                    bool matched = false;
+                    int remoteIndex = 0;
+                    foreach (ExportItem remote in remoteItems)
                     {
                         // This uses the == operator on ExportItem, so what counts as a match is
                         // whatever that operator defines. Each remote item can pair with at most
@@ -340,33 +340,33 @@ internal class ModelSyncCoordinator
                                     property.Kind = remoteProperty.Kind;
                                     if (property.Name == StringResources.LookupString(47533))
                                     {
-                                        string[] array = property.SplitValues();
-                                        string[] array2 = remoteProperty.SplitValues();
-                                        List<string> list7 = new List<string>();
-                                        list7.AddRange(array);
-                                        list7.AddRange(array2);
+                                        string[] localValues = property.SplitValues();
+                                        string[] remoteValues = remoteProperty.SplitValues();
+                                        List<string> allValues = new List<string>();
+                                        allValues.AddRange(localValues);
+                                        allValues.AddRange(remoteValues);
                                         // The merged value is the local values followed by the
                                         // remote values, with duplicates dropped and first
                                         // occurrences kept in order. Example: local "A,B" and
                                         // remote "B,C" give "A,B,C", assuming that separator.
-                                        List<string> list8 = list7.Distinct().ToList<string>();
+                                        List<string> distinctValues = allValues.Distinct().ToList<string>();
                                         // The property is marked as changed only when the local
                                         // first value is missing from the remote values. Other
                                         // local values that are absent remotely do not set it.
-                                        property.IsActive = !array2.Contains(array[0]);
+                                        property.IsActive = !remoteValues.Contains(localValues[0]);
                                         property.Value = string.Empty;
-                                        foreach (string text2 in list8)
+                                        foreach (string value in distinctValues)
                                         {
                                             // The separator goes only between entries, so the
                                             // result never starts with it. If the only distinct
                                             // value is empty, the result stays empty.
                                             if (property.Value != string.Empty)
                                             {
-                                                property.Value = property.Value + StringResources.LookupString(47514) + text2;
+                                                property.Value = property.Value + StringResources.LookupString(47514) + value;
                                             }
                                             else
                                             {
-                                                property.Value += text2;
+                                                property.Value += value;
                                             }
                                         }
                                     }
@@ -377,12 +377,12 @@ internal class ModelSyncCoordinator
                                     item.IsChanged |= property.IsActive;
                                 }
                             }
-                            foreach (string text3 in item.LinkedItems.Keys)
+                            foreach (string name in item.LinkedItems.Keys)
                             {
-                                ExportItem2 linked = item.LinkedItems[text3];
-                                if (remote.LinkedItems.ContainsKey(text3))
+                                ExportItem2 linked = item.LinkedItems[name];
+                                if (remote.LinkedItems.ContainsKey(name))
                                 {
-                                    ExportItem2 remoteLinked = remote.LinkedItems[text3];
+                                    ExportItem2 remoteLinked = remote.LinkedItems[name];
                                     linked.Id = remoteLinked.Id;
                                     linked.PrimaryKey.Kind = remoteLinked.PrimaryKey.Kind;
                                     linked.SecondaryKey.Kind = remoteLinked.SecondaryKey.Kind;
@@ -391,24 +391,24 @@ internal class ModelSyncCoordinator
                                     // Removing matched links from the remote item leaves only
                                     // links that no longer exist locally. Those are deleted
                                     // remotely just below.
-                                    remote.LinkedItems.Remove(text3);
+                                    remote.LinkedItems.Remove(name);
                                 }
                             }
                             foreach (ExportItem2 staleLinked in remote.LinkedItems.Values)
                             {
                                 staleLinked.Remove(client);
                             }
-                            foreach (string text4 in item.Matches.Keys)
+                            foreach (string key in item.Matches.Keys)
                             {
-                                List<ExportMatch> list9 = item.Matches[text4];
+                                List<ExportMatch> localMatches = item.Matches[key];
                                 // This indexer throws if the remote item lacks a match key that
                                 // the local item has. The two items are expected to share the same
                                 // match-key set.
-                                List<ExportMatch> list10 = remote.Matches[text4];
-                                foreach (ExportMatch match in list9)
+                                List<ExportMatch> remoteMatches = remote.Matches[key];
+                                foreach (ExportMatch match in localMatches)
                                 {
                                     ExportMatch found = null;
-                                    foreach (ExportMatch candidate in list10)
+                                    foreach (ExportMatch candidate in remoteMatches)
                                     {
                                         if (match.Source == candidate.Source && match.Target == candidate.Target)
                                         {
@@ -419,31 +419,31 @@ internal class ModelSyncCoordinator
                                     }
                                     if (found != null)
                                     {
-                                        list10.Remove(found);
+                                        remoteMatches.Remove(found);
                                     }
                                 }
-                                foreach (ExportMatch stale in list10)
+                                foreach (ExportMatch stale in remoteMatches)
                                 {
                                     stale.Release(client);
                                 }
                             }
-                            flag = true;
+                            matched = true;
                             break;
                         }
-                        num3++;
+                        remoteIndex++;
                     }
-                    if (flag)
+                    if (matched)
                     {
-                        // num3 is the index of the matched remote item, because the inner loop
+                        // remoteIndex is the index of the matched remote item, because the inner loop
                         // breaks before incrementing it. Removing that item leaves only unmatched
                         // remote items in the list, and those are deleted remotely afterwards.
-                        list.RemoveAt(num3);
+                        remoteItems.RemoveAt(remoteIndex);
                     }
                     worker.ReportProgress(1);
                 }
-                if (list.Count > 0)
+                if (remoteItems.Count > 0)
                 {
-                    foreach (ExportItem staleItem in list)
+                    foreach (ExportItem staleItem in remoteItems)
                     {
                         staleItem.Remove(client);
                         worker.ReportProgress(1);
@@ -454,8 +454,8 @@ internal class ModelSyncCoordinator
             }
             else
             {
-                List<ExportItem> list11 = teklaModel.GetAllItems();
-                log.NumberOfExportedParts = list11.Count + 1;
+                List<ExportItem> localItems = teklaModel.GetAllItems();
+                log.NumberOfExportedParts = localItems.Count + 1;
 
                 form.Invoke(form.DelegateSetProgress, log.NumberOfExportedParts, false);
             }
@@ -594,13 +594,13 @@ internal class ModelSyncCoordinator
             // exporters up by key.
             teklaModel.Save(exporters, client, worker);
 
-            foreach (string text5 in exporters.Keys)
+            foreach (string key in exporters.Keys)
             {
                 // The exporter under this key is filled but not saved as a workbook here. It is
                 // skipped both here and in the archive export.
-                if (text5 != StringResources.LookupString(48445))
+                if (key != StringResources.LookupString(48445))
                 {
-                    exporters[text5].SaveWorkbook();
+                    exporters[key].SaveWorkbook();
                 }
             }
 
@@ -659,18 +659,18 @@ internal class ModelSyncCoordinator
         if (teklaModel != null && relaticsModel != null)
         {
             log.StartComparingModel = DateTime.Now;
-            List<ExportItem> list = relaticsModel.GetAllItems();
-            List<ExportItem> list2 = teklaModel.GetAllItems();
-            log.NumberOfExportedParts = list2.Count + 1;
+            List<ExportItem> remoteItems = relaticsModel.GetAllItems();
+            List<ExportItem> localItems = teklaModel.GetAllItems();
+            log.NumberOfExportedParts = localItems.Count + 1;
             form.Invoke(form.DelegateSetState, CyraRel_Export_Import_ML045.CyraRelExportImportML045Form.ExportImportStates.ComparingModels);
-            form.Invoke(form.DelegateSetProgress, list.Count + list2.Count, false);
+            form.Invoke(form.DelegateSetProgress, remoteItems.Count + localItems.Count, false);
             relaticsModel.ProjectNumberChanged = (teklaModel.ProjectNumber != relaticsModel.ProjectNumber);
             relaticsModel.DescriptionChanged = (teklaModel.Description != relaticsModel.Description);
 
-            foreach (ExportItem item in list)
+            foreach (ExportItem item in remoteItems)
             {
                 ExportItem matched = null;
-                foreach (ExportItem local in list2)
+                foreach (ExportItem local in localItems)
                 {
                     if (item == local)
                     {
@@ -682,7 +682,7 @@ internal class ModelSyncCoordinator
                 }
                 if (matched != null)
                 {
-                    list2.Remove(matched);
+                    localItems.Remove(matched);
                 }
             }
 
@@ -691,7 +691,7 @@ internal class ModelSyncCoordinator
             form.Invoke(form.DelegateSetState, CyraRel_Export_Import_ML045.CyraRelExportImportML045Form.ExportImportStates.ImportingToTekla);
 
             // The progress total covers the remote items plus one.
-            form.Invoke(form.DelegateSetProgress, list.Count + 1, false);
+            form.Invoke(form.DelegateSetProgress, remoteItems.Count + 1, false);
             relaticsModel.CommitToModel(worker);
             log.EndImportExport = DateTime.Now;
         }
@@ -703,8 +703,7 @@ internal class ModelSyncCoordinator
     /// </summary>
     public bool ConnectToRelatics(string server, string workspace, string userName, string password, string token)
     {
-        Cursor currentCursor = Cursors.WaitCursor;
-        Cursor.Current = currentCursor;
+        Cursor.Current = Cursors.WaitCursor;
 
         AppState.ResetKeywords();
 
@@ -714,7 +713,7 @@ internal class ModelSyncCoordinator
         {
             try
             {
-                List<KeywordEntry> list = new List<KeywordEntry>();
+                List<KeywordEntry> keywords = new List<KeywordEntry>();
                 KeywordEntry entry = AppState.Keywords[AppState.KeywordKind.LanguageQuery];
                 XmlDocument xml = new XmlDocument();
                 xml.XmlResolver = null;
@@ -722,8 +721,8 @@ internal class ModelSyncCoordinator
                 // If the language query fails, the connection stays active, but a message is
                 // queued instead of the configuration being applied.
                 XmlNode xmlNode = xml.LastChild.FirstChild.FirstChild.FirstChild.FirstChild.FirstChild.FirstChild;
-                configRoot = ConfigNode.Parse(xmlNode, ref list);
-                AppState.ApplyLanguage(configRoot, list);
+                configRoot = ConfigNode.Parse(xmlNode, ref keywords);
+                AppState.ApplyLanguage(configRoot, keywords);
             }
             catch
             {
@@ -739,8 +738,7 @@ internal class ModelSyncCoordinator
     public bool DisconnectRelatics()
     {
         // IsReady becomes false only when Deactivate reports success.
-        bool flag = !client.Deactivate();
-        IsReady = flag;
+        IsReady = !client.Deactivate();
         AppState.ResetKeywords();
         return IsReady;
     }
@@ -751,10 +749,10 @@ internal class ModelSyncCoordinator
         // is not complete, the user is told and the log is not saved.
         if (relaticsModel != null && relaticsScanComplete)
         {
-            List<DeliveryPackage> list = new List<DeliveryPackage>();
-            foreach (int num in personIndexes)
+            List<DeliveryPackage> packagesToSend = new List<DeliveryPackage>();
+            foreach (int personIndex in personIndexes)
             {
-                PropertyGroup person = persons[num];
+                PropertyGroup person = persons[personIndex];
                 DeliveryPackage existing = null;
                 foreach (DeliveryPackage package in packages)
                 {
@@ -768,21 +766,21 @@ internal class ModelSyncCoordinator
                 }
                 if (existing != null)
                 {
-                    List<string> list2 = new List<string>();
-                    list2.Add(StringResources.LookupString(48403));
-                    list2.Add(StringResources.LookupString(39105));
-                    list2.Add(existing.Name);
-                    list2.Add(StringResources.LookupString(37496));
-                    list2.Add(StringResources.LookupString(48414));
-                    list2.Add(StringResources.LookupString(39105));
-                    list2.Add(person.Name);
-                    list2.Add(StringResources.LookupString(39105));
-                    list2.Add(StringResources.LookupString(48389));
-                    list2.Add(StringResources.LookupString(37496));
-                    list2.Add(StringResources.LookupString(48498));
+                    List<string> messages = new List<string>();
+                    messages.Add(StringResources.LookupString(48403));
+                    messages.Add(StringResources.LookupString(39105));
+                    messages.Add(existing.Name);
+                    messages.Add(StringResources.LookupString(37496));
+                    messages.Add(StringResources.LookupString(48414));
+                    messages.Add(StringResources.LookupString(39105));
+                    messages.Add(person.Name);
+                    messages.Add(StringResources.LookupString(39105));
+                    messages.Add(StringResources.LookupString(48389));
+                    messages.Add(StringResources.LookupString(37496));
+                    messages.Add(StringResources.LookupString(48498));
                     // The user confirms replacing an existing package. If the answer is anything
                     // other than Yes, that person is skipped and gets no package.
-                    if ((DialogResult)form.Invoke(form.DelegateMessageShow, MessageBoxIcon.Question, MessageBoxButtons.YesNo, list2) != DialogResult.Yes)
+                    if ((DialogResult)form.Invoke(form.DelegateMessageShow, MessageBoxIcon.Question, MessageBoxButtons.YesNo, messages) != DialogResult.Yes)
                     {
                         continue;
                     }
@@ -790,18 +788,18 @@ internal class ModelSyncCoordinator
                     // is then uploaded again like a new package.
                     existing.Remove(client);
                     existing.AddFilesById(drawingFilesByIndex, fileIndexes);
-                    list.Add(existing);
+                    packagesToSend.Add(existing);
                     continue;
                 }
 
                 DeliveryPackage newPackage = new DeliveryPackage(settings);
                 newPackage.Group = person;
                 newPackage.AddFilesById(drawingFilesByIndex, fileIndexes);
-                list.Add(newPackage);
+                packagesToSend.Add(newPackage);
             }
             ExcelApplication instance = (ExcelApplication)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid(StringResources.LookupString(48053))));
-            Dictionary<string, WorkbookExporter> dictionary = new Dictionary<string, WorkbookExporter>();
-            dictionary.Add(StringResources.LookupString(48450), new WorkbookExporter(StringResources.LookupString(48450),
+            Dictionary<string, WorkbookExporter> exporters = new Dictionary<string, WorkbookExporter>();
+            exporters.Add(StringResources.LookupString(48450), new WorkbookExporter(StringResources.LookupString(48450),
                 instance,
                 new string[]
                 {
@@ -812,7 +810,7 @@ internal class ModelSyncCoordinator
                     StringResources.LookupString(48560),
                     StringResources.LookupString(48569)
                 }));
-            dictionary.Add(StringResources.LookupString(48551), new WorkbookExporter(StringResources.LookupString(48551),
+            exporters.Add(StringResources.LookupString(48551), new WorkbookExporter(StringResources.LookupString(48551),
                 instance,
                 new string[]
                 {
@@ -821,11 +819,11 @@ internal class ModelSyncCoordinator
                 }));
             // Each package adds its rows to the shared workbooks. Both workbooks are saved only
             // after all packages are dispatched.
-            foreach (DeliveryPackage package in list)
+            foreach (DeliveryPackage package in packagesToSend)
             {
-                package.Dispatch(dictionary, relaticsModel);
+                package.Dispatch(exporters, relaticsModel);
             }
-            foreach (WorkbookExporter exporter in dictionary.Values)
+            foreach (WorkbookExporter exporter in exporters.Values)
             {
                 exporter.SaveWorkbook();
             }
@@ -840,20 +838,20 @@ internal class ModelSyncCoordinator
             // Packages are uploaded before package files, so the file rows can refer to existing
             // packages.
             KeywordEntry entry = AppState.Keywords[AppState.KeywordKind.PackageUpload];
-            dictionary[StringResources.LookupString(48450)].RunExportWithProgress(client, entry, worker);
+            exporters[StringResources.LookupString(48450)].RunExportWithProgress(client, entry, worker);
             entry = AppState.Keywords[AppState.KeywordKind.PackageFileUpload];
-            dictionary[StringResources.LookupString(48551)].RunExportWithProgress(client, entry, worker);
+            exporters[StringResources.LookupString(48551)].RunExportWithProgress(client, entry, worker);
 
             log.EndSendingData = DateTime.Now;
         }
         else if (!relaticsScanComplete)
         {
             log.SaveLog = false;
-            List<string> list3 = new List<string>();
-            list3.Add(StringResources.LookupString(48534));
-            list3.Add(StringResources.LookupString(37496));
-            list3.Add(StringResources.LookupString(48628));
-            form.Invoke(form.DelegateMessageShow, MessageBoxIcon.Hand, MessageBoxButtons.OK, list3);
+            List<string> messages = new List<string>();
+            messages.Add(StringResources.LookupString(48534));
+            messages.Add(StringResources.LookupString(37496));
+            messages.Add(StringResources.LookupString(48628));
+            form.Invoke(form.DelegateMessageShow, MessageBoxIcon.Hand, MessageBoxButtons.OK, messages);
         }
 
         // Packages are always rescanned afterwards, even when the export was refused, so the
@@ -892,20 +890,20 @@ internal class ModelSyncCoordinator
                         if (drawing == remote)
                         {
                             matched = remote;
-                            List<DrawingFile> list = new List<DrawingFile>();
+                            List<DrawingFile> addedFiles = new List<DrawingFile>();
                             // The result starts from a copy of the local files. MergeInto can move
-                            // entries between the lists, and files it collects in list are
+                            // entries between the lists, and files it collects in addedFiles are
                             // appended after that copy.
-                            List<DrawingFile> list2 = new List<DrawingFile>(drawing.DrawingFiles);
+                            List<DrawingFile> mergedFiles = new List<DrawingFile>(drawing.DrawingFiles);
                             foreach (DrawingFile file in drawing.DrawingFiles)
                             {
                                 foreach (DrawingFile remoteFile in remote.DrawingFiles)
                                 {
-                                    file.MergeInto(remoteFile, list, list2, remote.DrawingFiles);
+                                    file.MergeInto(remoteFile, addedFiles, mergedFiles, remote.DrawingFiles);
                                 }
                             }
-                            drawing.DrawingFiles = list2;
-                            drawing.DrawingFiles.AddRange(list);
+                            drawing.DrawingFiles = mergedFiles;
+                            drawing.DrawingFiles.AddRange(addedFiles);
                             break;
                         }
                     }
@@ -916,16 +914,16 @@ internal class ModelSyncCoordinator
             }
 
             ExcelApplication instance = (ExcelApplication)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid(StringResources.LookupString(48053))));
-            DirectoryInfo directoryInfo = new DirectoryInfo(Path.Combine(Application.LocalUserAppDataPath, StringResources.LookupString(48603)));
+            DirectoryInfo stagingFolder = new DirectoryInfo(Path.Combine(Application.LocalUserAppDataPath, StringResources.LookupString(48603)));
             // The staging folder is recreated empty, so files from an earlier run never end up in
             // the archive.
-            if (directoryInfo.Exists) AppState.DeleteDirectory(directoryInfo);
-            directoryInfo.Create();
-            DirectoryInfo directoryInfo2 = new DirectoryInfo(Path.Combine(directoryInfo.FullName, StringResources.LookupString(48579)));
-            directoryInfo2.Create();
+            if (stagingFolder.Exists) AppState.DeleteDirectory(stagingFolder);
+            stagingFolder.Create();
+            DirectoryInfo stagingSubFolder = new DirectoryInfo(Path.Combine(stagingFolder.FullName, StringResources.LookupString(48579)));
+            stagingSubFolder.Create();
             string fileName = StringResources.LookupString(48585);
-            Dictionary<string, WorkbookExporter> dictionary = new Dictionary<string, WorkbookExporter>();
-            dictionary.Add(StringResources.LookupString(48701), new WorkbookExporter(fileName,
+            Dictionary<string, WorkbookExporter> exporters = new Dictionary<string, WorkbookExporter>();
+            exporters.Add(StringResources.LookupString(48701), new WorkbookExporter(fileName,
                 instance,
                 new string[]
                 {
@@ -940,35 +938,35 @@ internal class ModelSyncCoordinator
                     StringResources.LookupString(48654),
                     StringResources.LookupString(48757)
                 }));
-            dictionary.Add(StringResources.LookupString(48760), new WorkbookExporter(StringResources.LookupString(48760),
+            exporters.Add(StringResources.LookupString(48760), new WorkbookExporter(StringResources.LookupString(48760),
                 instance,
                 new string[]
                 {
                     StringResources.LookupString(48723),
                     StringResources.LookupString(48680)
                 }));
-            dictionary.Add(StringResources.LookupString(48735), new WorkbookExporter(StringResources.LookupString(48735),
+            exporters.Add(StringResources.LookupString(48735), new WorkbookExporter(StringResources.LookupString(48735),
                 instance,
                 new string[]
                 {
                     StringResources.LookupString(48723),
                     StringResources.LookupString(48680)
                 }));
-            dictionary.Add(StringResources.LookupString(48717), new WorkbookExporter(StringResources.LookupString(48717),
+            exporters.Add(StringResources.LookupString(48717), new WorkbookExporter(StringResources.LookupString(48717),
                 instance,
                 new string[]
                 {
                     StringResources.LookupString(48723),
                     StringResources.LookupString(48680)
                 }));
-            dictionary.Add(StringResources.LookupString(48811), new WorkbookExporter(StringResources.LookupString(48811),
+            exporters.Add(StringResources.LookupString(48811), new WorkbookExporter(StringResources.LookupString(48811),
                 instance,
                 new string[]
                 {
                     StringResources.LookupString(48723),
                     StringResources.LookupString(48680)
                 }));
-            dictionary.Add(StringResources.LookupString(48450), new WorkbookExporter(StringResources.LookupString(48450),
+            exporters.Add(StringResources.LookupString(48450), new WorkbookExporter(StringResources.LookupString(48450),
                 instance,
                 new string[]
                 {
@@ -979,14 +977,14 @@ internal class ModelSyncCoordinator
                     StringResources.LookupString(48560),
                     StringResources.LookupString(48569)
                 }));
-            dictionary.Add(StringResources.LookupString(48551), new WorkbookExporter(StringResources.LookupString(48551),
+            exporters.Add(StringResources.LookupString(48551), new WorkbookExporter(StringResources.LookupString(48551),
                 instance,
                 new string[]
                 {
                     StringResources.LookupString(33383),
                     StringResources.LookupString(33404)
                 }));
-            dictionary.Add(StringResources.LookupString(48445), new WorkbookExporter(StringResources.LookupString(48445),
+            exporters.Add(StringResources.LookupString(48445), new WorkbookExporter(StringResources.LookupString(48445),
                 instance,
                 new string[]
                 {
@@ -995,42 +993,42 @@ internal class ModelSyncCoordinator
                     StringResources.LookupString(47951),
                     StringResources.LookupString(33911)
                 }));
-            DirectoryInfo directoryInfo3 = new DirectoryInfo(Path.Combine(Application.LocalUserAppDataPath, StringResources.LookupString(48798)));
+            DirectoryInfo keepSourceFolder = new DirectoryInfo(Path.Combine(Application.LocalUserAppDataPath, StringResources.LookupString(48798)));
             // Keeping local copies only happens when the setting is non-zero and the source folder
             // exists. The copy works in a scratch folder that is deleted afterwards.
-            if (settings.DrawingKeepLocal != 0 && directoryInfo3.Exists)
+            if (settings.DrawingKeepLocal != 0 && keepSourceFolder.Exists)
             {
-                DirectoryInfo directoryInfo4 = new DirectoryInfo(Path.Combine(Application.LocalUserAppDataPath, StringResources.LookupString(48772)));
-                if (directoryInfo4.Exists) AppState.DeleteDirectory(directoryInfo4);
+                DirectoryInfo scratchFolder = new DirectoryInfo(Path.Combine(Application.LocalUserAppDataPath, StringResources.LookupString(48772)));
+                if (scratchFolder.Exists) AppState.DeleteDirectory(scratchFolder);
                 // Refresh updates the cached existence state after the delete, before the copy
                 // recreates the folder.
-                directoryInfo4.Refresh();
-                AppState.CopyDirectory(directoryInfo3, directoryInfo4);
-                DrawingFile.CopyToKeepFolder(settings, directoryInfo4.GetFiles(), drawingFiles, teklaModel);
-                directoryInfo4.Refresh();
-                AppState.DeleteDirectory(directoryInfo4);
+                scratchFolder.Refresh();
+                AppState.CopyDirectory(keepSourceFolder, scratchFolder);
+                DrawingFile.CopyToKeepFolder(settings, scratchFolder.GetFiles(), drawingFiles, teklaModel);
+                scratchFolder.Refresh();
+                AppState.DeleteDirectory(scratchFolder);
             }
             // SaveDrawings uses modelObjectsByGuid, which ScanDrawings filled. This export
             // therefore depends on the drawing scan having run.
-            teklaModel.SaveDrawings(dictionary, client, modelObjectsByGuid);
+            teklaModel.SaveDrawings(exporters, client, modelObjectsByGuid);
             if (settings.DrawingCreatePackage)
             {
                 DeliveryPackage package = new DeliveryPackage(settings);
                 package.AddDrawingFiles(teklaModel.Drawings);
-                package.Dispatch(dictionary, teklaModel);
+                package.Dispatch(exporters, teklaModel);
             }
-            foreach (string text in dictionary.Keys)
+            foreach (string key in exporters.Keys)
             {
-                if (text != StringResources.LookupString(48445))
+                if (key != StringResources.LookupString(48445))
                 {
-                    dictionary[text].SaveWorkbook();
+                    exporters[key].SaveWorkbook();
                 }
             }
             instance.Quit();
             ReleaseComInstance(instance);
 
-            FileInfo[] files = directoryInfo.GetFiles();
-            string text2 = Path.Combine(Application.LocalUserAppDataPath, directoryInfo.Name + StringResources.LookupString(48881));
+            FileInfo[] files = stagingFolder.GetFiles();
+            string archivePath = Path.Combine(Application.LocalUserAppDataPath, stagingFolder.Name + StringResources.LookupString(48881));
             // The archive is created only if the staging folder holds a file with the drawing
             // exporter's key as its name. The staging folder is deleted only after a successful
             // zip save.
@@ -1043,9 +1041,9 @@ internal class ModelSyncCoordinator
                     // their characters inside the archive.
                     zipFile.AlternateEncoding = Encoding.UTF8;
                     zipFile.AlternateEncodingUsage = ZipOption.Always;
-                    zipFile.AddDirectory(directoryInfo.FullName);
-                    zipFile.Save(text2);
-                    AppState.DeleteDirectory(directoryInfo);
+                    zipFile.AddDirectory(stagingFolder.FullName);
+                    zipFile.Save(archivePath);
+                    AppState.DeleteDirectory(stagingFolder);
                     break;
                 }
             }
@@ -1065,25 +1063,25 @@ internal class ModelSyncCoordinator
             if (settings.DrawingExportAsCurrent)
             {
                 entry = AppState.Keywords[AppState.KeywordKind.DrawingArchiveCurrentUpload];
-                dictionary[StringResources.LookupString(48701)].StartExport(client, entry, worker, directoryInfo.Name + StringResources.LookupString(48881), text2);
+                exporters[StringResources.LookupString(48701)].StartExport(client, entry, worker, stagingFolder.Name + StringResources.LookupString(48881), archivePath);
             }
             else
             {
                 entry = AppState.Keywords[AppState.KeywordKind.DrawingArchiveNewUpload];
-                dictionary[StringResources.LookupString(48701)].StartExport(client, entry, worker, directoryInfo.Name + StringResources.LookupString(48881), text2);
+                exporters[StringResources.LookupString(48701)].StartExport(client, entry, worker, stagingFolder.Name + StringResources.LookupString(48881), archivePath);
             }
             entry = AppState.Keywords[AppState.KeywordKind.DrawingUpload];
-            dictionary[StringResources.LookupString(48760)].RunExportWithProgress(client, entry, worker);
+            exporters[StringResources.LookupString(48760)].RunExportWithProgress(client, entry, worker);
             entry = AppState.Keywords[AppState.KeywordKind.DrawingFileUpload];
-            dictionary[StringResources.LookupString(48735)].RunExportWithProgress(client, entry, worker);
+            exporters[StringResources.LookupString(48735)].RunExportWithProgress(client, entry, worker);
             entry = AppState.Keywords[AppState.KeywordKind.DrawingRevisionUpload];
-            dictionary[StringResources.LookupString(48717)].RunExportWithProgress(client, entry, worker);
+            exporters[StringResources.LookupString(48717)].RunExportWithProgress(client, entry, worker);
             entry = AppState.Keywords[AppState.KeywordKind.DrawingLinkUpload];
-            dictionary[StringResources.LookupString(48811)].RunExportWithProgress(client, entry, worker);
+            exporters[StringResources.LookupString(48811)].RunExportWithProgress(client, entry, worker);
             entry = AppState.Keywords[AppState.KeywordKind.PackageUpload];
-            dictionary[StringResources.LookupString(48450)].RunExportWithProgress(client, entry, worker);
+            exporters[StringResources.LookupString(48450)].RunExportWithProgress(client, entry, worker);
             entry = AppState.Keywords[AppState.KeywordKind.PackageFileUpload];
-            dictionary[StringResources.LookupString(48551)].RunExportWithProgress(client, entry, worker);
+            exporters[StringResources.LookupString(48551)].RunExportWithProgress(client, entry, worker);
 
             log.EndSendingData = DateTime.Now;
         }
@@ -1145,9 +1143,9 @@ internal class ModelSyncCoordinator
                     XmlNode xmlNode = xmlDocument.LastChild.FirstChild.FirstChild.FirstChild.FirstChild.FirstChild;
                     if (xmlNode != null)
                     {
-                        foreach (object obj in xmlNode.ChildNodes)
+                        foreach (XmlNode row in xmlNode.ChildNodes)
                         {
-                            ModelDocument document = ModelDocument.FromXml((XmlNode)obj, model, value, settings, configRoot);
+                            ModelDocument document = ModelDocument.FromXml(row, model, value, settings, configRoot);
                             relaticsModels.Add(document);
                             // Every returned document is kept in relaticsModels. Only the one whose Id
                             // equals the stored id becomes the current model.
@@ -1193,11 +1191,11 @@ internal class ModelSyncCoordinator
                     XmlNode xmlNode = xmlDocument.LastChild.FirstChild.FirstChild.FirstChild.FirstChild.FirstChild.FirstChild;
                     if (xmlNode != null)
                     {
-                        foreach (object obj in xmlNode.ChildNodes)
+                        foreach (XmlNode row in xmlNode.ChildNodes)
                         {
                             // Each row adds to packages itself, using the persons list loaded by
                             // the person scan.
-                            DeliveryPackage.FromXml((XmlNode)obj, settings, persons, packages);
+                            DeliveryPackage.FromXml(row, settings, persons, packages);
                         }
                     }
                 }
@@ -1235,9 +1233,9 @@ internal class ModelSyncCoordinator
                     XmlNode xmlNode = xmlDocument.LastChild.FirstChild.FirstChild.FirstChild.FirstChild.FirstChild;
                     if (xmlNode != null)
                     {
-                        foreach (object obj in xmlNode.ChildNodes)
+                        foreach (XmlNode row in xmlNode.ChildNodes)
                         {
-                            PropertyGroup person = PropertyGroup.FromXml((XmlNode)obj, settings);
+                            PropertyGroup person = PropertyGroup.FromXml(row, settings);
 
                             // Only groups that pass IsValid are kept. The form shows persons by
                             // index into this list.
@@ -1279,7 +1277,7 @@ internal class ModelSyncCoordinator
     {
         log.StartScanTeklaModel = DateTime.Now;
         teklaModel = new ModelDocument(model, settings);
-        Dictionary<string, AssemblyNode> dictionary = new Dictionary<string, AssemblyNode>();
+        Dictionary<string, AssemblyNode> assemblies = new Dictionary<string, AssemblyNode>();
         while (enumerator.MoveNext())
         {
             try
@@ -1293,8 +1291,8 @@ internal class ModelSyncCoordinator
                     // The object is selected before its part is grouped, so its properties are
                     // loaded for GroupByAssembly.
                     enumerator.Current.Select();
-                    partItem.ModelPart = enumerator.Current as Part;
-                    partItem.GroupByAssembly(ref dictionary);
+                    partItem.ModelPart = part;
+                    partItem.GroupByAssembly(ref assemblies);
                 }
                 else if (enumerator.Current is ReferenceModel)
                 {
@@ -1308,15 +1306,15 @@ internal class ModelSyncCoordinator
                     if (assembly != null)
                     {
                         assembly.Select();
-                        string text = assembly.Identifier.GUID.ToString();
+                        string guid = assembly.Identifier.GUID.ToString();
                         // Assemblies are keyed by GUID string. An assembly already added by part
                         // grouping or by an earlier child load is not added twice.
-                        if (!dictionary.ContainsKey(text))
+                        if (!assemblies.ContainsKey(guid))
                         {
                             AssemblyNode node = new AssemblyNode(settings);
                             node.SourceAssembly = assembly;
-                            dictionary.Add(text, node);
-                            node.LoadChildren(dictionary);
+                            assemblies.Add(guid, node);
+                            node.LoadChildren(assemblies);
                         }
                     }
                 }
@@ -1327,8 +1325,8 @@ internal class ModelSyncCoordinator
 
             worker.ReportProgress(1);
         }
-        List<string> list = new List<string>(dictionary.Keys);
-        List<string> list2 = new List<string>(dictionary.Keys);
+        List<string> knownKeys = new List<string>(assemblies.Keys);
+        List<string> newKeys = new List<string>(assemblies.Keys);
 
         // Attaching nodes to parents can add new assemblies to the dictionary. The loop repeats
         // until one pass adds no keys. Each later pass only attaches the keys that the previous
@@ -1336,26 +1334,26 @@ internal class ModelSyncCoordinator
         // keys, and the loop stops once the count stays at 12.
         for (; ; )
         {
-            foreach (string key in list2)
+            foreach (string key in newKeys)
             {
-                dictionary[key].AttachToParent(dictionary);
+                assemblies[key].AttachToParent(assemblies);
             }
             // This compares counts, not key sets. That is enough here because keys are only ever
             // added to the dictionary, never removed.
-            if (list.Count == dictionary.Keys.Count)
+            if (knownKeys.Count == assemblies.Keys.Count)
             {
                 break;
             }
-            list2 = new List<string>(dictionary.Keys);
-            foreach (string item in list)
+            newKeys = new List<string>(assemblies.Keys);
+            foreach (string knownKey in knownKeys)
             {
-                list2.Remove(item);
+                newKeys.Remove(knownKey);
             }
-            list = new List<string>(dictionary.Keys);
+            knownKeys = new List<string>(assemblies.Keys);
         }
         // Only nodes with no parent become top-level parts. Children are reached through their
         // parents.
-        foreach (AssemblyNode node in dictionary.Values)
+        foreach (AssemblyNode node in assemblies.Values)
         {
             if (node.IsOrphan)
             {
@@ -1371,10 +1369,9 @@ internal class ModelSyncCoordinator
         log.StartScanTeklaModel = DateTime.Now;
         teklaModel = new ModelDocument(model, settings);
         drawingFiles.Clear();
-        Dictionary<string, Tekla.Structures.Drawing.Drawing> dictionary = new Dictionary<string, Tekla.Structures.Drawing.Drawing>();
+        Dictionary<string, Tekla.Structures.Drawing.Drawing> drawings = new Dictionary<string, Tekla.Structures.Drawing.Drawing>();
         Tekla.Structures.Drawing.DrawingHandler drawingHandler = new Tekla.Structures.Drawing.DrawingHandler();
-        bool connectionStatus = drawingHandler.GetConnectionStatus();
-        if (connectionStatus)
+        if (drawingHandler.GetConnectionStatus())
         {
             Tekla.Structures.Drawing.DrawingEnumerator selected = drawingHandler.GetDrawingSelector().GetSelected();
             while (selected.MoveNext())
@@ -1386,8 +1383,8 @@ internal class ModelSyncCoordinator
                         // The drawing identifier is read through a non-public property by
                         // reflection. Any failure skips that drawing, and duplicates are kept once
                         // by GUID.
-                        string str = ((Tekla.Structures.Identifier)selected.Current.GetType().GetProperty(StringResources.LookupString(48950), BindingFlags.Instance | BindingFlags.NonPublic).GetValue(selected.Current, null)).GUID.ToString();
-                        if (!dictionary.ContainsKey(str)) dictionary.Add(str, selected.Current);
+                        string guid = ((Tekla.Structures.Identifier)selected.Current.GetType().GetProperty(StringResources.LookupString(48950), BindingFlags.Instance | BindingFlags.NonPublic).GetValue(selected.Current, null)).GUID.ToString();
+                        if (!drawings.ContainsKey(guid)) drawings.Add(guid, selected.Current);
                     }
                 }
                 catch
@@ -1395,12 +1392,12 @@ internal class ModelSyncCoordinator
                 }
             }
         }
-        if (dictionary.Values.Count > 0)
+        if (drawings.Values.Count > 0)
         {
-            string text = string.Empty;
-            string text2 = Path.Combine(Application.LocalUserAppDataPath, StringResources.LookupString(48884));
-            string path = Path.Combine(text2, StringResources.LookupString(48931));
-            DirectoryInfo directoryInfo = new DirectoryInfo(text2);
+            string macroRoot = string.Empty;
+            string exportFolder = Path.Combine(Application.LocalUserAppDataPath, StringResources.LookupString(48884));
+            string listingPath = Path.Combine(exportFolder, StringResources.LookupString(48931));
+            DirectoryInfo directoryInfo = new DirectoryInfo(exportFolder);
             // The export folder is cleared and recreated, so the listing file only holds lines
             // from this run. It is opened for appending below.
             AppState.DeleteDirectory(directoryInfo);
@@ -1412,18 +1409,18 @@ internal class ModelSyncCoordinator
                 // DXF and DWG passes.
                 byte[] bytes = Convert.FromBase64String(StringResources.LookupString(48938));
                 StringBuilder stringBuilder = new StringBuilder(Encoding.UTF8.GetString(bytes, 0, bytes.Length));
-                stringBuilder = stringBuilder.Replace(StringResources.LookupString(52694), text2);
+                stringBuilder = stringBuilder.Replace(StringResources.LookupString(52694), exportFolder);
                 stringBuilder = stringBuilder.Replace(StringResources.LookupString(52682), StringResources.LookupString(37376));
-                cs_net_lib.Misc.GetTeklaAdvancedOption(StringResources.LookupString(38085), ref text);
+                cs_net_lib.Misc.GetTeklaAdvancedOption(StringResources.LookupString(38085), ref macroRoot);
                 // Only the first non-empty entry of the semicolon-separated option is used. An
                 // empty option throws here.
-                text = text.Split(new char[]
+                macroRoot = macroRoot.Split(new char[]
                 {
                     ';'
                 }, StringSplitOptions.RemoveEmptyEntries)[0];
-                string path2 = Path.Combine(text, StringResources.LookupString(38177), StringResources.LookupString(52797));
-                AppState.DeleteFile(new FileInfo(path2));
-                File.WriteAllText(path2, stringBuilder.ToString());
+                string macroPath = Path.Combine(macroRoot, StringResources.LookupString(38177), StringResources.LookupString(52797));
+                AppState.DeleteFile(new FileInfo(macroPath));
+                File.WriteAllText(macroPath, stringBuilder.ToString());
                 Operation.RunMacro(StringResources.LookupString(52797));
                 // The macro runs asynchronously, so this waits in 100 ms steps until it finishes.
                 // Otherwise the listing file could be read before the macro writes it.
@@ -1434,18 +1431,18 @@ internal class ModelSyncCoordinator
             }
             if (settings.DrawingExportDWG)
             {
-                byte[] bytes2 = Convert.FromBase64String(StringResources.LookupString(48938));
-                StringBuilder stringBuilder2 = new StringBuilder(Encoding.UTF8.GetString(bytes2, 0, bytes2.Length));
-                stringBuilder2 = stringBuilder2.Replace(StringResources.LookupString(52694), text2);
-                stringBuilder2 = stringBuilder2.Replace(StringResources.LookupString(52682), StringResources.LookupString(39126));
-                cs_net_lib.Misc.GetTeklaAdvancedOption(StringResources.LookupString(38085), ref text);
-                text = text.Split(new char[]
+                byte[] bytes = Convert.FromBase64String(StringResources.LookupString(48938));
+                StringBuilder stringBuilder = new StringBuilder(Encoding.UTF8.GetString(bytes, 0, bytes.Length));
+                stringBuilder = stringBuilder.Replace(StringResources.LookupString(52694), exportFolder);
+                stringBuilder = stringBuilder.Replace(StringResources.LookupString(52682), StringResources.LookupString(39126));
+                cs_net_lib.Misc.GetTeklaAdvancedOption(StringResources.LookupString(38085), ref macroRoot);
+                macroRoot = macroRoot.Split(new char[]
                 {
                     ';'
                 }, StringSplitOptions.RemoveEmptyEntries)[0];
-                string path3 = Path.Combine(text, StringResources.LookupString(38177), StringResources.LookupString(52797));
-                AppState.DeleteFile(new FileInfo(path3));
-                File.WriteAllText(path3, stringBuilder2.ToString());
+                string macroPath = Path.Combine(macroRoot, StringResources.LookupString(38177), StringResources.LookupString(52797));
+                AppState.DeleteFile(new FileInfo(macroPath));
+                File.WriteAllText(macroPath, stringBuilder.ToString());
                 Operation.RunMacro(StringResources.LookupString(52797));
                 while (Operation.IsMacroRunning())
                 {
@@ -1454,65 +1451,65 @@ internal class ModelSyncCoordinator
             }
             if (settings.DrawingExportPDF)
             {
-                using (StreamWriter streamWriter = new StreamWriter(path, true))
+                using (StreamWriter streamWriter = new StreamWriter(listingPath, true))
                 {
-                    foreach (string text3 in dictionary.Keys)
+                    foreach (string guid in drawings.Keys)
                     {
-                        string text4 = Drawing2.PrintToPostScript(dictionary[text3], drawingHandler, text2);
+                        string fileName = Drawing2.PrintToPostScript(drawings[guid], drawingHandler, exportFolder);
                         // Each PDF adds one line to the listing file, in the same format that the
                         // parser below reads.
-                        streamWriter.WriteLine(StringResources.LookupString(52736) + text3 + StringResources.LookupString(52745) + text4 + StringResources.LookupString(52859));
+                        streamWriter.WriteLine(StringResources.LookupString(52736) + guid + StringResources.LookupString(52745) + fileName + StringResources.LookupString(52859));
                     }
                 }
             }
-            Dictionary<string, List<DrawingFile>> dictionary2 = new Dictionary<string, List<DrawingFile>>();
-            using (StreamReader streamReader = new StreamReader(path))
+            Dictionary<string, List<DrawingFile>> filesByDrawing = new Dictionary<string, List<DrawingFile>>();
+            using (StreamReader streamReader = new StreamReader(listingPath))
             {
                 try
                 {
-                    string text5 = streamReader.ReadLine();
+                    string line = streamReader.ReadLine();
                     // Reading stops at end of file or at the first empty line. A malformed line
                     // ends parsing through the swallowed exception, keeping the files parsed so
                     // far.
-                    while (text5 != null && text5 != string.Empty)
+                    while (line != null && line != string.Empty)
                     {
                         DrawingFile file = new DrawingFile(settings);
-                        int num = text5.IndexOf(StringResources.LookupString(52835));
-                        int num2 = text5.IndexOf(StringResources.LookupString(52859));
+                        int nameStart = line.IndexOf(StringResources.LookupString(52835));
+                        int nameEnd = line.IndexOf(StringResources.LookupString(52859));
                         // Both substrings assume a fixed six-character prefix before the parent
                         // key and before the name.
-                        file.ParentKey = text5.Substring(6, text5.IndexOf(StringResources.LookupString(52836)) - 6);
-                        file.Name = text5.Substring(num + 6, num2 - (num + 6));
-                        if (!dictionary2.ContainsKey(file.ParentKey))
+                        file.ParentKey = line.Substring(6, line.IndexOf(StringResources.LookupString(52836)) - 6);
+                        file.Name = line.Substring(nameStart + 6, nameEnd - (nameStart + 6));
+                        if (!filesByDrawing.ContainsKey(file.ParentKey))
                         {
-                            List<DrawingFile> list = new List<DrawingFile>();
-                            list.Add(file);
-                            dictionary2.Add(file.ParentKey, list);
+                            List<DrawingFile> files = new List<DrawingFile>();
+                            files.Add(file);
+                            filesByDrawing.Add(file.ParentKey, files);
                             // Every parsed file is also added to drawingFiles, grouped by parent
                             // key for the drawing loop.
                             drawingFiles.Add(file);
                         }
                         else
                         {
-                            dictionary2[file.ParentKey].Add(file);
+                            filesByDrawing[file.ParentKey].Add(file);
                             drawingFiles.Add(file);
                         }
-                        text5 = streamReader.ReadLine();
+                        line = streamReader.ReadLine();
                     }
                 }
                 catch
                 {
                 }
             }
-            // text is non-empty only if a DXF or DWG macro ran. The temporary macro files are
+            // macroRoot is non-empty only if a DXF or DWG macro ran. The temporary macro files are
             // removed from the macro folder in that case.
-            if (text != string.Empty)
+            if (macroRoot != string.Empty)
             {
-                DirectoryInfo directoryInfo2 = new DirectoryInfo(Path.Combine(text, StringResources.LookupString(38177)));
+                DirectoryInfo directoryInfo2 = new DirectoryInfo(Path.Combine(macroRoot, StringResources.LookupString(38177)));
                 FileInfo[] files = directoryInfo2.GetFiles();
-                for (int num3 = 0; num3 < files.Length; num3++)
+                for (int i = 0; i < files.Length; i++)
                 {
-                    FileInfo fileInfo = files[num3];
+                    FileInfo fileInfo = files[i];
                     if (fileInfo.Name.Contains(StringResources.LookupString(52844)))
                     {
                         AppState.DeleteFile(fileInfo);
@@ -1520,32 +1517,32 @@ internal class ModelSyncCoordinator
                 }
             }
             Beam beam = new Beam();
-            foreach (Tekla.Structures.Drawing.Drawing drawing2 in dictionary.Values)
+            foreach (Tekla.Structures.Drawing.Drawing teklaDrawing in drawings.Values)
             {
                 Drawing2 item = new Drawing2(settings);
-                item.TeklaDrawing = drawing2;
-                if (dictionary2.ContainsKey(item.Id))
+                item.TeklaDrawing = teklaDrawing;
+                if (filesByDrawing.ContainsKey(item.Id))
                 {
                     string value = string.Empty;
-                    PropertyInfo property = drawing2.GetType().GetProperty(StringResources.LookupString(48950), BindingFlags.Instance | BindingFlags.NonPublic);
-                    beam.Identifier = (Tekla.Structures.Identifier)property.GetValue(drawing2, null);
+                    PropertyInfo property = teklaDrawing.GetType().GetProperty(StringResources.LookupString(48950), BindingFlags.Instance | BindingFlags.NonPublic);
+                    beam.Identifier = (Tekla.Structures.Identifier)property.GetValue(teklaDrawing, null);
                     beam.GetReportProperty(StringResources.LookupString(52914), ref value);
-                    foreach (DrawingFile file in dictionary2[item.Id])
+                    foreach (DrawingFile file in filesByDrawing[item.Id])
                     {
-                        // A new file is created in the Created state for each parsed file. Only
+                        // A new file is created in the Current state for each parsed file. Only
                         // the name is taken from the listing.
                         DrawingFile newFile = new DrawingFile(settings);
                         newFile.State = DrawingFile.FileState.Current;
                         newFile.FileDateEntry.Value = value;
                         // Year 1 means the modification date is unset (DateTime.MinValue), so the
                         // creation date is used instead.
-                        if (drawing2.ModificationDate.Year != 1)
+                        if (teklaDrawing.ModificationDate.Year != 1)
                         {
-                            newFile.FileNameEntry.Value = drawing2.ModificationDate.ToString(StringResources.LookupString(52924));
+                            newFile.FileNameEntry.Value = teklaDrawing.ModificationDate.ToString(StringResources.LookupString(52924));
                         }
                         else
                         {
-                            newFile.FileNameEntry.Value = drawing2.CreationDate.ToString(StringResources.LookupString(52924));
+                            newFile.FileNameEntry.Value = teklaDrawing.CreationDate.ToString(StringResources.LookupString(52924));
                         }
                         newFile.Name = file.Name;
                         item.DrawingFiles.Add(newFile);
@@ -1566,39 +1563,39 @@ internal class ModelSyncCoordinator
                         // included.
                         if (type == typeof(Beam) || type == typeof(ContourPlate) || type == typeof(PolyBeam) || type == typeof(Assembly) || type == typeof(ReferenceModelObject) || type == typeof(ReferenceModel))
                         {
-                            string text6 = string.Empty;
+                            string reportValue = string.Empty;
                             enumerator.Current.Select();
-                            enumerator.Current.GetReportProperty(StringResources.LookupString(52905), ref text6);
+                            enumerator.Current.GetReportProperty(StringResources.LookupString(52905), ref reportValue);
                             // When the first report property is empty, assemblies fall back to a
                             // second one. Other types stay under the empty key.
-                            if (text6 == string.Empty && type == typeof(Assembly))
+                            if (reportValue == string.Empty && type == typeof(Assembly))
                             {
-                                enumerator.Current.GetReportProperty(StringResources.LookupString(52880), ref text6);
+                                enumerator.Current.GetReportProperty(StringResources.LookupString(52880), ref reportValue);
                             }
                             // Objects are grouped by report value. The same GUID is never added
                             // twice to a group.
-                            if (modelObjectsByGuid.ContainsKey(text6))
+                            if (modelObjectsByGuid.ContainsKey(reportValue))
                             {
-                                string text7 = enumerator.Current.Identifier.GUID.ToString();
-                                bool flag = false;
-                                foreach (ModelObject modelObject in modelObjectsByGuid[text6])
+                                string guid = enumerator.Current.Identifier.GUID.ToString();
+                                bool found = false;
+                                foreach (ModelObject modelObject in modelObjectsByGuid[reportValue])
                                 {
-                                    if (modelObject.Identifier.GUID.ToString() == text7)
+                                    if (modelObject.Identifier.GUID.ToString() == guid)
                                     {
-                                        flag = true;
+                                        found = true;
                                         break;
                                     }
                                 }
-                                if (!flag)
+                                if (!found)
                                 {
-                                    modelObjectsByGuid[text6].Add(enumerator.Current);
+                                    modelObjectsByGuid[reportValue].Add(enumerator.Current);
                                 }
                             }
                             else
                             {
-                                List<ModelObject> list2 = new List<ModelObject>();
-                                list2.Add(enumerator.Current);
-                                modelObjectsByGuid.Add(text6, list2);
+                                List<ModelObject> objects = new List<ModelObject>();
+                                objects.Add(enumerator.Current);
+                                modelObjectsByGuid.Add(reportValue, objects);
                             }
                         }
                     }
