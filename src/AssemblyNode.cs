@@ -6,14 +6,14 @@ using System.Xml;
 using Tekla.Structures.Model;
 
 class AssemblyNode
-    : ExportItem // baseClass
+    : ExportItem
 {
-    private global::Tekla.Structures.Model.Assembly assembly;
+    private Assembly assembly;
 
     // Subs
     public List<AssemblyNode> SubAssemblies { get; set; }
     // Attributes 
-    public global::Tekla.Structures.Model.Assembly SourceAssembly
+    public Assembly SourceAssembly
     {
         get
         {
@@ -137,11 +137,11 @@ class AssemblyNode
         }
         return result;
     }
-    public override void SetModelObject(ModelObject modelObject) // addID_derivedClasses
+    public override void SetModelObject(ModelObject modelObject)
     {
         // Sets only the backing field and skips the SourceAssembly setter, so the cached
         // properties are not refreshed.
-        this.assembly = modelObject as global::Tekla.Structures.Model.Assembly;
+        this.assembly = modelObject as Assembly;
     }
     /// <summary>
     /// Call this only on a tree built from the model; running it on a tree loaded from XML appends
@@ -173,32 +173,30 @@ class AssemblyNode
             // assembly.
             if (this.Id == string.Empty)
             {
-                Guid newGuid = Guid.NewGuid();
-                string guidText = newGuid.ToString();
-                this.Id = guidText;
+                this.Id = Guid.NewGuid().ToString();
                 this.assembly.SetUserProperty(StringResources.LookupString(47477) , this.Id);
             }
             sheets[StringResources.LookupString(48024)].AddRow(new string[] {  
                 this.Id ,  
                 this.Name ,  
                 document.Id ,  
-                (string)this.PrefixNumber ,  
-                (string)this.StartNumber ,  
-                (string)this.ReportValue ,  
-                (string)this.GuidValue
+                this.PrefixNumber ,  
+                this.StartNumber ,  
+                this.ReportValue ,  
+                this.GuidValue
             });
         }
         for (int i = 0; i < this.SubAssemblies.Count; i++)
         {
             AssemblyNode subAssembly = this.SubAssemblies[i];
             // The link at index i is assumed to belong to SubAssemblies[i]; this holds only if
-            // Matches[bmq] was filled in the same order as SubAssemblies, either by FromXml or by
-            // BuildLinks, and not by both.
+            // Matches[SubAssemblyLinkKey] was filled in the same order as SubAssemblies, either by
+            // FromXml or by BuildLinks, and not by both.
             ExportMatch subMatch = this.Matches[AppState.SubAssemblyLinkKey][i];
-            // A child whose parts and sub-assemblies are all enabled for export is skipped
+            // A child whose parts and sub-assemblies are all excluded from export is skipped
             // entirely and counts as a single progress step, so the worker's total must be sized
             // with the same rule.
-            if (!subAssembly.IsComplete())
+            if (!subAssembly.IsExcludedFromExport())
             {
                 subAssembly.WriteSubAssembly(sheets , this , worker , client);
                 // A link row is added only when the child itself is not exported and its link has
@@ -213,10 +211,11 @@ class AssemblyNode
         while (j < this.Parts.Count)
         {
             PartItem partItem = this.Parts[j];
-            // Same positional pairing as for sub-assemblies: Matches[bmr][j] must correspond to
-            // Parts[j], otherwise the wrong MatchId decides whether a link row is written.
+            // Same positional pairing as for sub-assemblies: Matches[AssemblyPartLinkKey][j] must
+            // correspond to Parts[j], otherwise the wrong MatchId decides whether a link row is
+            // written.
             ExportMatch partMatch = this.Matches[AppState.AssemblyPartLinkKey][j];
-            if (!partItem.IsEnabledForExport())
+            if (!partItem.IsExcludedFromExport())
             {
                 partItem.WriteReport(sheets , this , worker);
                 if (!partItem.IsModified && partMatch.MatchId == string.Empty)
@@ -251,7 +250,7 @@ class AssemblyNode
     {
         foreach (string key in this.Matches.Keys)
         {
-            // bmy links are left out here; only part and sub-assembly links are collected.
+            // Linked-item links are left out here; only part and sub-assembly links are collected.
             if (key != AppState.AssemblyItemLinkKey)
                 links.AddRange(this.Matches[key]);
         }
@@ -272,7 +271,7 @@ class AssemblyNode
         ArrayList parts = (ArrayList)this.assembly.GetSecondaries();
         parts.Add(this.assembly.GetMainPart());
 
-        foreach (Tekla.Structures.Model.Part part in parts)
+        foreach (Part part in parts)
         {
             try
             {
@@ -303,7 +302,7 @@ class AssemblyNode
             catch { }
         }
 
-        foreach (Tekla.Structures.Model.Assembly subAssembly in subAssemblies)
+        foreach (Assembly subAssembly in subAssemblies)
         {
             try
             {
@@ -332,7 +331,7 @@ class AssemblyNode
         // Goes one level up: a missing parent node is created and registered, and the scan's next
         // pass attaches it in turn, so the passes build a single chain up to the root. An assembly
         // without a parent is marked as an orphan, which makes it a root.
-        Tekla.Structures.Model.Assembly parentAssembly = this.assembly.GetAssembly() as Tekla.Structures.Model.Assembly;
+        Assembly parentAssembly = this.assembly.GetAssembly() as Assembly;
         if (parentAssembly != null)
         {
             Guid parentGuid = parentAssembly.Identifier.GUID;
@@ -364,20 +363,20 @@ class AssemblyNode
             }
             catch { }
             this.WriteUserProperties(this.assembly);
-            // Modify commits the name, prefix, start number and the values written by ati in a
+            // Modify commits the name, prefix, start number and the values written by WriteUserProperties in a
             // single call.
             this.assembly.Modify();
         }
         foreach (AssemblyNode subAssembly in this.SubAssemblies)
         {
-            if (!subAssembly.IsComplete())
+            if (!subAssembly.IsExcludedFromExport())
                 subAssembly.ApplyChanges(worker);
             else
                 worker.ReportProgress(1);
         }
         foreach (PartItem partItem in this.Parts)
         {
-            if (!partItem.IsEnabledForExport())
+            if (!partItem.IsExcludedFromExport())
                 partItem.ApplyToModel(worker);
             else
                 worker.ReportProgress(1);
@@ -385,15 +384,15 @@ class AssemblyNode
         worker.ReportProgress(1);
     }
     /// <summary>
-    /// True only when every part, and recursively every sub-assembly, is enabled for export; a node
-    /// with no children is complete.
+    /// True only when every part, and recursively every sub-assembly, is excluded from export; a node
+    /// with no children is excluded.
     /// </summary>
-    public bool IsComplete()
+    public bool IsExcludedFromExport()
     {
         bool result = true;
         foreach (PartItem partItem in this.Parts)
         {
-            result = partItem.IsEnabledForExport();
+            result = partItem.IsExcludedFromExport();
             if (!result)
                 break;
         }
@@ -401,7 +400,7 @@ class AssemblyNode
         {
             foreach (AssemblyNode subAssembly in this.SubAssemblies)
             {
-                result = subAssembly.IsComplete();
+                result = subAssembly.IsExcludedFromExport();
                 if (!result)
                     break;
             }
@@ -436,18 +435,16 @@ class AssemblyNode
             // assembly.
             if (this.Id == string.Empty)
             {
-                Guid newGuid = Guid.NewGuid();
-                string guidText = newGuid.ToString();
-                this.Id = guidText;
+                this.Id = Guid.NewGuid().ToString();
                 this.assembly.SetUserProperty(StringResources.LookupString(47477) , this.Id);
             }
             sheets[StringResources.LookupString(48076)].AddRow(new string[] {  
                 this.Id ,  
                 this.Name ,  
-                (string)this.PrefixNumber ,  
-                (string)this.StartNumber ,  
-                (string)this.ReportValue ,  
-                (string)this.GuidValue ,  
+                this.PrefixNumber ,  
+                this.StartNumber ,  
+                this.ReportValue ,  
+                this.GuidValue ,  
                 parent.Id
             });
         }
@@ -455,7 +452,7 @@ class AssemblyNode
         {
             AssemblyNode subAssembly = this.SubAssemblies[i];
             ExportMatch subMatch = this.Matches[AppState.SubAssemblyLinkKey][i];
-            if (!subAssembly.IsComplete())
+            if (!subAssembly.IsExcludedFromExport())
             {
                 subAssembly.WriteSubAssembly(sheets , this , worker , client);
                 if (!subAssembly.IsModified && subMatch.MatchId == string.Empty)
@@ -469,7 +466,7 @@ class AssemblyNode
         {
             PartItem partItem = this.Parts[j];
             ExportMatch partMatch = this.Matches[AppState.AssemblyPartLinkKey][j];
-            if (!partItem.IsEnabledForExport())
+            if (!partItem.IsExcludedFromExport())
             {
                 partItem.WriteReport(sheets , this , worker);
                 if (!partItem.IsModified && partMatch.MatchId == string.Empty)

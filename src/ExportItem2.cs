@@ -81,7 +81,7 @@ class ExportItem2 : ExportItem
       if (Id == string.Empty)
       { Id = Guid.NewGuid().ToString(); }
 
-      exporters[StringResources.LookupString(48370)].AddRow(new string[] { Id, Name, (string)PrimaryKey, (string)SecondaryKey, parent.Id });
+      exporters[StringResources.LookupString(48370)].AddRow(new string[] { Id, Name, PrimaryKey, SecondaryKey, parent.Id });
     }
   }
 

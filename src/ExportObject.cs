@@ -132,7 +132,7 @@ class ExportObject : ExportItem
         this.referenceObject.SetUserProperty(StringResources.LookupString(47477), Id);
       }
 
-      exporters[StringResources.LookupString(48277)].AddRow(new string[] { Id, Name, (string)Header, entry.Id });
+      exporters[StringResources.LookupString(48277)].AddRow(new string[] { Id, Name, Header, entry.Id });
     }
 
     // Children are written after the parent row so they see a Id that may have just been

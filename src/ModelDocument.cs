@@ -13,7 +13,7 @@ using cyrarel;
 /// </summary>
 internal class ModelDocument : ExportItem
 {
-	private global::Tekla.Structures.Model.Model model;
+	private Model model;
 	private List<AssemblyNode> parts;
 	private string description;
 	private bool descriptionChanged;
@@ -22,7 +22,7 @@ internal class ModelDocument : ExportItem
 	private bool projectNumberChanged;
 	private List<ReferenceModelEntry> referenceModels;
 
-	public ModelDocument(global::Tekla.Structures.Model.Model model, ExportImportSettings settings)
+	public ModelDocument(Model model, ExportImportSettings settings)
         : base(settings)
 	{
 		this.Model = model;
@@ -85,7 +85,7 @@ internal class ModelDocument : ExportItem
 		}
 	}
 
-	public global::Tekla.Structures.Model.Model Model
+	public Model Model
 	{
 		get
 		{
@@ -160,7 +160,7 @@ internal class ModelDocument : ExportItem
 	/// Builds a document from stored XML. Children are read only when modelId is non-empty and
 	/// equals the stored Id, so links stored for another model are never loaded.
 	/// </summary>
-	public static ModelDocument FromXml(XmlNode node, global::Tekla.Structures.Model.Model model, string modelId, ExportImportSettings settings, ConfigNode config)
+	public static ModelDocument FromXml(XmlNode node, Model model, string modelId, ExportImportSettings settings, ConfigNode config)
 	{
 		ModelDocument document = new ModelDocument(model, settings);
 		document.Id = node.Attributes[StringResources.LookupString(48048)].Value;
@@ -242,7 +242,7 @@ internal class ModelDocument : ExportItem
 	/// </summary>
 	public void Save(Dictionary<string, WorkbookExporter> exporters, ActivationClient client, BackgroundWorker worker)
 	{
-		global::Tekla.Structures.Model.ModelInfo info = model.GetInfo();
+		ModelInfo info = model.GetInfo();
 		// A known Id that is not yet linked is exported as a new model row; otherwise the record
 		// is updated field by field.
 		if (base.Id != string.Empty && !base.Exists)
@@ -287,7 +287,7 @@ internal class ModelDocument : ExportItem
 			AssemblyNode assembly = Parts[i];
 			// Assumes the assembly link list is index-aligned with Parts and at least as long.
 			ExportMatch match = base.Matches[AppState.AssemblyLinkKey][i];
-			if (assembly.IsComplete())
+			if (assembly.IsExcludedFromExport())
 			{
 				worker.ReportProgress(1);
 				continue;
@@ -313,7 +313,7 @@ internal class ModelDocument : ExportItem
 	/// </summary>
 	public void SaveDrawings(Dictionary<string, WorkbookExporter> exporters, ActivationClient client, Dictionary<string, List<ModelObject>> modelObjects)
 	{
-		global::Tekla.Structures.Model.ModelInfo info = model.GetInfo();
+		ModelInfo info = model.GetInfo();
 		if (base.Id != string.Empty && !base.Exists)
 		{
 			exporters[StringResources.LookupString(48445)].AddRow(new string[] { base.Id, info.ModelName, ProjectNumber, Description });
@@ -375,7 +375,7 @@ internal class ModelDocument : ExportItem
 					if (base.Settings.DrawingKeepLocal != ExportImportSettings.DrawingUploadMethod.KeepLocalCopyWithoutUpload)
 					{
 						string value = file.FilePathEntry.Value.Replace(StringResources.LookupString(39204), StringResources.LookupString(61452));
-						exporters[StringResources.LookupString(48701)].AddRow(new string[] { drawing.Id, drawing.Name, drawing.ExportCellContents, base.Id, file.Id, (string)file.FileDateEntry, (string)file.FileNameEntry, file.Name, file.Name, value });
+						exporters[StringResources.LookupString(48701)].AddRow(new string[] { drawing.Id, drawing.Name, drawing.ExportCellContents, base.Id, file.Id, file.FileDateEntry, file.FileNameEntry, file.Name, file.Name, value });
 						string targetPath = Path.Combine(uploadFolder, file.Name);
 						// An existing staged copy is never overwritten, so a second run will not
 						// re-copy a changed local file with the same name.
@@ -386,7 +386,7 @@ internal class ModelDocument : ExportItem
 					}
 					else
 					{
-						exporters[StringResources.LookupString(48701)].AddRow(new string[] { drawing.Id, drawing.Name, drawing.ExportCellContents, base.Id, file.Id, (string)file.FileDateEntry, (string)file.FileNameEntry, string.Empty, file.Name, StringResources.LookupString(47000) + (string)file.FilePathEntry });
+						exporters[StringResources.LookupString(48701)].AddRow(new string[] { drawing.Id, drawing.Name, drawing.ExportCellContents, base.Id, file.Id, file.FileDateEntry, file.FileNameEntry, string.Empty, file.Name, StringResources.LookupString(47000) + file.FilePathEntry });
 					}
 					continue;
 				}
@@ -485,7 +485,7 @@ internal class ModelDocument : ExportItem
 			}
 			foreach (AssemblyNode item in Parts)
 			{
-				if (!item.IsComplete())
+				if (!item.IsExcludedFromExport())
 				{
 					item.ApplyChanges(worker);
 				}

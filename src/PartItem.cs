@@ -223,7 +223,7 @@ internal class PartItem : ExportItem
             }
 
             if (sheet != null)
-                sheet.AddRow(new string[] { this.Id, this.Name, (string)ClassEntry, (string)MaterialEntry, (string)PrefixEntry, (string)StartNumberEntry, (string)ReportEntry, (string)ProfileEntry, (string)GuidEntry, assembly.Id });
+                sheet.AddRow(new string[] { this.Id, this.Name, ClassEntry, MaterialEntry, PrefixEntry, StartNumberEntry, ReportEntry, ProfileEntry, GuidEntry, assembly.Id });
         }
 
         // Children are written even when the part itself is not selected.
@@ -314,7 +314,7 @@ internal class PartItem : ExportItem
         worker.ReportProgress(1);
     }
 
-    public bool IsEnabledForExport()
+    public bool IsExcludedFromExport()
     {
         bool result = true;
         if (part != null)

@@ -10,7 +10,7 @@ using cyrarel;
 /// </summary>
 internal class ReferenceModelEntry : ExportItem
 {
-	private global::Tekla.Structures.Model.ReferenceModel referenceModel;
+	private ReferenceModel referenceModel;
 	private List<ExportObject> children;
 	private UserProperty guidProperty;
 
@@ -26,7 +26,7 @@ internal class ReferenceModelEntry : ExportItem
 		base.Matches.Add(AppState.ReferenceObjectLinkKey, new List<ExportMatch>());
 	}
 
-	public global::Tekla.Structures.Model.ReferenceModel ReferenceModel
+	public ReferenceModel ReferenceModel
 	{
 		get
 		{
@@ -125,7 +125,7 @@ internal class ReferenceModelEntry : ExportItem
 
 	public override void SetModelObject(ModelObject modelObject)
 	{
-		referenceModel = modelObject as global::Tekla.Structures.Model.ReferenceModel;
+		referenceModel = modelObject as ReferenceModel;
 	}
 
 	public void RegisterChildren()
@@ -159,10 +159,10 @@ internal class ReferenceModelEntry : ExportItem
 			{
 				// A new Guid is stored on the model object, so the next run reuses it. This
 				// requires referenceModel to be set.
-				Id = global::System.Guid.NewGuid().ToString();
+				Id = System.Guid.NewGuid().ToString();
 				referenceModel.SetUserProperty(StringResources.LookupString(47477), Id);
 			}
-			exporters[StringResources.LookupString(48290)].AddRow(new string[] { Id, base.Name, document.Id, (string)GuidProperty });
+			exporters[StringResources.LookupString(48290)].AddRow(new string[] { Id, base.Name, document.Id, GuidProperty });
 		}
 		foreach (ExportItem2 item in LinkedItems.Values)
 		{
@@ -246,13 +246,13 @@ internal class ReferenceModelEntry : ExportItem
 			try
 			{
 				ModelObject current = enumerator.Current;
-				if ((object)current != null)
+				if (current != null)
 				{
 					// An exact type check excludes subclasses of ReferenceModelObject.
-					if (((object)enumerator.Current).GetType() == typeof(ReferenceModelObject))
+					if (current.GetType() == typeof(ReferenceModelObject))
 					{
 						ExportObject item = new ExportObject(Settings);
-						item.ReferenceObject = (enumerator.Current as ReferenceModelObject);
+						item.ReferenceObject = current as ReferenceModelObject;
 						Children.Add(item);
 					}
 				}
