@@ -27,7 +27,7 @@ class ExportObject : ExportItem
   {
     this.Header = new UserProperty(StringResources.LookupString(47533));
     this.Properties.Add(Header.Name, Header);
-    base.Matches.Add(AppState.ChildRelation, new List<ExportMatch>());
+    Matches.Add(AppState.ChildRelation, new List<ExportMatch>());
   }
 
   public Model.ReferenceModelObject ReferenceObject
@@ -123,7 +123,7 @@ class ExportObject : ExportItem
 
   public void Save(Dictionary<string, WorkbookExporter> exporters, ReferenceModelEntry entry)
   {
-    if (base.IsModified)
+    if (IsModified)
     {
       // A new identifier is written back to the model object so the next export reuses it.
       if (Id == string.Empty)

@@ -31,8 +31,8 @@ internal class ModelDocument : ExportItem
 		this.drawings = new List<Drawing2>();
 		// Both link lists must exist before FromXml or RegisterItems index them by key; a missing
 		// key throws.
-		base.Matches.Add(AppState.AssemblyLinkKey, new List<ExportMatch>());
-		base.Matches.Add(AppState.ReferenceModelLinkKey, new List<ExportMatch>());
+		Matches.Add(AppState.AssemblyLinkKey, new List<ExportMatch>());
+		Matches.Add(AppState.ReferenceModelLinkKey, new List<ExportMatch>());
 		this.descriptionChanged = false;
 		this.projectNumberChanged = false;
 	}
@@ -104,16 +104,16 @@ internal class ModelDocument : ExportItem
 				projectInfoHolder.Identifier.ID = 7;
 				string id = string.Empty;
 				projectInfoHolder.GetUserProperty(StringResources.LookupString(47477), ref id);
-				base.Id = id;
-				base.Name = model.GetInfo().ModelName;
+				Id = id;
+				Name = model.GetInfo().ModelName;
 				ProjectInfo projectInfo = model.GetProjectInfo();
 				Description = projectInfo.Description;
 				ProjectNumber = projectInfo.ProjectNumber;
 			}
 			else
 			{
-				base.Id = string.Empty;
-				base.Name = string.Empty;
+				Id = string.Empty;
+				Name = string.Empty;
 				Description = string.Empty;
 				ProjectNumber = string.Empty;
 			}
@@ -204,7 +204,7 @@ internal class ModelDocument : ExportItem
 			else
 			{
 				// Unknown child elements are skipped silently.
-				if (!(item.Name == StringResources.LookupString(48680)))
+				if (item.Name != StringResources.LookupString(48680))
 				{
 					continue;
 				}
@@ -227,12 +227,12 @@ internal class ModelDocument : ExportItem
 		foreach (AssemblyNode assembly in Parts)
 		{
 			assembly.BuildLinks();
-			base.Matches[AppState.AssemblyLinkKey].Add(new ExportMatch(assembly, this, AppState.AssemblyLinkKey));
+			Matches[AppState.AssemblyLinkKey].Add(new ExportMatch(assembly, this, AppState.AssemblyLinkKey));
 		}
 		foreach (ReferenceModelEntry referenceModel in ReferenceModels)
 		{
 			referenceModel.RegisterChildren();
-			base.Matches[AppState.ReferenceModelLinkKey].Add(new ExportMatch(referenceModel, this, AppState.ReferenceModelLinkKey));
+			Matches[AppState.ReferenceModelLinkKey].Add(new ExportMatch(referenceModel, this, AppState.ReferenceModelLinkKey));
 		}
 	}
 
@@ -245,9 +245,9 @@ internal class ModelDocument : ExportItem
 		ModelInfo info = model.GetInfo();
 		// A known Id that is not yet linked is exported as a new model row; otherwise the record
 		// is updated field by field.
-		if (base.Id != string.Empty && !base.Exists)
+		if (Id != string.Empty && !Exists)
 		{
-			exporters[StringResources.LookupString(48445)].AddRow(new string[] { base.Id, info.ModelName, ProjectNumber, Description });
+			exporters[StringResources.LookupString(48445)].AddRow(new string[] { Id, info.ModelName, ProjectNumber, Description });
 			exporters[StringResources.LookupString(48445)].SaveWorkbook();
 			KeywordEntry keyword = AppState.Keywords[AppState.KeywordKind.Model];
 			exporters[StringResources.LookupString(48445)].ExportToFile(client, keyword);
@@ -255,38 +255,37 @@ internal class ModelDocument : ExportItem
 		else
 		{
 			exporters[StringResources.LookupString(48445)].SaveWorkbook();
-			if (base.Id == string.Empty && !base.Exists)
+			if (Id == string.Empty && !Exists)
 			{
 				// A fresh Id is fetched only when none exists. If it comes back empty, nothing is
 				// stored in the model and the changed flags stay as they were.
-				base.Id = client.FetchToken(StringResources.LookupString(33144));
-				if (base.Id != string.Empty)
+				Id = client.FetchToken(StringResources.LookupString(33144));
+				if (Id != string.Empty)
 				{
 					Beam projectInfoHolder = new Beam();
 					projectInfoHolder.Identifier.ID = 7;
-					projectInfoHolder.SetUserProperty(StringResources.LookupString(47477), base.Id);
+					projectInfoHolder.SetUserProperty(StringResources.LookupString(47477), Id);
 					// A newly created record gets both fields sent, whether or not the user edited
 					// them.
 					ProjectNumberChanged = true;
 					DescriptionChanged = true;
 				}
-				client.CheckUpdate(base.Id, StringResources.LookupString(33722), info.ModelName);
+				client.CheckUpdate(Id, StringResources.LookupString(33722), info.ModelName);
 			}
 			if (ProjectNumberChanged)
 			{
-				client.CheckUpdate(base.Id, StringResources.LookupString(47907), ProjectNumber);
+				client.CheckUpdate(Id, StringResources.LookupString(47907), ProjectNumber);
 			}
 			if (DescriptionChanged)
 			{
-				client.CheckUpdate(base.Id, StringResources.LookupString(33911), Description);
+				client.CheckUpdate(Id, StringResources.LookupString(33911), Description);
 			}
 		}
-		int i;
-		for (i = 0; i < Parts.Count; i++)
+		for (int i = 0; i < Parts.Count; i++)
 		{
 			AssemblyNode assembly = Parts[i];
 			// Assumes the assembly link list is index-aligned with Parts and at least as long.
-			ExportMatch match = base.Matches[AppState.AssemblyLinkKey][i];
+			ExportMatch match = Matches[AppState.AssemblyLinkKey][i];
 			if (assembly.IsExcludedFromExport())
 			{
 				worker.ReportProgress(1);
@@ -314,9 +313,9 @@ internal class ModelDocument : ExportItem
 	public void SaveDrawings(Dictionary<string, WorkbookExporter> exporters, ActivationClient client, Dictionary<string, List<ModelObject>> modelObjects)
 	{
 		ModelInfo info = model.GetInfo();
-		if (base.Id != string.Empty && !base.Exists)
+		if (Id != string.Empty && !Exists)
 		{
-			exporters[StringResources.LookupString(48445)].AddRow(new string[] { base.Id, info.ModelName, ProjectNumber, Description });
+			exporters[StringResources.LookupString(48445)].AddRow(new string[] { Id, info.ModelName, ProjectNumber, Description });
 			exporters[StringResources.LookupString(48445)].SaveWorkbook();
 			KeywordEntry keyword = AppState.Keywords[AppState.KeywordKind.Model];
 			exporters[StringResources.LookupString(48445)].ExportToFile(client, keyword);
@@ -326,26 +325,26 @@ internal class ModelDocument : ExportItem
 			exporters[StringResources.LookupString(48445)].SaveWorkbook();
 			// This condition uses || where Save uses &&, so a new Id is fetched whenever the
 			// document is unlinked, even if an Id already exists.
-			if (base.Id == string.Empty || !base.Exists)
+			if (Id == string.Empty || !Exists)
 			{
-				base.Id = client.FetchToken(StringResources.LookupString(33144));
-				if (base.Id != string.Empty)
+				Id = client.FetchToken(StringResources.LookupString(33144));
+				if (Id != string.Empty)
 				{
 					Beam projectInfoHolder = new Beam();
 					projectInfoHolder.Identifier.ID = 7;
-					projectInfoHolder.SetUserProperty(StringResources.LookupString(47477), base.Id);
+					projectInfoHolder.SetUserProperty(StringResources.LookupString(47477), Id);
 					ProjectNumberChanged = true;
 					DescriptionChanged = true;
 				}
-				client.CheckUpdate(base.Id, StringResources.LookupString(33722), info.ModelName);
+				client.CheckUpdate(Id, StringResources.LookupString(33722), info.ModelName);
 			}
 			if (ProjectNumberChanged)
 			{
-				client.CheckUpdate(base.Id, StringResources.LookupString(47907), ProjectNumber);
+				client.CheckUpdate(Id, StringResources.LookupString(47907), ProjectNumber);
 			}
 			if (DescriptionChanged)
 			{
-				client.CheckUpdate(base.Id, StringResources.LookupString(33911), Description);
+				client.CheckUpdate(Id, StringResources.LookupString(33911), Description);
 			}
 		}
 		string localFolder = Path.Combine(Application.LocalUserAppDataPath, StringResources.LookupString(48798));
@@ -372,10 +371,10 @@ internal class ModelDocument : ExportItem
 						// later runs.
 						file.Id = Guid.NewGuid().ToString();
 					}
-					if (base.Settings.DrawingKeepLocal != ExportImportSettings.DrawingUploadMethod.KeepLocalCopyWithoutUpload)
+					if (Settings.DrawingKeepLocal != ExportImportSettings.DrawingUploadMethod.KeepLocalCopyWithoutUpload)
 					{
-						string value = file.FilePathEntry.Value.Replace(StringResources.LookupString(39204), StringResources.LookupString(61452));
-						exporters[StringResources.LookupString(48701)].AddRow(new string[] { drawing.Id, drawing.Name, drawing.ExportCellContents, base.Id, file.Id, file.FileDateEntry, file.FileNameEntry, file.Name, file.Name, value });
+						string filePath = file.FilePathEntry.Value.Replace(StringResources.LookupString(39204), StringResources.LookupString(61452));
+						exporters[StringResources.LookupString(48701)].AddRow(new string[] { drawing.Id, drawing.Name, drawing.ExportCellContents, Id, file.Id, file.FileDateEntry, file.FileNameEntry, file.Name, file.Name, filePath });
 						string targetPath = Path.Combine(uploadFolder, file.Name);
 						// An existing staged copy is never overwritten, so a second run will not
 						// re-copy a changed local file with the same name.
@@ -386,7 +385,7 @@ internal class ModelDocument : ExportItem
 					}
 					else
 					{
-						exporters[StringResources.LookupString(48701)].AddRow(new string[] { drawing.Id, drawing.Name, drawing.ExportCellContents, base.Id, file.Id, file.FileDateEntry, file.FileNameEntry, string.Empty, file.Name, StringResources.LookupString(47000) + file.FilePathEntry });
+						exporters[StringResources.LookupString(48701)].AddRow(new string[] { drawing.Id, drawing.Name, drawing.ExportCellContents, Id, file.Id, file.FileDateEntry, file.FileNameEntry, string.Empty, file.Name, StringResources.LookupString(47000) + file.FilePathEntry });
 					}
 					continue;
 				}
@@ -408,50 +407,50 @@ internal class ModelDocument : ExportItem
 
 	public List<ExportItem> GetAllItems()
 	{
-		List<ExportItem> list = new List<ExportItem>(Parts);
-		foreach (AssemblyNode item in Parts)
+		List<ExportItem> items = new List<ExportItem>(Parts);
+		foreach (AssemblyNode assembly in Parts)
 		{
-			item.CollectAll(ref list);
+			assembly.CollectAll(ref items);
 		}
-		foreach (ReferenceModelEntry item2 in ReferenceModels)
+		foreach (ReferenceModelEntry referenceModel in ReferenceModels)
 		{
-			item2.CollectItems(ref list);
+			referenceModel.CollectItems(ref items);
 		}
-		return list;
+		return items;
 	}
 
 	public Dictionary<string, ExportItem> GetItemsByKey()
 	{
 		// Capacity is only a starting hint; nested items grow the dictionary. A duplicate key
 		// throws from Dictionary.Add.
-		Dictionary<string, ExportItem> dictionary = new Dictionary<string, ExportItem>(Parts.Count + ReferenceModels.Count);
-		foreach (AssemblyNode item in Parts)
+		Dictionary<string, ExportItem> items = new Dictionary<string, ExportItem>(Parts.Count + ReferenceModels.Count);
+		foreach (AssemblyNode assembly in Parts)
 		{
-			item.IndexByKey(ref dictionary);
+			assembly.IndexByKey(ref items);
 		}
-		foreach (ReferenceModelEntry item2 in ReferenceModels)
+		foreach (ReferenceModelEntry referenceModel in ReferenceModels)
 		{
-			item2.CollectItemsByKey(ref dictionary);
+			referenceModel.CollectItemsByKey(ref items);
 		}
-		return dictionary;
+		return items;
 	}
 
 	public List<ExportMatch> GetLinks()
 	{
-		List<ExportMatch> list = new List<ExportMatch>();
-		foreach (List<ExportMatch> value in base.Matches.Values)
+		List<ExportMatch> links = new List<ExportMatch>();
+		foreach (List<ExportMatch> matches in Matches.Values)
 		{
-			list.AddRange(value);
+			links.AddRange(matches);
 		}
-		foreach (AssemblyNode item in Parts)
+		foreach (AssemblyNode assembly in Parts)
 		{
-			item.CollectLinks(ref list);
+			assembly.CollectLinks(ref links);
 		}
-		foreach (ReferenceModelEntry item2 in ReferenceModels)
+		foreach (ReferenceModelEntry referenceModel in ReferenceModels)
 		{
-			item2.CollectLinks(ref list);
+			referenceModel.CollectLinks(ref links);
 		}
-		return list;
+		return links;
 	}
 
 	/// <summary>
@@ -479,24 +478,24 @@ internal class ModelDocument : ExportItem
 			}
 			else if (DescriptionChanged)
 			{
-				ProjectInfo projectInfo2 = model.GetProjectInfo();
-				projectInfo2.Description = Description;
-				projectInfo2.Modify();
+				ProjectInfo projectInfo = model.GetProjectInfo();
+				projectInfo.Description = Description;
+				projectInfo.Modify();
 			}
-			foreach (AssemblyNode item in Parts)
+			foreach (AssemblyNode assembly in Parts)
 			{
-				if (!item.IsExcludedFromExport())
+				if (!assembly.IsExcludedFromExport())
 				{
-					item.ApplyChanges(worker);
+					assembly.ApplyChanges(worker);
 				}
 				else
 				{
 					worker.ReportProgress(1);
 				}
 			}
-			foreach (ReferenceModelEntry item2 in ReferenceModels)
+			foreach (ReferenceModelEntry referenceModel in ReferenceModels)
 			{
-				item2.Commit(worker);
+				referenceModel.Commit(worker);
 			}
 			model.CommitChanges();
 		}

@@ -21,9 +21,9 @@ internal class ReferenceModelEntry : ExportItem
 		this.GuidProperty = new UserProperty(StringResources.LookupString(47533));
 		// The GUID property is registered under its own name, so AddProperty from XML updates this
 		// same instance.
-		base.Properties.Add(this.GuidProperty.Name, this.GuidProperty);
-		base.Matches.Add(AppState.ReferenceItemLinkKey, new List<ExportMatch>());
-		base.Matches.Add(AppState.ReferenceObjectLinkKey, new List<ExportMatch>());
+		Properties.Add(this.GuidProperty.Name, this.GuidProperty);
+		Matches.Add(AppState.ReferenceItemLinkKey, new List<ExportMatch>());
+		Matches.Add(AppState.ReferenceObjectLinkKey, new List<ExportMatch>());
 	}
 
 	public ReferenceModel ReferenceModel
@@ -153,7 +153,7 @@ internal class ReferenceModelEntry : ExportItem
 		{
 			return;
 		}
-		if (base.IsModified)
+		if (IsModified)
 		{
 			if (Id == string.Empty)
 			{
@@ -162,7 +162,7 @@ internal class ReferenceModelEntry : ExportItem
 				Id = System.Guid.NewGuid().ToString();
 				referenceModel.SetUserProperty(StringResources.LookupString(47477), Id);
 			}
-			exporters[StringResources.LookupString(48290)].AddRow(new string[] { Id, base.Name, document.Id, GuidProperty });
+			exporters[StringResources.LookupString(48290)].AddRow(new string[] { Id, Name, document.Id, GuidProperty });
 		}
 		foreach (ExportItem2 item in LinkedItems.Values)
 		{

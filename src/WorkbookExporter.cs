@@ -40,12 +40,11 @@ class WorkbookExporter
 
     public void SaveWorkbook()
     {
-        FileInfo ifs = new FileInfo(_outputFile);
-        bool exists = ifs.Exists;
-        if (exists)
+        FileInfo file = new FileInfo(_outputFile);
+        if (file.Exists)
         {
-            ifs.IsReadOnly = false;
-            ifs.Delete();
+            file.IsReadOnly = false;
+            file.Delete();
         }
         // Any existing file is deleted first so SaveAs does not stop on an overwrite prompt or a
         // read-only flag.
@@ -55,15 +54,13 @@ class WorkbookExporter
         ReleaseObject(_xlWorkBook);
         // With only the column names in row 1 the saved file is deleted again, so no empty workbook
         // is left; row 2 onwards holds data.
-        bool noData = _lastRowIndex < 3;
-        if (noData)
+        if (_lastRowIndex < 3)
         {
-            FileInfo fileInfos = new FileInfo(_outputFile);
-            bool exist = fileInfos.Exists;
-            if (exist)
+            FileInfo savedFile = new FileInfo(_outputFile);
+            if (savedFile.Exists)
             {
-                fileInfos.IsReadOnly = false;
-                fileInfos.Delete();
+                savedFile.IsReadOnly = false;
+                savedFile.Delete();
             }
         }
     }
@@ -82,8 +79,7 @@ class WorkbookExporter
         job.Settings = entry;
         // The upload thread only starts when at least one data row was added; the output file is
         // deleted either way.
-        bool hasRows = _lastRowIndex > 2;
-        if (hasRows)
+        if (_lastRowIndex > 2)
         {
             Thread thread = new Thread(job.Run);
             thread.Name = StringResources.LookupString(47006) + _buildingName;
@@ -96,8 +92,7 @@ class WorkbookExporter
                 bw.ReportProgress(1);
             }
         }
-        FileInfo str = new FileInfo(_outputFile);
-        AppState.DeleteFile(str);
+        AppState.DeleteFile(new FileInfo(_outputFile));
     }
 
     public void StartExport(ActivationClient client, KeywordEntry entry, BackgroundWorker bw, string buildingName, string outputFile)
@@ -109,26 +104,22 @@ class WorkbookExporter
 
     public bool AddRow(params string[] contents)
     {
-        List<string> list = new List<string>(contents);
-        bool flag = false;
-        int count = list.Count;
-        int num = 0;
+        List<string> values = new List<string>(contents);
         // Throws on an empty row or when the value count differs from the number of column
         // descriptions.
-        if (count <= num || list.Count != _descriptions.Count)
+        if (values.Count <= 0 || values.Count != _descriptions.Count)
         {
             throw new Exception(StringResources.LookupString(47090));
         }
-        flag = true;
-        int num2 = 0;
-        while (num2 < list.Count)
+        int i = 0;
+        while (i < values.Count)
         {
             // Excel cells are 1-based, so value i goes to column i + 1 of the current row.
-            _xlWorkSheet.Cells[_lastRowIndex, num2 + 1] = list[num2];
-            num2++;
+            _xlWorkSheet.Cells[_lastRowIndex, i + 1] = values[i];
+            i++;
         }
         _lastRowIndex++;
-        return flag;
+        return true;
     }
 
     private void ReleaseObject(object o)
