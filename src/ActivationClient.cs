@@ -60,7 +60,7 @@ class ActivationClient
     /// Returns the text between the start and end markers of the reply. Returns empty when not
     /// signed in, when the request fails, or when the start marker is missing.
     /// </summary>
-    public string FetchToken(string id)
+    public string CreateRecord(string id)
     {
         var results = string.Empty;
 
@@ -146,9 +146,9 @@ class ActivationClient
 
     /// <summary>
     /// Sends data, name and kind with one operation header and returns the text between the same
-    /// markers that FetchToken uses. Returns empty on any failure.
+    /// markers that CreateRecord uses. Returns empty on any failure.
     /// </summary>
-    public string SubmitRecord(string data, string name, string kind)
+    public string CreateRelation(string data, string name, string kind)
     {
         var results = string.Empty;
 
@@ -218,7 +218,7 @@ class ActivationClient
     /// True only when the value after the status marker, upper-cased, equals the fragment for
     /// success. Returns false when not signed in, on an error, or when the marker is missing.
     /// </summary>
-    public bool ValidateLicense(string code)
+    public bool DeleteRecord(string code)
     {
         var results = false;
 
@@ -228,7 +228,7 @@ class ActivationClient
             return results;
         }
         #endregion
-        var response1 = string.Empty;
+        var reply = string.Empty;
         try
         {
             var httpWebRequest = (HttpWebRequest)WebRequest.Create(new Uri(Credential_UrlBaseApiLatest, StringResources.LookupString(34351)));
@@ -263,29 +263,29 @@ class ActivationClient
             var response = (HttpWebResponse)httpWebRequest.GetResponse();
             var streamReader = new StreamReader(response.GetResponseStream());
 
-            response1 = streamReader.ReadToEnd();
+            reply = streamReader.ReadToEnd();
         }
         catch
         {
         }
 
-        if (response1.Contains(StringResources.LookupString(35331)))
+        if (reply.Contains(StringResources.LookupString(35331)))
         {
             // The added 12 skips the status marker and must equal its length.
-            response1 = response1.Substring(response1.IndexOf(StringResources.LookupString(35331)) + 12);
+            reply = reply.Substring(reply.IndexOf(StringResources.LookupString(35331)) + 12);
             // ToUpper makes the comparison ignore the case the server used for the status value.
-            response1 = response1.Substring(0, response1.IndexOf(StringResources.LookupString(34950))).ToUpper();
-            results = response1 == StringResources.LookupString(37981);
+            reply = reply.Substring(0, reply.IndexOf(StringResources.LookupString(34950))).ToUpper();
+            results = reply == StringResources.LookupString(37981);
         }
         return results;
     }
 
 
     /// <summary>
-    /// Same as ValidateLicense, but uses its own header and code field. The status marker and the
+    /// Same as DeleteRecord, but uses its own header and code field. The status marker and the
     /// success value are the same.
     /// </summary>
-    public bool ValidateTrial(string code)
+    public bool DeleteRelation(string code)
     {
         var results = false;
 
@@ -295,7 +295,7 @@ class ActivationClient
             return results;
         }
         #endregion
-        var response1 = string.Empty;
+        var reply = string.Empty;
         try
         {
             var httpWebRequest = (HttpWebRequest)WebRequest.Create(new Uri(Credential_UrlBaseApiLatest, StringResources.LookupString(34351)));
@@ -330,17 +330,17 @@ class ActivationClient
             var response = (HttpWebResponse)httpWebRequest.GetResponse();
             var streamReader = new StreamReader(response.GetResponseStream());
 
-            response1 = streamReader.ReadToEnd();
+            reply = streamReader.ReadToEnd();
         }
         catch
         {
         }
 
-        if (response1.Contains(StringResources.LookupString(35331)))
+        if (reply.Contains(StringResources.LookupString(35331)))
         {
-            response1 = response1.Substring(response1.IndexOf(StringResources.LookupString(35331)) + 12);
-            response1 = response1.Substring(0, response1.IndexOf(StringResources.LookupString(34950))).ToUpper();
-            results = response1 == StringResources.LookupString(37981);
+            reply = reply.Substring(reply.IndexOf(StringResources.LookupString(35331)) + 12);
+            reply = reply.Substring(0, reply.IndexOf(StringResources.LookupString(34950))).ToUpper();
+            results = reply == StringResources.LookupString(37981);
         }
         return results;
     }
@@ -493,28 +493,28 @@ class ActivationClient
 
         if (results.Contains(StringResources.LookupString(34947)))
         {
-            var a2 = results.Substring(results.IndexOf(StringResources.LookupString(34947)));
+            var sections = results.Substring(results.IndexOf(StringResources.LookupString(34947)));
             // Keeps everything up to and including the 5 characters that begin at the closing
             // marker of the first section.
-            a2 = a2.Substring(0, a2.IndexOf(StringResources.LookupString(35957)) + 5);
+            sections = sections.Substring(0, sections.IndexOf(StringResources.LookupString(35957)) + 5);
 
             if (results.Contains(StringResources.LookupString(35967)))
             {
-                // The second section is searched in the whole reply, not in a2, and is appended
-                // after the first section.
-                a2 += results.Substring(results.IndexOf(StringResources.LookupString(35967)));
-                // The end marker is searched in the combined a2, and 8 characters are kept from
-                // its position.
-                a2 = a2.Substring(0, a2.IndexOf(StringResources.LookupString(35943)) + 8);
+                // The second section is searched in the whole reply, not in the first section, and
+                // is appended after it.
+                sections += results.Substring(results.IndexOf(StringResources.LookupString(35967)));
+                // The end marker is searched in the combined sections, and 8 characters are kept
+                // from its position.
+                sections = sections.Substring(0, sections.IndexOf(StringResources.LookupString(35943)) + 8);
             }
             else
             {
                 // When the reply has no second section, a fixed fragment is appended instead, so
                 // callers always get both parts.
-                a2 += StringResources.LookupString(35950);
+                sections += StringResources.LookupString(35950);
             }
 
-            results = a2;
+            results = sections;
         }
         else
         {
@@ -526,9 +526,9 @@ class ActivationClient
 
     /// <summary>
     /// The fields are sent in the order name, kind, data, which is not the order of the parameters.
-    /// Unlike SubmitRecord, the result is cut at a different end marker (35957).
+    /// Unlike CreateRelation, the result is cut at a different end marker (35957).
     /// </summary>
-    public string SubmitReport(string data, string name, string kind)
+    public string FindRelation(string data, string name, string kind)
     {
         var results = string.Empty;
 
@@ -986,7 +986,7 @@ class ActivationClient
     }
 
     /// <summary>
-    /// The body has the same shape as SubmitReport but uses its own header and closing fragment.
+    /// The body has the same shape as FindRelation but uses its own header and closing fragment.
     /// Returns the raw reply.
     /// </summary>
     public string PostCrashReport(string data, string name, string kind)
@@ -1049,7 +1049,7 @@ class ActivationClient
     /// Uses the same second path, Host and infinite timeout as SubmitFormFields, but adds kind and
     /// extra fields instead of the field list. Returns the raw reply.
     /// </summary>
-    public string SubmitRegistration(string data, string name, string kind, string extra)
+    public string UploadFile(string data, string name, string kind, string extra)
     {
         var results = string.Empty;
 
@@ -1119,7 +1119,7 @@ class ActivationClient
     {
         var results = false;
         var invalidParameter = false;
-        var response1 = string.Empty;
+        var reply = string.Empty;
 
         try
         {
@@ -1187,19 +1187,19 @@ class ActivationClient
             var response = (HttpWebResponse)httpWebRequest.GetResponse();
             var streamReader = new StreamReader(response.GetResponseStream());
 
-            response1 = streamReader.ReadToEnd();
+            reply = streamReader.ReadToEnd();
         }
         catch
         {
         }
 
-        if (!response1.Contains(StringResources.LookupString(46095)))
+        if (!reply.Contains(StringResources.LookupString(46095)))
         {
             return results;
         }
 
         // The added 13 skips the client id marker and must equal its length.
-        Credential_ClientId = response1.Substring(response1.IndexOf(StringResources.LookupString(46095)) + 13);
+        Credential_ClientId = reply.Substring(reply.IndexOf(StringResources.LookupString(46095)) + 13);
         Credential_ClientId = Credential_ClientId.Substring(0, Credential_ClientId.IndexOf(StringResources.LookupString(34950)));
 
         try
@@ -1238,7 +1238,7 @@ class ActivationClient
             return results;
         }
         #endregion
-        var response1 = string.Empty;
+        var reply = string.Empty;
         try
         {
             var httpWebRequest = (HttpWebRequest)WebRequest.Create(new Uri(Credential_UrlBaseApiLatest, StringResources.LookupString(34351)));
@@ -1269,13 +1269,13 @@ class ActivationClient
             var response = (HttpWebResponse)httpWebRequest.GetResponse();
             var streamReader = new StreamReader(response.GetResponseStream());
 
-            response1 = streamReader.ReadToEnd();
+            reply = streamReader.ReadToEnd();
         }
         catch
         {
         }
 
-        if (response1.Contains(StringResources.LookupString(46225)))
+        if (reply.Contains(StringResources.LookupString(46225)))
         {
             results = true;
         }
@@ -1406,10 +1406,10 @@ class ActivationClient
     }
 
     /// <summary>
-    /// Parsed like ValidateLicense: true only when the upper-cased status value equals the success
+    /// Parsed like DeleteRecord: true only when the upper-cased status value equals the success
     /// fragment.
     /// </summary>
-    public bool CheckUpdate(string code, string name, string kind)
+    public bool UpdateAttribute(string code, string name, string kind)
     {
         var results = false;
 
@@ -1419,7 +1419,7 @@ class ActivationClient
             return results;
         }
         #endregion
-        var response1 = string.Empty;
+        var reply = string.Empty;
         try
         {
             var httpWebRequest = (HttpWebRequest)WebRequest.Create(new Uri(Credential_UrlBaseApiLatest, StringResources.LookupString(34351)));
@@ -1456,25 +1456,25 @@ class ActivationClient
             var response = (HttpWebResponse)httpWebRequest.GetResponse();
             var streamReader = new StreamReader(response.GetResponseStream());
 
-            response1 = streamReader.ReadToEnd();
+            reply = streamReader.ReadToEnd();
         }
         catch
         {
         }
 
-        if (response1.Contains(StringResources.LookupString(35331)))
+        if (reply.Contains(StringResources.LookupString(35331)))
         {
-            response1 = response1.Substring(response1.IndexOf(StringResources.LookupString(35331)) + 12);
-            response1 = response1.Substring(0, response1.IndexOf(StringResources.LookupString(34950))).ToUpper();
-            results = response1 == StringResources.LookupString(37981);
+            reply = reply.Substring(reply.IndexOf(StringResources.LookupString(35331)) + 12);
+            reply = reply.Substring(0, reply.IndexOf(StringResources.LookupString(34950))).ToUpper();
+            results = reply == StringResources.LookupString(37981);
         }
         return results;
     }
 
     /// <summary>
-    /// Same as CheckUpdate except for the header and the fragments that wrap the code.
+    /// Same as UpdateAttribute except for the header and the fragments that wrap the code.
     /// </summary>
-    public bool CheckOffer(string code, string name, string kind)
+    public bool UpdateProperty(string code, string name, string kind)
     {
         var results = false;
 
@@ -1484,7 +1484,7 @@ class ActivationClient
             return results;
         }
         #endregion
-        var response1 = string.Empty;
+        var reply = string.Empty;
         try
         {
             var httpWebRequest = (HttpWebRequest)WebRequest.Create(new Uri(Credential_UrlBaseApiLatest, StringResources.LookupString(34351)));
@@ -1521,17 +1521,17 @@ class ActivationClient
             var response = (HttpWebResponse)httpWebRequest.GetResponse();
             var streamReader = new StreamReader(response.GetResponseStream());
 
-            response1 = streamReader.ReadToEnd();
+            reply = streamReader.ReadToEnd();
         }
         catch
         {
         }
 
-        if (response1.Contains(StringResources.LookupString(35331)))
+        if (reply.Contains(StringResources.LookupString(35331)))
         {
-            response1 = response1.Substring(response1.IndexOf(StringResources.LookupString(35331)) + 12);
-            response1 = response1.Substring(0, response1.IndexOf(StringResources.LookupString(34950))).ToUpper();
-            results = response1 == StringResources.LookupString(37981);
+            reply = reply.Substring(reply.IndexOf(StringResources.LookupString(35331)) + 12);
+            reply = reply.Substring(0, reply.IndexOf(StringResources.LookupString(34950))).ToUpper();
+            results = reply == StringResources.LookupString(37981);
         }
         return results;
     }

@@ -111,7 +111,7 @@ class ExportItem
     public virtual bool Remove(ActivationClient client)
     {
         if (Id != string.Empty)
-            return client.ValidateLicense(Id);
+            return client.DeleteRecord(Id);
 
         return true;
     }

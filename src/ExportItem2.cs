@@ -60,7 +60,7 @@ class ExportItem2 : ExportItem
     {
       // Id is cleared whatever the result, so a failed removal is not retried through this
       // item.
-      bool removed = client.ValidateLicense(Id);
+      bool removed = client.DeleteRecord(Id);
       Id = string.Empty;
 
       return removed;

@@ -46,7 +46,7 @@ class ExportMatch
     if (Source.Id != string.Empty
       && Target.Id != string.Empty)
     {
-      MatchId = client.SubmitRecord(relationName, Source.Id, Target.Id);
+      MatchId = client.CreateRelation(relationName, Source.Id, Target.Id);
       return (MatchId != string.Empty);
     }
 
@@ -58,7 +58,7 @@ class ExportMatch
     // MatchId is cleared only on success, so a failed release can be retried.
     if (MatchId != string.Empty)
     {
-      var released = client.ValidateTrial(MatchId);
+      var released = client.DeleteRelation(MatchId);
       if (released)
       { MatchId = string.Empty; }
 

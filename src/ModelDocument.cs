@@ -259,7 +259,7 @@ internal class ModelDocument : ExportItem
 			{
 				// A fresh Id is fetched only when none exists. If it comes back empty, nothing is
 				// stored in the model and the changed flags stay as they were.
-				Id = client.FetchToken(StringResources.LookupString(33144));
+				Id = client.CreateRecord(StringResources.LookupString(33144));
 				if (Id != string.Empty)
 				{
 					Beam projectInfoHolder = new Beam();
@@ -270,15 +270,15 @@ internal class ModelDocument : ExportItem
 					ProjectNumberChanged = true;
 					DescriptionChanged = true;
 				}
-				client.CheckUpdate(Id, StringResources.LookupString(33722), info.ModelName);
+				client.UpdateAttribute(Id, StringResources.LookupString(33722), info.ModelName);
 			}
 			if (ProjectNumberChanged)
 			{
-				client.CheckUpdate(Id, StringResources.LookupString(47907), ProjectNumber);
+				client.UpdateAttribute(Id, StringResources.LookupString(47907), ProjectNumber);
 			}
 			if (DescriptionChanged)
 			{
-				client.CheckUpdate(Id, StringResources.LookupString(33911), Description);
+				client.UpdateAttribute(Id, StringResources.LookupString(33911), Description);
 			}
 		}
 		for (int i = 0; i < Parts.Count; i++)
@@ -327,7 +327,7 @@ internal class ModelDocument : ExportItem
 			// document is unlinked, even if an Id already exists.
 			if (Id == string.Empty || !Exists)
 			{
-				Id = client.FetchToken(StringResources.LookupString(33144));
+				Id = client.CreateRecord(StringResources.LookupString(33144));
 				if (Id != string.Empty)
 				{
 					Beam projectInfoHolder = new Beam();
@@ -336,15 +336,15 @@ internal class ModelDocument : ExportItem
 					ProjectNumberChanged = true;
 					DescriptionChanged = true;
 				}
-				client.CheckUpdate(Id, StringResources.LookupString(33722), info.ModelName);
+				client.UpdateAttribute(Id, StringResources.LookupString(33722), info.ModelName);
 			}
 			if (ProjectNumberChanged)
 			{
-				client.CheckUpdate(Id, StringResources.LookupString(47907), ProjectNumber);
+				client.UpdateAttribute(Id, StringResources.LookupString(47907), ProjectNumber);
 			}
 			if (DescriptionChanged)
 			{
-				client.CheckUpdate(Id, StringResources.LookupString(33911), Description);
+				client.UpdateAttribute(Id, StringResources.LookupString(33911), Description);
 			}
 		}
 		string localFolder = Path.Combine(Application.LocalUserAppDataPath, StringResources.LookupString(48798));
@@ -391,15 +391,15 @@ internal class ModelDocument : ExportItem
 				}
 				// The file relation is tried first, with the drawing relation as fallback.
 				// Deletion is submitted only when one of them returns a link.
-				string link = client.SubmitReport(AppState.DrawingFileRelationKey, drawing.Id, file.Id);
+				string link = client.FindRelation(AppState.DrawingFileRelationKey, drawing.Id, file.Id);
 				if (link == string.Empty)
 				{
-					link = client.SubmitReport(AppState.DrawingRelationKey, drawing.Id, file.Id);
+					link = client.FindRelation(AppState.DrawingRelationKey, drawing.Id, file.Id);
 				}
 				if (link != string.Empty)
 				{
-					client.ValidateTrial(link);
-					client.SubmitRecord(AppState.DeletedDrawingRelationKey, drawing.Id, file.Id);
+					client.DeleteRelation(link);
+					client.CreateRelation(AppState.DeletedDrawingRelationKey, drawing.Id, file.Id);
 				}
 			}
 		}

@@ -57,22 +57,22 @@ internal class ModelSyncCoordinator
         protected set { isReady = value; }
     }
 
-    public string ReadTagValue(string firstValue, string secondValue, string thirdValue)
+    public string CreateModelRecord(string name, string description, string projectNumber)
     {
-        string str = string.Empty;
-        // An empty string is returned when not connected or when no token is obtained. The three
-        // updates are sent only with a token.
+        string id = string.Empty;
+        // An empty string is returned when not connected or when no record is created. The three
+        // updates are sent only for a created record.
         if (IsReady)
         {
-            str = client.FetchToken(StringResources.LookupString(33144));
-            if (str != string.Empty)
+            id = client.CreateRecord(StringResources.LookupString(33144));
+            if (id != string.Empty)
             {
-                client.CheckUpdate(str, StringResources.LookupString(33722), firstValue);
-                client.CheckUpdate(str, StringResources.LookupString(33911), secondValue);
-                client.CheckUpdate(str, StringResources.LookupString(47907), thirdValue);
+                client.UpdateAttribute(id, StringResources.LookupString(33722), name);
+                client.UpdateAttribute(id, StringResources.LookupString(33911), description);
+                client.UpdateAttribute(id, StringResources.LookupString(47907), projectNumber);
             }
         }
-        return str;
+        return id;
     }
 
     public enum ScanMode
@@ -1090,7 +1090,7 @@ internal class ModelSyncCoordinator
     internal void SendAttributeUpdate(UserProperty property)
     {
         // Sends one property value to the service under its Kind.
-        client.CheckOffer(property.Kind, StringResources.LookupString(48380), property.Value);
+        client.UpdateProperty(property.Kind, StringResources.LookupString(48380), property.Value);
     }
 
     private void StartPackageScan(cyrarel.ExportImportSettings settings, cyrarel.RelaticsLog log)

@@ -113,7 +113,7 @@ internal class ReferenceModelEntry : ExportItem
 			}
 			else
 			{
-				if (!(item.Name == StringResources.LookupString(53051)))
+				if (item.Name != StringResources.LookupString(53051))
 				{
 					continue;
 				}
@@ -135,13 +135,9 @@ internal class ReferenceModelEntry : ExportItem
 			child.AddChildEntries();
 			Matches[AppState.ReferenceObjectLinkKey].Add(new ExportMatch(child, this, AppState.ReferenceObjectLinkKey));
 		}
-		using (IEnumerator<ExportItem2> enumerator = LinkedItems.Values.GetEnumerator())
+		foreach (ExportItem2 item in LinkedItems.Values)
 		{
-			while (enumerator.MoveNext())
-			{
-				ExportItem2 current = enumerator.Current;
-				Matches[AppState.ReferenceItemLinkKey].Add(new ExportMatch(current, this, AppState.ReferenceItemLinkKey));
-			}
+			Matches[AppState.ReferenceItemLinkKey].Add(new ExportMatch(item, this, AppState.ReferenceItemLinkKey));
 		}
 	}
 
@@ -197,7 +193,7 @@ internal class ReferenceModelEntry : ExportItem
 		foreach (string key in Matches.Keys)
 		{
 			// Sub-item links are left out here.
-			if (!(key != AppState.ReferenceItemLinkKey))
+			if (key == AppState.ReferenceItemLinkKey)
 			{
 				continue;
 			}

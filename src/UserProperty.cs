@@ -115,9 +115,9 @@ internal class UserProperty : IComparable<UserProperty>
 		string attributeName = node.Attributes[StringResources.LookupString(33722)].Value;
 		string attributeKind = node.Attributes[StringResources.LookupString(48048)].Value;
 		string attributeValue = node.Attributes[StringResources.LookupString(48380)].Value;
-		if (!(attributeName == StringResources.LookupString(48380)))
+		if (attributeName != StringResources.LookupString(48380))
 		{
-			if (!(attributeName == StringResources.LookupString(48377)))
+			if (attributeName != StringResources.LookupString(48377))
 			{
 				return;
 			}
@@ -141,7 +141,7 @@ internal class UserProperty : IComparable<UserProperty>
 	/// </summary>
 	public bool IsValid()
 	{
-		if (!(this.Kind != string.Empty))
+		if (this.Kind == string.Empty)
 		{
 			return false;
 		}
@@ -150,7 +150,7 @@ internal class UserProperty : IComparable<UserProperty>
 
 	public string[] SplitValues()
 	{
-		return this.Value.Split(new char[1]
+		return this.Value.Split(new char[]
 		{
 			','
 		}, StringSplitOptions.RemoveEmptyEntries);

@@ -68,7 +68,7 @@ class WorkbookExporter
     public void ExportToFile(ActivationClient client, KeywordEntry entry)
     {
         string content = client.ReadFileBase64(_outputFile);
-        client.SubmitRegistration(entry.Keyword, entry.Spelling, _buildingName, content);
+        client.UploadFile(entry.Keyword, entry.Spelling, _buildingName, content);
     }
 
     public void RunExportWithProgress(ActivationClient client, KeywordEntry entry, BackgroundWorker bw)

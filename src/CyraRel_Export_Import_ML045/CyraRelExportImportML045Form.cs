@@ -491,7 +491,7 @@ namespace CyraRel_Export_Import_ML045 {
 					String number = "0.0.0.1";
 					String cs = String.Empty;
 					String title1 = String.Empty;
-					String ID = this.coordinator.ReadTagValue( number, cs, title1 );
+					String ID = this.coordinator.CreateModelRecord( number, cs, title1 );
 					if( ID != String.Empty ) {
 						// Пишем данные
 						this.gridModels.Rows.Add( new object[] {
