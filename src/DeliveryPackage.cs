@@ -117,7 +117,7 @@ internal class DeliveryPackage : ExportItem
     /// </summary>
     public void Dispatch(Dictionary<string, WorkbookExporter> sheets, ModelDocument document)
     {
-        // Mail and Ftp get their own labels; any other option keeps this default.
+        // Mail and FTP get their own labels; any other option keeps this default.
         string sendMethod = StringResources.LookupString(52997);
         if (SendOption == ExportImportSettings.SendOptions.Mail)
             sendMethod = StringResources.LookupString(53000);

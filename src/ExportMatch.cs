@@ -38,7 +38,7 @@ class ExportMatch
   }
 
   /// <summary>
-  /// Returns true without submitting when either end lacks a RecordId; false only when submission
+  /// Returns true without submitting when either end lacks an Id; false only when submission
   /// yields an empty id.
   /// </summary>
   public bool TryMatch(ActivationClient client)

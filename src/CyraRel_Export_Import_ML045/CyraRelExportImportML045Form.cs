@@ -741,44 +741,44 @@ namespace CyraRel_Export_Import_ML045 {
 		private void backgroundWorker_DoWork( object sender, DoWorkEventArgs e ) {
 			List<object> list = e.Argument as List<object>;
 			CyraRelExportImportML045Form form = list[0] as CyraRelExportImportML045Form;
-			OperationKind twa = (OperationKind)list[1];
-			if( twa == OperationKind.CreatePackages ) {
+			OperationKind kind = (OperationKind)list[1];
+			if( kind == OperationKind.CreatePackages ) {
 				this.setEnableButttonEx( false );
 				this.DoWork_CreatePackages( form );
 				this.setEnableButttonEx( true );
 				return;
 			}
-			if( twa == OperationKind.Export ) {
+			if( kind == OperationKind.Export ) {
 				this.setEnableButttonEx( false );
 				this.DoWork_Export( form );
 				this.setEnableButttonEx( true );
 				return;
 			}
-			if( twa == OperationKind.ExportDrawings ) {
+			if( kind == OperationKind.ExportDrawings ) {
 				this.setEnableButttonEx( false );
 				this.DoWork_ExportDrawings( form );
 				this.setEnableButttonEx( true );
 				return;
 			}
-			if( twa == OperationKind.ViewLog ) {
+			if( kind == OperationKind.ViewLog ) {
 				this.setEnableButttonEx( false );
 				this.DoWork_LoadModels( form );
 				this.setEnableButttonEx( true );
 				return;
 			}
-			if( twa == OperationKind.GetPackage ) {
+			if( kind == OperationKind.GetPackage ) {
 				this.setEnableButttonEx( false );
 				this.DoWork_GetPackage( form );
 				this.setEnableButttonEx( true );
 				return;
 			}
-			if( twa == OperationKind.Import ) {
+			if( kind == OperationKind.Import ) {
 				this.setEnableButttonEx( false );
 				this.DoWork_Import( form );
 				this.setEnableButttonEx( true );
 				return;
 			}
-			if( twa == OperationKind.ClearModel ) {
+			if( kind == OperationKind.ClearModel ) {
 				this.DoWork_ClearModel();
 				return;
 			}
