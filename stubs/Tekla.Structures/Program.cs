@@ -41,18 +41,6 @@ namespace Tekla.Structures.Dialog
     }
 }
 
-namespace Tekla.Structures.Dialog.UIControls
-{
-    public partial class SaveLoad
-    {
-        public enum HelpFileTypeEnum { General }
-
-        public HelpFileTypeEnum HelpFileType { get; set; }
-        public string SaveAsText { get; set; }
-        public string UserDefinedHelpFilePath { get; set; }
-    }
-}
-
 namespace Tekla.Structures.Model
 {
     public class Events

@@ -104,8 +104,13 @@ namespace Tekla.Structures.Dialog
 namespace Tekla.Structures.Dialog.UIControls
 {
     /// <summary>The host's save/load bar for dialog settings.</summary>
-    public partial class SaveLoad : UserControl
+    public class SaveLoad : UserControl
     {
+        public enum HelpFileTypeEnum { General }
+
+        public HelpFileTypeEnum HelpFileType { get; set; }
+        public string SaveAsText { get; set; }
+        public string UserDefinedHelpFilePath { get; set; }
         public string HelpUrl { get; set; }
         public string HelpKeyword { get; set; }
 
